@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO.Ports;
+using System.Media;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+
+namespace DashSett
+{
+    internal class DashObj : Control
+    {
+        public List<string> ParametrName = new List<string>(); // имя параметра
+        public List<string> ExtraParametrName = new List<string>();
+        public List<string> ColorParametrName = new List<string>();
+        public List<object> ParametrValue = new List<object>(); // значение параметра
+        public List<object> ParametrValueBuffer = new List<object>(); // значение параметра буфер
+        public List<object> ExtraParametrValue = new List<object>(); // значение параметра
+        public List<Color> ColorParametrValue = new List<Color>(); // значение цвета
+        public List<TypeTagEn> TagTypes = new List<TypeTagEn>(); // типы тегов которые можно привязать к объекту
+        public List<TypeParametrEn> TypeParametr = new List<TypeParametrEn>(); // тип параметра
+        public List<TypeParametrEn> TypeExtraParametr = new List<TypeParametrEn>(); // тип параметра
+        public int NumOfExtraParamtrs = 0; //количество дополнительных параметров
+        public int NumOfColorParamtrs = 0; //количество дополнительных параметров цвета
+        public int ObjectIndex = 0; //index of object
+        public int TagID = 0; //ID of selected tag
+        public int FaceplateIndex = 0; //Faceplate index (из какого фейсплейта взят объект, если не из фейсплейта, то параметр не используется)
+        public int ScreenIndex = 0; //для привязки объекта к конкретному экрану
+        public bool ObjectSelected = false; //определяет выделен ли объект на панели
+        public bool TagUses = false; //определяет, использует ли объект тег
+        public bool TagSelected = false; //определяет, выбран ли ТАГ
+        public bool OnFaceplate = false; //определяет, находится ли объект на фэйсплейте
+        public TypeObjectEn TypeObject = TypeObjectEn.None; //тип объекта
+        public string Value = "0"; //принятое с сервера значение
+        public DashObj() //конструктор
+        {
+            ParametrName.Add("X");
+            ParametrName.Add("Y");
+            ParametrName.Add("Width");
+            ParametrName.Add("Height");
+            ParametrName.Add("Name");
+            ParametrName.Add("Layer");
+            ParametrName.Add("Use Crop Background"); //15.10.2021 в какой-то версии их не было
+            ParametrName.Add("Crop Background"); //15.10.2021
+
+            ParametrValue.Add(0);
+            ParametrValue.Add(0);
+            ParametrValue.Add(0);
+            ParametrValue.Add(0);
+            ParametrValue.Add("Default");
+            ParametrValue.Add(0);
+            ParametrValue.Add("false");
+            ParametrValue.Add(null); //15.10.2021
+
+            TypeParametr.Add(TypeParametrEn.Numeric);
+            TypeParametr.Add(TypeParametrEn.Numeric);
+            TypeParametr.Add(TypeParametrEn.Numeric);
+            TypeParametr.Add(TypeParametrEn.Numeric);
+            TypeParametr.Add(TypeParametrEn.String);
+            TypeParametr.Add(TypeParametrEn.Numeric);
+            TypeParametr.Add(TypeParametrEn.Bool);
+            TypeParametr.Add(TypeParametrEn.Image); //15.10.2021
+        }
+
+        //метод - возвращает копию объекта
+        public DashObj DashObjClone()
+        {
+            DashObj new_obj = new DashObj();
+
+            switch (TypeObject) //в зависимости от типа из object -> делаем каст к dash_object
+            {
+                case TypeObjectEn.CircleIndicator: CircleIndicator CircInd = new CircleIndicator(); new_obj = CircInd; break;
+                case TypeObjectEn.VerticalBar: VerticalBar VertBar = new VerticalBar(); new_obj = VertBar; break;
+                case TypeObjectEn.HorizontalBar: HorizontalBar HorBar = new HorizontalBar(); new_obj = HorBar; break;
+                case TypeObjectEn.TextIndicator: TextIndicator TxtInd = new TextIndicator(); new_obj = TxtInd; break;
+                case TypeObjectEn.Text: Text Tx = new Text(); new_obj = Tx; break;
+                case TypeObjectEn.TrandChart: TrandChart TrnChrt = new TrandChart(); new_obj = TrnChrt; break; //тренд
+                case TypeObjectEn.Button: Button Btn = new Button(); new_obj = Btn; break;
+                case TypeObjectEn.Switch: Switch Swch = new Switch(); new_obj = Swch; break;
+                case TypeObjectEn.SlideBar: SlideBar SldBar = new SlideBar(); new_obj = SldBar; break;
+                case TypeObjectEn.Lamp: Lamp Lmp = new Lamp(); new_obj = Lmp; break;
+                case TypeObjectEn.Pipe: Pipe Pip = new Pipe(); new_obj = Pip; break;
+                case TypeObjectEn.ImagePlate: ImagePlate ImgPlt = new ImagePlate(); new_obj = ImgPlt; break;
+                case TypeObjectEn.PanelPlate: PanelPlate PnlPlt = new PanelPlate(); new_obj = PnlPlt; break;
+                case TypeObjectEn.AlarmSound: AlarmSound AlrmSnd = new AlarmSound(); new_obj = AlrmSnd; break;
+                case TypeObjectEn.SystemTime: SystemTime SysTm = new SystemTime(); new_obj = SysTm; break;
+                case TypeObjectEn.SystemDate: SystemDate SysDt = new SystemDate(); new_obj = SysDt; break;
+                case TypeObjectEn.DataLoggerCSV: DataLoggerCSV DLCsv = new DataLoggerCSV(); new_obj = DLCsv; break;
+                case TypeObjectEn.PropertyChanger: PropertyChanger PrptCh = new PropertyChanger(); new_obj = PrptCh; break;
+                case TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } new_obj = _Line; break;
+                case TypeObjectEn.RectangleObj: RectangleObj rect = new RectangleObj(); new_obj = rect; break;
+                case TypeObjectEn.CircleObj: CircleObj circ = new CircleObj(); new_obj = circ; break;
+                case TypeObjectEn.VerticalSlider: VerticalSlider VerSldBar = new VerticalSlider(); new_obj = VerSldBar; break;
+                case TypeObjectEn.CircleBar: CircleBar CirclBar = new CircleBar(); new_obj = CirclBar; break;
+            }
+
+            new_obj.Location = Location;
+            new_obj.Size = Size;
+            new_obj.ParametrName = ParametrName;
+            new_obj.ExtraParametrName = ExtraParametrName;
+            new_obj.ParametrValue = ParametrValue;
+            new_obj.ParametrValueBuffer = ParametrValueBuffer;
+            new_obj.ExtraParametrValue = ExtraParametrValue;
+            new_obj.ColorParametrValue = ColorParametrValue;
+            new_obj.NumOfExtraParamtrs = NumOfExtraParamtrs;
+            new_obj.NumOfColorParamtrs = NumOfColorParamtrs;
+            new_obj.ObjectIndex = ObjectIndex;
+            new_obj.TagID = TagID;
+            new_obj.FaceplateIndex = FaceplateIndex;
+            new_obj.ScreenIndex = ScreenIndex;
+            new_obj.ObjectSelected = ObjectSelected;
+            new_obj.TagUses = TagUses;
+            new_obj.TagSelected = TagSelected;
+            new_obj.TypeObject = TypeObject;
+            new_obj.Value = Value;
+            return new_obj;
+        }
+
+        //метод - обновляет параметры объекта
+        public void UpdateParametrs(float ScreenScaleK)
+        {
+            int obj_x = int.Parse(ParametrValue[0].ToString());
+            int obj_y = int.Parse(ParametrValue[1].ToString());
+            Location = new Point((int)(obj_x * ScreenScaleK), (int)(obj_y * ScreenScaleK));
+
+            int obj_w = int.Parse(ParametrValue[2].ToString());
+            int obj_h = int.Parse(ParametrValue[3].ToString());
+            Size = new Size((int)(obj_w * ScreenScaleK), (int)(obj_h * ScreenScaleK));
+        }
+
+        protected override void OnPaint(PaintEventArgs e) { }
+
+        //метод - обновляет выделение границы
+        public void UpdateSelectedBorder(Control LocalControl, System.Drawing.Graphics graf)
+        {
+            if(ObjectSelected)
+            {
+                Rectangle MyRectangle = new Rectangle(1, 1, LocalControl.Size.Width - 2, LocalControl.Size.Height - 2);
+                SolidBrush myBrush = new SolidBrush(InverseColor(this.BackColor));
+                Pen myPen = new Pen(myBrush, 1);
+
+                graf.DrawRectangle(myPen, MyRectangle); //выводим на экран 
+            }
+        }
+
+        //метод - вернет инверсию цвета
+        private Color InverseColor(Color PrevColor)
+        {
+            Color OutputColor = Color.Black;
+           byte ColorR = PrevColor.R;
+           byte ColorG = PrevColor.G;
+           byte ColorB = PrevColor.B;
+
+            OutputColor = Color.FromArgb(255 - ColorR, 255 - ColorG, 255 - ColorB);
+
+            return OutputColor;
+        }
+    }
+}

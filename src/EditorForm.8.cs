@@ -1,0 +1,292 @@
+using Modbus.Device;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+namespace DashSett
+{
+    public partial class EditorForm : Form
+    {
+            private void LoadSerializator(string fileNameLocal, bool InBuffer, int ActionN)
+        {
+            ProcessPercent = 0;
+            int i = 0;
+
+            DashObjListClear();
+            TagGroupList.Clear();
+            FaceplateList.Clear();
+            ScreenList.Clear();
+            DeviceList.Clear();
+
+            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (FileStream fs = new FileStream(fileNameLocal, FileMode.Open))
+            {
+                ProjectSerialized OpenedObject = new ProjectSerialized();
+
+                if(InBuffer)
+                {
+                    OpenedObject = ProjectBuffer.ProjectSerializedList[ActionN];
+                }
+                else
+                {
+                    OpenedObject = (ProjectSerialized)formatter.Deserialize(fs);
+                }
+
+                bool ProjectVersionNotMatch = false; //determine if this file version matches the current software version
+
+                try
+                {
+                    DashObjIndex = OpenedObject.DashObjIndex; //record number of objects
+
+                    int TmpVal = (DashObjIndex / 100);
+                    if(TmpVal == 0) { TmpVal = 1; }
+
+                    UpdateProcessPercentValue(TmpVal); //update project loading process
+
+                    ScreenIndex = OpenedObject.ScreenIndex;
+                    TagGroupIndex = OpenedObject.TagGroupIndex;
+                    AllTagID = OpenedObject.AllTagID;
+                    FaceplateIndex = OpenedObject.FaceplateIndex;
+
+                    textBoxProjectName.Text = OpenedObject.ProjectName;
+                    StartFullscreen = OpenedObject.StartFullscreen;
+                    AutoConnect = OpenedObject.AutoConnect;
+                    CreateStartIcon = OpenedObject.CreateStartIcon;
+                    SelectedCom = OpenedObject.SelectedCom;
+                    SelectedBaudrate = OpenedObject.SelectedBaudrate;
+                    StartIconFolder = OpenedObject.StartIconFolder;
+                    StartIconName = OpenedObject.StartIconName;
+                    StartScreenN = OpenedObject.StartScreenN;
+
+                    for (i = 0; i < DashObjIndex; i++)
+                    {
+                        DashObjSerialized ObjSerzd = new DashObjSerialized();
+                        ObjSerzd = OpenedObject.DashObjSerialized[i]; //get object
+
+                        switch (ObjSerzd.TypeObject)
+                        {
+                            case (int)TypeObjectEn.CircleIndicator: CircleIndicator CircIndc = new CircleIndicator(); DashObjList.Add(CircIndc); break;
+                            case (int)TypeObjectEn.VerticalBar: VerticalBar VertBar = new VerticalBar(); VertBar.DemonstrateMode = true; DashObjList.Add(VertBar); break;
+                            case (int)TypeObjectEn.HorizontalBar: HorizontalBar HorBar = new HorizontalBar(); HorBar.DemonstrateMode = true; DashObjList.Add(HorBar); break;
+                            case (int)TypeObjectEn.TextIndicator: TextIndicator TxtIndc = new TextIndicator(); DashObjList.Add(TxtIndc); break;
+                            case (int)TypeObjectEn.Text: Text Txt = new Text(); DashObjList.Add(Txt); break;
+                            case (int)TypeObjectEn.TrandChart: TrandChart Trng = new TrandChart(); DashObjList.Add(Trng); break;
+                            case (int)TypeObjectEn.Button: Button Btn = new Button(); DashObjList.Add(Btn); break;
+                            case (int)TypeObjectEn.Switch: Switch Swch = new Switch(); DashObjList.Add(Swch); break;
+                            case (int)TypeObjectEn.SlideBar: SlideBar SldBar = new SlideBar(); DashObjList.Add(SldBar); break;
+                            case (int)TypeObjectEn.Lamp: Lamp Lmp = new Lamp(); DashObjList.Add(Lmp); break;
+                            case (int)TypeObjectEn.Pipe: Pipe Pip = new Pipe(); DashObjList.Add(Pip); break;
+                            case (int)TypeObjectEn.ImagePlate: ImagePlate ImgPlt = new ImagePlate(); DashObjList.Add(ImgPlt); break;
+                            case (int)TypeObjectEn.PanelPlate: PanelPlate PnlPlt = new PanelPlate(); DashObjList.Add(PnlPlt); break;
+                            case (int)TypeObjectEn.AlarmSound: AlarmSound AlrmSnd = new AlarmSound(); DashObjList.Add(AlrmSnd); break;
+                            case (int)TypeObjectEn.SystemTime: SystemTime SysTm = new SystemTime(panelDash.BackColor); DashObjList.Add(SysTm); break;
+                            case (int)TypeObjectEn.SystemDate: SystemDate SysDt = new SystemDate(panelDash.BackColor); DashObjList.Add(SysDt); break;
+                            case (int)TypeObjectEn.DataLoggerCSV: DataLoggerCSV DLCsv = new DataLoggerCSV(); DashObjList.Add(DLCsv); break;
+                            case (int)TypeObjectEn.PropertyChanger: PropertyChanger PrptCh = new PropertyChanger(); DashObjList.Add(PrptCh); break;
+                            case (int)TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ObjSerzd.ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } DashObjList.Add(_Line); break;
+                            case (int)TypeObjectEn.RectangleObj: RectangleObj rect = new RectangleObj(); DashObjList.Add(rect); break;
+                            case (int)TypeObjectEn.CircleObj: CircleObj circ = new CircleObj(); DashObjList.Add(circ); break;
+                            case (int)TypeObjectEn.VerticalSlider: VerticalSlider VerSldBar = new VerticalSlider(); DashObjList.Add(VerSldBar); break;
+                            case (int)TypeObjectEn.CircleBar: CircleBar CirclBar = new CircleBar(); DashObjList.Add(CirclBar); break;
+                            case (int)TypeObjectEn.FaceplateObj: FaceplateObj FcplObj = new FaceplateObj(); FcplObj.FaceplateVersion = ObjSerzd.FaceplateIndex; DashObjList.Add(FcplObj); break;
+
+                        }
+
+                        for (int j = 0; j < NumOfParametrs; j++)
+                        {
+                            DashObjList[i].ParametrValue[j] = ObjSerzd.ParametrValue[j];
+                        }
+
+                        for (int j = 0; j < DashObjList[i].NumOfExtraParamtrs; j++)
+                        {
+                            DashObjList[i].ExtraParametrValue[j] = ObjSerzd.ExtraParametrValue[j];
+                        }
+
+                        for (int j = 0; j < DashObjList[i].NumOfColorParamtrs; j++)
+                        {
+                            DashObjList[i].ColorParametrValue[j] = ObjSerzd.ColorParametrValue[j];
+                        }
+
+                        DashObjList[i].TagUses = ObjSerzd.TagUses;
+                        DashObjList[i].TagID = ObjSerzd.TagID;
+                        DashObjList[i].TagSelected = ObjSerzd.TagSelected;
+                        DashObjList[i].FaceplateIndex = ObjSerzd.FaceplateIndex;
+                        DashObjList[i].ScreenIndex = ObjSerzd.ScreenIndex;
+                        DashObjList[i].OnFaceplate = ObjSerzd.OnFaceplate;
+
+                        DashObjList[i].UpdateParametrs(ScreenScaleK); //update all parametrs
+                        panelDash.Controls.Add(DashObjList[i]); //add object to panel
+                        DashObjList[i].Cursor = Cursors.SizeAll;
+                        DashObjList[i].ObjectIndex = i;
+                        DashObjList[i].MouseDown += new MouseEventHandler(DashObj_MouseDown);
+                    }
+
+                    foreach (DashObj tmpObj in DashObjList)
+                    {
+                        DashObj Obj = tmpObj;
+                        Obj.BringToFront();
+                    }
+
+                    foreach (DashObj tmpObj in DashObjList)  //bringTo Front objects according to their layer
+                    {
+                        DashObj Obj = tmpObj;
+                        panelDash.Controls.SetChildIndex(Obj, (int)Obj.ParametrValue[5] - 1); //layer
+                    }
+
+                    //---загружаем экранчики
+                    for (i = 0; i < ScreenIndex; i++)
+                    {
+                        Screen Scrn = new Screen();
+                        ScreenSerialized ScrnSerzd = new ScreenSerialized();
+                        ScrnSerzd = OpenedObject.ScreenSerialized[i];
+                        for (int j = 0; j < ScreenPropertyN; j++)
+                        {
+                            Scrn.ScreenParametrValue[j] = ScrnSerzd.ParametrValue[j];
+                        }
+
+                        Scrn.BackgroundColor = ScrnSerzd.BackgroundColor;
+                        Scrn.PreviewImage = ScrnSerzd.PreviewImage; //добавление картинки экрана
+
+                        ScreenList.Add(Scrn);
+                    }
+                    ScreenLabelUpdate();
+
+                    //---загружаем фэйсплейты
+                    for (i = 0; i < FaceplateIndex; i++)
+                    {
+                        Faceplate Fcplt = new Faceplate();
+                        FaceplateSerialized FcpltSerzd = new FaceplateSerialized();
+                        FcpltSerzd = OpenedObject.FaceplateSerialized[i];
+                        for (int j = 0; j < FaceplatePropertyN; j++)
+                        {
+                            Fcplt.FaceplateParametrValue[j] = FcpltSerzd.FaceplateParametrValue[j];
+                        }
+
+                        Fcplt.BackgroundColor = FcpltSerzd.BackgroundColor;
+                        Fcplt.PreviewImage = FcpltSerzd.PreviewImage; //добавление картинки фэйсплейта
+
+                        FaceplateList.Add(Fcplt);
+
+                        foreach (DashObj tmpObj in DashObjList)
+                        {
+                            DashObj Obj = tmpObj;
+                            if ((Obj.OnFaceplate == true) && (Obj.FaceplateIndex == i))
+                            {
+                                Fcplt.DashObjList.Add(Obj);
+                            }
+                        }
+                    }
+
+                    //---загружаем tag группы
+                    for (i = 0; i < TagGroupIndex; i++)
+                    {                       
+                        TagGroupSerialized TagGrLst = new TagGroupSerialized();
+                        TagGrLst = OpenedObject.TagGroupSerialized[i];
+                        TagGroup TagGr = new TagGroup();
+                        TagGr.TagGroupName = TagGrLst.TagGroupName;
+                        TagGr.TagIndex = TagGrLst.TagIndex;
+                        for (int j = 0; j < TagGr.TagIndex; j++)
+                        {
+                            Tag DevTag = new Tag();
+
+                            DevTag.NumOfTagParamtrs = TagGrLst.TagList[j].NumOfTagParamtrs;
+                            DevTag.TypeTag = (TypeTagEn)TagGrLst.TagList[j].TypeTag;
+                            for (int k = 0; k < DevTag.NumOfTagParamtrs; k++)
+                            {
+                                DevTag.TagParametrValue[k] = TagGrLst.TagList[j].TagParametrValue[k];
+                            }
+                            TagGr.TagList.Add(DevTag);
+                        }
+                        TagGroupList.Add(TagGr);
+                    }
+
+                    //---загружаем IODevices
+                    for (int j = 0; j < OpenedObject.IODeviceSerialized.Count; j++)
+                    {
+                        IODevice TempDevice = new IODevice();
+                        IODeviceSerialized TempDeviceSerialized = new IODeviceSerialized();
+                        TempDeviceSerialized = OpenedObject.IODeviceSerialized[j];
+
+                        TempDevice.DeviceName = TempDeviceSerialized.DeviceName;
+                        TempDevice.DeviceComPort = TempDeviceSerialized.DeviceComPort;
+                        TempDevice.Baudrate = TempDeviceSerialized.Baudrate;
+                        TempDevice.ProtocolType = TempDeviceSerialized.ProtocolType;
+                        TempDevice.DeviceAddress = TempDeviceSerialized.DeviceAddress;
+                        TempDevice.StartAddress = TempDeviceSerialized.StartAddress;
+                        TempDevice.PullInterval = TempDeviceSerialized.PullInterval;
+                        TempDevice.PullOnePack = TempDeviceSerialized.PullOnePack;
+                        TempDevice.NumOfRegisters = TempDeviceSerialized.NumOfRegisters;
+                        TempDevice.Command = TempDeviceSerialized.Command;
+
+                        for (int k = 0; k < OpenedObject.IODeviceSerialized[j].DeviceVarList.Count; k++)
+                        {
+                            DeviceVar TempVar = new DeviceVar();
+                            for (int i_par = 0; i_par < 10; i_par++)
+                            {
+                                TempVar.ParametrValue[i_par] = OpenedObject.IODeviceSerialized[j].DeviceVarList[k].ParametrValue[i_par];
+                            }
+
+                            TempDevice.DeviceVarList.Add(TempVar);
+                        }
+
+                        DeviceList.Add(TempDevice);
+                    }
+                    DeviceLabelUpdate();
+
+                    //Процедуры
+                    FaceplateLabelUpdate();
+                    TagGroupLabelUpdate();
+                    TagTableUpdate();
+                    ComponentLabelUpdate();
+                    DashObjShowOnPanelDash();
+                    panelDashUpdate(); //update panel size
+                    DashObjScaleChange(); //замасштабировать объекты в автоматическом режиме
+                    DisposeSelectBorder(); //удалить выделенное
+                    dataGridViewSettings.Rows.Clear();
+                    UpdateChainedDashObjPropertyChanger();
+                }
+                catch
+                {
+                    ProjectVersionNotMatch = true;
+                }
+
+                if(ProjectVersionNotMatch == true)
+                {
+                    MessageBox.Show("The project version does not match the ZENVIREN software version \n The project may load incorrectly", "Load project error");
+                }
+                
+            }
+            if (InBuffer == false)
+            {
+                this.Text = "ZENVIREN - Editor (" + fileNameLocal.Substring(fileNameLocal.LastIndexOf('\\') + 1) + ")";
+            }          
+        }
+
+
+        public enum DeviceCap : int
+        {
+            /// <summary>
+            /// VERTRES 10
+            /// Vertical Height in pixels
+            /// </summary>
+            VERTRES = 10,
+            DESKTOPVERTRES = 117
+        }
+    
+        private enum ScaleEn
+        {
+            Scale_25 = 0,
+            Scale_50 = 1,
+            Scale_75 = 2,
+            Scale_100 = 3,
+            Scale_125 = 4,
+            Scale_150 = 5,
+            Scale_200 = 6,
+            Scale_300 = 7,
+        }
+    }
+}
