@@ -108,7 +108,7 @@ namespace DashSett
         }
         private void buttonCursor_Click(object sender, EventArgs e)
         {
-            TypeObjSelector = TypeObjectEn.Cursor;
+            TypeObjSelector = (int)TypeObjectEn.Cursor;
         }
 
         //Method dash project
@@ -511,7 +511,7 @@ namespace DashSett
             if (panelDash.PointToClient(Control.MousePosition).X > 0 && panelDash.PointToClient(Control.MousePosition).X < panelDash.Size.Width &&
                 panelDash.PointToClient(Control.MousePosition).Y > 0 && panelDash.PointToClient(Control.MousePosition).Y < panelDash.Size.Height)
             {
-                TypeObjSelector = TypeObjectEn.Faceplate;
+                TypeObjSelector = (int)TypeObjectEn.Faceplate;
                 DashObjConveer("New", panelDash.PointToClient(Control.MousePosition), null);
                 ReSizerHide();
             }

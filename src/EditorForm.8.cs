@@ -67,34 +67,7 @@ namespace DashSett
                         DashObjSerialized ObjSerzd = new DashObjSerialized();
                         ObjSerzd = OpenedObject.DashObjSerialized[i]; //get object
 
-                        switch (ObjSerzd.TypeObject)
-                        {
-                            case (int)TypeObjectEn.CircleIndicator: CircleIndicator CircIndc = new CircleIndicator(); DashObjList.Add(CircIndc); break;
-                            case (int)TypeObjectEn.VerticalBar: VerticalBar VertBar = new VerticalBar(); VertBar.DemonstrateMode = true; DashObjList.Add(VertBar); break;
-                            case (int)TypeObjectEn.HorizontalBar: HorizontalBar HorBar = new HorizontalBar(); HorBar.DemonstrateMode = true; DashObjList.Add(HorBar); break;
-                            case (int)TypeObjectEn.TextIndicator: TextIndicator TxtIndc = new TextIndicator(); DashObjList.Add(TxtIndc); break;
-                            case (int)TypeObjectEn.Text: Text Txt = new Text(); DashObjList.Add(Txt); break;
-                            case (int)TypeObjectEn.TrandChart: TrandChart Trng = new TrandChart(); DashObjList.Add(Trng); break;
-                            case (int)TypeObjectEn.Button: Button Btn = new Button(); DashObjList.Add(Btn); break;
-                            case (int)TypeObjectEn.Switch: Switch Swch = new Switch(); DashObjList.Add(Swch); break;
-                            case (int)TypeObjectEn.SlideBar: SlideBar SldBar = new SlideBar(); DashObjList.Add(SldBar); break;
-                            case (int)TypeObjectEn.Lamp: Lamp Lmp = new Lamp(); DashObjList.Add(Lmp); break;
-                            case (int)TypeObjectEn.Pipe: Pipe Pip = new Pipe(); DashObjList.Add(Pip); break;
-                            case (int)TypeObjectEn.ImagePlate: ImagePlate ImgPlt = new ImagePlate(); DashObjList.Add(ImgPlt); break;
-                            case (int)TypeObjectEn.PanelPlate: PanelPlate PnlPlt = new PanelPlate(); DashObjList.Add(PnlPlt); break;
-                            case (int)TypeObjectEn.AlarmSound: AlarmSound AlrmSnd = new AlarmSound(); DashObjList.Add(AlrmSnd); break;
-                            case (int)TypeObjectEn.SystemTime: SystemTime SysTm = new SystemTime(panelDash.BackColor); DashObjList.Add(SysTm); break;
-                            case (int)TypeObjectEn.SystemDate: SystemDate SysDt = new SystemDate(panelDash.BackColor); DashObjList.Add(SysDt); break;
-                            case (int)TypeObjectEn.DataLoggerCSV: DataLoggerCSV DLCsv = new DataLoggerCSV(); DashObjList.Add(DLCsv); break;
-                            case (int)TypeObjectEn.PropertyChanger: PropertyChanger PrptCh = new PropertyChanger(); DashObjList.Add(PrptCh); break;
-                            case (int)TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ObjSerzd.ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } DashObjList.Add(_Line); break;
-                            case (int)TypeObjectEn.RectangleObj: RectangleObj rect = new RectangleObj(); DashObjList.Add(rect); break;
-                            case (int)TypeObjectEn.CircleObj: CircleObj circ = new CircleObj(); DashObjList.Add(circ); break;
-                            case (int)TypeObjectEn.VerticalSlider: VerticalSlider VerSldBar = new VerticalSlider(); DashObjList.Add(VerSldBar); break;
-                            case (int)TypeObjectEn.CircleBar: CircleBar CirclBar = new CircleBar(); DashObjList.Add(CirclBar); break;
-                            case (int)TypeObjectEn.FaceplateObj: FaceplateObj FcplObj = new FaceplateObj(); FcplObj.FaceplateVersion = ObjSerzd.FaceplateIndex; DashObjList.Add(FcplObj); break;
-
-                        }
+                        DashObjList.Add(NewDashObj(ObjSerzd, panelDash.BackColor));
 
                         for (int j = 0; j < NumOfParametrs; j++)
                         {
@@ -266,6 +239,42 @@ namespace DashSett
             }          
         }
 
+
+        /// <summary>
+        /// A new widget of the saved object's type; the player builds its widgets here too.
+        /// </summary>
+        internal static DashObj NewDashObj(DashObjSerialized ObjSerzd, Color BackColor)
+        {
+            switch (ObjSerzd.TypeObject)
+            {
+                case (int)TypeObjectEn.CircleIndicator: CircleIndicator CircIndc = new CircleIndicator(); return CircIndc;
+                case (int)TypeObjectEn.VerticalBar: VerticalBar VertBar = new VerticalBar(); VertBar.DemonstrateMode = true; return VertBar;
+                case (int)TypeObjectEn.HorizontalBar: HorizontalBar HorBar = new HorizontalBar(); HorBar.DemonstrateMode = true; return HorBar;
+                case (int)TypeObjectEn.TextIndicator: TextIndicator TxtIndc = new TextIndicator(); return TxtIndc;
+                case (int)TypeObjectEn.Text: Text Txt = new Text(); return Txt;
+                case (int)TypeObjectEn.TrandChart: TrandChart Trng = new TrandChart(); return Trng;
+                case (int)TypeObjectEn.Button: Button Btn = new Button(); return Btn;
+                case (int)TypeObjectEn.Switch: Switch Swch = new Switch(); return Swch;
+                case (int)TypeObjectEn.SlideBar: SlideBar SldBar = new SlideBar(); return SldBar;
+                case (int)TypeObjectEn.Lamp: Lamp Lmp = new Lamp(); return Lmp;
+                case (int)TypeObjectEn.Pipe: Pipe Pip = new Pipe(); return Pip;
+                case (int)TypeObjectEn.ImagePlate: ImagePlate ImgPlt = new ImagePlate(); return ImgPlt;
+                case (int)TypeObjectEn.PanelPlate: PanelPlate PnlPlt = new PanelPlate(); return PnlPlt;
+                case (int)TypeObjectEn.AlarmSound: AlarmSound AlrmSnd = new AlarmSound(); return AlrmSnd;
+                case (int)TypeObjectEn.SystemTime: SystemTime SysTm = new SystemTime(BackColor); return SysTm;
+                case (int)TypeObjectEn.SystemDate: SystemDate SysDt = new SystemDate(BackColor); return SysDt;
+                case (int)TypeObjectEn.DataLoggerCSV: DataLoggerCSV DLCsv = new DataLoggerCSV(); return DLCsv;
+                case (int)TypeObjectEn.PropertyChanger: PropertyChanger PrptCh = new PropertyChanger(); return PrptCh;
+                case (int)TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ObjSerzd.ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } return _Line;
+                case (int)TypeObjectEn.RectangleObj: RectangleObj rect = new RectangleObj(); return rect;
+                case (int)TypeObjectEn.CircleObj: CircleObj circ = new CircleObj(); return circ;
+                case (int)TypeObjectEn.VerticalSlider: VerticalSlider VerSldBar = new VerticalSlider(); return VerSldBar;
+                case (int)TypeObjectEn.CircleBar: CircleBar CirclBar = new CircleBar(); return CirclBar;
+                case (int)TypeObjectEn.FaceplateObj: FaceplateObj FcplObj = new FaceplateObj(); FcplObj.FaceplateVersion = ObjSerzd.FaceplateIndex; return FcplObj;
+
+            }
+            return new DashObj();
+        }
 
         public enum DeviceCap : int
         {

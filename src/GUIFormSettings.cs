@@ -85,9 +85,8 @@ namespace DashSett
                             // first colon.
                             string[] SettingsPartsArray = ReturnValLocal[i].Split(new string[] { @":" }, StringSplitOptions.None);
 
-                            // Keys are matched by substring, so "PlayerAdminPassword" also matches
-                            // "PlayerAdmin" and Convert.ToBoolean throws there, stopping the loop
-                            // at that record.
+                            // Keys are matched by substring; "PlayerAdminPassword" is kept out of
+                            // the "PlayerAdmin" flag.
                             if (SettingsPartsArray[0].IndexOf("ProjectName") >= 0) { ProjectName = Convert.ToString(SettingsPartsArray[1]); }
                             if (SettingsPartsArray[0].IndexOf("ProjectDescr") >= 0) { ProjectDescr = Convert.ToString(SettingsPartsArray[1]); }
                             if (SettingsPartsArray[0].IndexOf("ProjectAuthor") >= 0) { ProjectAuthor = Convert.ToString(SettingsPartsArray[1]); }
@@ -99,7 +98,7 @@ namespace DashSett
                             if (SettingsPartsArray[0].IndexOf("LocationForm") >= 0) { LocationForm = new Point(Convert.ToInt32(SettingsPartsArray[1]), Convert.ToInt32(SettingsPartsArray[2])); }
 
                             if (SettingsPartsArray[0].IndexOf("PlayerFullscreen") >= 0) { PlayerFullscreen = Convert.ToBoolean(SettingsPartsArray[1]); }
-                            if (SettingsPartsArray[0].IndexOf("PlayerAdmin") >= 0) { PlayerAdmin = Convert.ToBoolean(SettingsPartsArray[1]); }
+                            if (SettingsPartsArray[0].IndexOf("PlayerAdmin") >= 0 && SettingsPartsArray[0].IndexOf("PlayerAdminPassword") < 0) { PlayerAdmin = Convert.ToBoolean(SettingsPartsArray[1]); }
                             if (SettingsPartsArray[0].IndexOf("PlayerAdminPassword") >= 0) { PlayerAdminPassword = Convert.ToString(SettingsPartsArray[1]); }
 
                             

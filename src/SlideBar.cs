@@ -10,7 +10,7 @@ namespace DashSett
     {
         public bool OnChange = false; //определяет, изменилось ли значение (переключателя в демонстрационном режиме)
 
-        private Button Slider = new Button();
+        private System.Windows.Forms.Button Slider = new System.Windows.Forms.Button();
 
         public SlideBar()
         {

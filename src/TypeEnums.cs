@@ -32,7 +32,14 @@ namespace DashSett
         Circle,
         VerticalSlider,
         CircleBar,
-        Faceplate
+        Faceplate,
+        // Other names of the same kinds, as the widget classes are named; Cursor is "no type picked".
+        Cursor = None,
+        ImagePlate = Image,
+        PanelPlate = Panel,
+        RectangleObj = Rectangle,
+        CircleObj = Circle,
+        FaceplateObj = Faceplate
     };
 
     public enum TypeParametrEn

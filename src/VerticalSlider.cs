@@ -8,7 +8,7 @@ namespace DashSett
     class VerticalSlider : DashObj
     {
         public bool OnChange = false;
-        Button Slider = new Button();
+        System.Windows.Forms.Button Slider = new System.Windows.Forms.Button();
 
         public VerticalSlider()
         {
