@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using DashSett;
+
+namespace ASCADA.Tests
+{
+    /// <summary>
+    /// A project built in a loaded editor through its own methods, saved, and played.
+    /// </summary>
+    class EditorProject
+    {
+        public EditorForm Editor;
+
+        /// <summary>
+        /// The program finds its files beside its exe (Application.StartupPath) and in the current
+        /// folder; under the test host both must show the output folder's Images, Temp and
+        /// Database, so they are linked beside the test host's exe where they are missing.
+        /// </summary>
+        public static void EnterOutputFolder()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string folder in new[] { "Images", "Temp", "Database" })
+            {
+                string link = Path.Combine(Application.StartupPath, folder);
+                if (!Directory.Exists(link))
+                {
+                    System.Diagnostics.Process.Start("ln", "-s " + Path.Combine(Environment.CurrentDirectory, folder) + " " + link).WaitForExit();
+                }
+            }
+        }
+
+        public static EditorForm NewLoadedEditor(string fileName)
+        {
+            EnterOutputFolder();
+            EditorForm editor = new EditorForm(fileName);
+            editor.Show();
+            for (int i = 0; i < 100 && !Reflect.Get<Form>(editor, "loadBannerForm").IsDisposed; i++)
+            {
+                Application.DoEvents();
+            }
+            return editor;
+        }
+
+        public EditorProject()
+        {
+            Editor = NewLoadedEditor("");
+            AddScreen();
+        }
+
+        public List<DashObj> Widgets { get { return Reflect.Get<List<DashObj>>(Editor, "DashObjList"); } }
+
+        /// <summary>A screen from the New screen panel; it becomes the selected one.</summary>
+        public void AddScreen()
+        {
+            Reflect.Call(Editor, "ShowNewScreenPanel");
+            Editor.ScreenAddWithParametrs();
+        }
+
+        /// <summary>A widget of the type dropped on the selected screen at (x, y).</summary>
+        public DashObj Add(TypeObjectEn type, int x = 20, int y = 20)
+        {
+            Reflect.Set(Editor, "TypeObjSelector", (int)type);
+            Reflect.Call(Editor, "DashObjConveer", "New", new Point(x, y), null);
+            return Widgets[Widgets.Count - 1];
+        }
+
+        /// <summary>A new tag of the type in the first tag group.</summary>
+        public Tag AddTag(TypeTagEn type)
+        {
+            if (Reflect.Get<List<TagGroup>>(Editor, "TagGroupList").Count == 0) { Reflect.Call(Editor, "NewTagGroup"); }
+            Reflect.Call(Editor, "NewTag");
+            List<Tag> tags = Reflect.Get<List<TagGroup>>(Editor, "TagGroupList")[0].TagList;
+            Tag tag = tags[tags.Count - 1];
+            tag.TypeTag = type;
+            tag.TagParametrValue[2] = type.ToString();
+            return tag;
+        }
+
+        public static void Bind(DashObj widget, Tag tag)
+        {
+            widget.TagSelected = true;
+            widget.TagID = int.Parse(tag.TagParametrValue[0].ToString());
+        }
+
+        public string Save()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ascproj");
+            Reflect.Call(Editor, "SaveSerializator", path, false);
+            return path;
+        }
+
+        public PlayerForm Play()
+        {
+            return new PlayerForm(Save());
+        }
+    }
+}
