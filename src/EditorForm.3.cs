@@ -462,7 +462,7 @@ namespace DashSett
 			}
 		}
 		void CopyStripMenuClick(){
-			if(tabControl.SelectedTab==ScreenEditPage){
+			if(tabControl.SelectedTab==ScreenEditPage && buttonCopy.Enabled){
 				foreach (DashObj dobj in DashObjList){
 					if(dobj.ObjectSelected){
 						DashObjSelectedInd=DashObjList.IndexOf(dobj);

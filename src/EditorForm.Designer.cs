@@ -949,7 +949,7 @@ namespace DashSett
             this.panelPropertyChanger.Controls.Add(this.buttonClosePropChanger);
             this.panelPropertyChanger.BackColor = System.Drawing.Color.Gainsboro;
             this.panelPropertyChanger.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panelPropertyChanger.Location = new System.Drawing.Point(520, 60);
+            this.panelPropertyChanger.Location = new System.Drawing.Point(71, 200);
             this.panelPropertyChanger.Name = "panelPropertyChanger";
             this.panelPropertyChanger.Size = new System.Drawing.Size(522, 264);
             this.panelPropertyChanger.Visible = false;
