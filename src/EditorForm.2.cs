@@ -104,7 +104,7 @@ namespace DashSett
                             // A new name is accepted if no tag uses it yet, or if it equals the
                             // tag's current name, so re-confirming an unchanged name is not
                             // rejected.
-                            if(TagNameCheckIndividualy(dataGridViewTagTable[1,e.RowIndex].Value.ToString())||TagGroupList[i].TagList[j].TagParametrValue[1]==dataGridViewTagTable[1,e.RowIndex].Value)
+                            if(TagNameCheckIndividualy(dataGridViewTagTable[1,e.RowIndex].Value.ToString())||TagGroupList[i].TagList[j].TagParametrValue[1].ToString()==dataGridViewTagTable[1,e.RowIndex].Value.ToString())
                             {
                                 TagGroupList[i].TagList[j].TagParametrValue[1]=dataGridViewTagTable[1,e.RowIndex].Value;
                             }
@@ -396,7 +396,7 @@ namespace DashSett
                     PrC.ExtraParametrValue[0]=int.Parse(comboBoxObjectID.SelectedItem.ToString());
                     // A Bool tag matches Bool properties, Int and Float tags match Numeric
                     // properties, and a String tag matches String properties; a mismatch shows a
-                    // warning.
+                    // warning and the property is not stored.
                     if(labelTagType.Text=="Bool")
                     {
                         if(labelTypeParametr.Text=="Bool")
@@ -444,7 +444,6 @@ namespace DashSett
                             MessageBox.Show("Tag and Parameter Type mismatch!","Accept settings error");     
                         }
                     }
-                    PrC.ExtraParametrValue[1]=comboBoxPropertyName.SelectedIndex;
 
                     PrC.ExtraParametrValue[2]=comboBoxEnabled.SelectedItem.ToString();
                 }

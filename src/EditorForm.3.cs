@@ -66,10 +66,15 @@ namespace DashSett
 			labelReady.Text="New Device created";
 		}
 		private void DeleteDevice(){
+			if(DeviceList.Count==0){return;}
 			DialogResult result=MessageBox.Show("Do you want to delete <"+ DeviceList[DeviceSelectedInd].DeviceName+"> ","Deleting device",MessageBoxButtons.YesNo);
 			if(result == DialogResult.Yes){
 				DeviceList.RemoveAt(DeviceSelectedInd);
 				DeviceIndex--;
+				// When the last device in the list goes, the one before it is selected; when none
+				// is left, the device buttons are off again as before any device was made.
+				if(DeviceSelectedInd==DeviceList.Count && DeviceSelectedInd>0){DeviceSelectedInd--;}
+				if(DeviceList.Count==0){buttonAcceptDeviceProp.Enabled=buttonAddChainedTag.Enabled=buttonEditChainedTag.Enabled=buttonDeleteChainTag.Enabled=false;}
 				DeviceLabelUpdate();
 				ActionNew();
 				labelReady.Text="Device deleted";
@@ -115,12 +120,13 @@ namespace DashSett
 		private void dataGridViewChainedTags_CellEndEdit(object sender, DataGridViewCellEventArgs e){
 		}
 		private void AcceptDeviceProperties(){
+			// Text that is not a number is refused with a message before any field is changed.
+			try{int.Parse(textBoxPullInterval.Text);ushort.Parse(textBoxStartAddress.Text);int.Parse(textBoxBaudrateRTU.Text);ushort.Parse(textBoxRegisters.Text);}
+			catch{MessageBox.Show("Entered value is not a number!","Device properties error");return;}
 			DeviceList[DeviceSelectedInd].DeviceName=textBoxDeviceName.Text;
 			if(comboBoxProtocolType.SelectedIndex==0){DeviceList[DeviceSelectedInd].ProtocolType=PROTOCOLTYPE.MODBUSRTU;}
 			if(comboBoxProtocolType.SelectedIndex==1){DeviceList[DeviceSelectedInd].ProtocolType=PROTOCOLTYPE.MODBUSTCP;}
 			DeviceList[DeviceSelectedInd].DeviceAddress=textBoxDeviceAddress.Text;
-			// int.Parse and ushort.Parse throw on text that is not a number. Fields assigned
-			// before the failing line keep their new values.
 			DeviceList[DeviceSelectedInd].PullInterval=int.Parse(textBoxPullInterval.Text);
 			DeviceList[DeviceSelectedInd].StartAddress=ushort.Parse(textBoxStartAddress.Text);
 			DeviceList[DeviceSelectedInd].DeviceComPort=comboBoxComPortRTU.Text;
@@ -139,13 +145,14 @@ namespace DashSett
 		
 		private void AddChainedTag(){
 			// 65535 is the "no tag chosen" value from GetChainedTagID, so nothing is added or
-			// applied until a tag node is picked in the tree.
-			if(GetChainedTagID()!=65535){
+			// applied until a tag node is picked in the tree and the register number is a number.
+			int regN;
+			if(GetChainedTagID()!=65535 && int.TryParse(textBoxRegN.Text,out regN)){
 				DeviceVar newDevVar=new DeviceVar();
 				// ParametrValue layout: 0 tag ID, 1 register number, 3 IO type, 4 representation,
 				// 5 byte order, 6-7 raw range, 8-9 tag range. Index 2 is not set here.
 				newDevVar.ParametrValue[0]=GetChainedTagID();
-				newDevVar.ParametrValue[1]=int.Parse(textBoxRegN.Text);
+				newDevVar.ParametrValue[1]=regN;
 				newDevVar.ParametrValue[3]=comboBoxIOType.SelectedItem.ToString();
 				newDevVar.ParametrValue[4]=comboBoxRepresentType.SelectedItem.ToString();
 				newDevVar.ParametrValue[5]=comboBoxMSBLSB.SelectedItem.ToString();
@@ -365,6 +372,9 @@ namespace DashSett
 			}
 			
 			if(count>0){
+				// As in ShowDeviceProperties, Edit and Delete stay enabled only while chained tags
+				// are left; Edit with no row would have nothing to open.
+				buttonEditChainedTag.Enabled=buttonDeleteChainTag.Enabled=DeviceList[DeviceSelectedInd].DeviceVarList.Count>0;
 				ActionNew();
 				labelReady.Text="Chained tag deleted";
 			}
@@ -462,7 +472,9 @@ namespace DashSett
 			}
 		}
 		void CopyStripMenuClick(){
-			if(tabControl.SelectedTab==ScreenEditPage && buttonCopy.Enabled){
+			// The Copy button stays enabled after a delete, undo or screen change, so the copy also
+			// needs an object that is still selected.
+			if(tabControl.SelectedTab==ScreenEditPage && buttonCopy.Enabled && DashObjList.Exists(dobj => dobj.ObjectSelected)){
 				foreach (DashObj dobj in DashObjList){
 					if(dobj.ObjectSelected){
 						DashObjSelectedInd=DashObjList.IndexOf(dobj);
@@ -486,13 +498,14 @@ namespace DashSett
 		}
 		void DeleteStripMenuClick(){
 			if(tabControl.SelectedTab==ScreenEditPage){
+				// Only a selected object is deleted; with none selected nothing happens.
 				foreach (DashObj dobj in DashObjList){
 					if(dobj.ObjectSelected){
 						DashObjSelectedInd=DashObjList.IndexOf(dobj);
+						DashObjDelete();
 						break;
 					}
 				}
-				DashObjDelete();
 			}
 		}
 		
@@ -556,12 +569,13 @@ namespace DashSett
 		}
 		
 		/// <summary>
-		/// Resets the undo history to empty. The next ActionNew stores snapshot 0 and sets ActionN
-		/// to 1.
+		/// Resets the undo history to the current state alone, as snapshot 0 with ActionN 1, the
+		/// same start the editor makes on loading, so Undo can return to it.
 		/// </summary>
 		void ActionBufferClear(){
 			ProjectBuffer.ProjectSerializedList.Clear();
-			ActionN=0;
+			SaveSerializator(Application.StartupPath+"\\Temp\\tmp.bat",true);
+			ActionN=1;
 			buttonUndo.Enabled=false;
 		 	buttonRedo.Enabled=false;
 		}
@@ -631,17 +645,17 @@ namespace DashSett
 			DashObjSelectedInd=int.Parse(pb.Name);
 			ContextMenuStrip contextMenuStripComponent = new ContextMenuStrip();
 			if(DashObjList[DashObjSelectedInd].TypeObject==TypeObjectEn.AlarmSound){
-				contextMenuStripComponent.Items.AddRange(	new ToolStripMenuItem[] {ChangeSoundMenuItem,
+				contextMenuStripComponent = ContextMenuWith(	new ToolStripMenuItem[] {ChangeSoundMenuItem,
 																				    copyMenuItem,
 																				    deleteMenuItem});
 			}
 			if(DashObjList[DashObjSelectedInd].TypeObject==TypeObjectEn.DataLoggerCSV){
-				contextMenuStripComponent.Items.AddRange(	new ToolStripMenuItem[] {ChangeFolderCSVMenuItem,
+				contextMenuStripComponent = ContextMenuWith(	new ToolStripMenuItem[] {ChangeFolderCSVMenuItem,
 																				    copyMenuItem,
 																				    deleteMenuItem});
 			}
 			if(DashObjList[DashObjSelectedInd].TypeObject==TypeObjectEn.PropertyChanger){
-				contextMenuStripComponent.Items.AddRange(	new ToolStripMenuItem[] {OpenSettingsPropertyChangerMenuItem,
+				contextMenuStripComponent = ContextMenuWith(	new ToolStripMenuItem[] {OpenSettingsPropertyChangerMenuItem,
 																				    copyMenuItem,
 																				    deleteMenuItem});
 			}
@@ -666,7 +680,7 @@ namespace DashSett
 					DashObjList[DashObjSelectedInd].ObjectSelected=true;
 				}else{
 					pbtemp.BackColor = MainBackColor;
-					DashObjList[DashObjSelectedInd].ObjectSelected=false;
+					DashObjList[int.Parse(pbtemp.Name)].ObjectSelected=false;
 				}
 			}
 		}

@@ -24,11 +24,8 @@ namespace DashSett
             if (loadFileDialog.FileName != "") {
                 LoadSerializator(loadFileDialog.FileName, false, 0);
 
-                ActionN = 0;
-                buttonUndo.Enabled = false;
-                buttonRedo.Enabled = false;
-                ProjectBuffer.ProjectSerializedList.Clear();
-                ProjectBuffer.ActionCounter=ActionN;
+                fileNameLocal = loadFileDialog.FileName;
+                ActionBufferClear();
             }
         }
         private void buttonSaveAs_Click(object sender, EventArgs e)
@@ -524,8 +521,7 @@ namespace DashSett
             FaceplateSelectedInd = FaceplateLabelList.IndexOf(buf);
             FaceplatesSelectOff();
             buf.BackColor = Color.LightSkyBlue;
-            ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-            contextMenuStrip.Items.AddRange(new ToolStripMenuItem[] { editMenuItem, deleteMenuItem });
+            ContextMenuStrip contextMenuStrip = ContextMenuWith(new ToolStripMenuItem[] { editMenuItem, deleteMenuItem });
             buf.ContextMenuStrip = contextMenuStrip;
             buf.ContextMenuStrip.ItemClicked += new ToolStripItemClickedEventHandler(ContextMenuStripFaceplate_ItemClicked);
         }
@@ -592,6 +588,8 @@ namespace DashSett
             }
             DashObjIndex = DashObjList0.Count;
             DashObjList = DashObjList0;
+            DashObjIndexUpdate();
+            ComponentLabelUpdate();
             FaceplateList.RemoveAt(FaceplateSelectedInd);
             FaceplateIndex--;
             FaceplateSelectedInd = 0;

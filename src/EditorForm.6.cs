@@ -763,6 +763,22 @@ namespace DashSett
         }
 
         /// <summary>
+        /// A new context menu with the form's shared menu items. Each item is first taken out of
+        /// the menu that held it, which Windows Forms does by itself but Mono does not: there a
+        /// moved item no longer shows or answers in its new menu.
+        /// </summary>
+        private ContextMenuStrip ContextMenuWith(ToolStripItem[] Items)
+        {
+            ContextMenuStrip Menu = new ContextMenuStrip();
+            foreach (ToolStripItem Item in Items)
+            {
+                if (Item.Owner != null) { Item.Owner.Items.Remove(Item); }
+            }
+            Menu.Items.AddRange(Items);
+            return Menu;
+        }
+
+        /// <summary>
         /// A click on an element selects it and sets up dragging. With fewer than two elements
         /// selected, it becomes the single selection and shows its settings. If it is part of a
         /// larger selection, only copy and delete are offered.
@@ -800,8 +816,7 @@ namespace DashSett
                 }
 
                 // A fresh context menu is built for each click. It reuses the form's menu items.
-                ContextMenuStrip ContextMenuStripDashObjLocal = new ContextMenuStrip();
-                ContextMenuStripDashObjLocal.Items.AddRange((new System.Windows.Forms.ToolStripItem[] {
+                ContextMenuStrip ContextMenuStripDashObjLocal = ContextMenuWith((new System.Windows.Forms.ToolStripItem[] {
                 this.toUpMenuItem,
                 this.toDownMenuItem,
                 this.toFrontMenuItem,
@@ -842,8 +857,7 @@ namespace DashSett
             // the common code below.
             if (SelectedDashObjList.Count > 1 && SelectedDashObjList.Contains(DashObjLocal))
             { 
-                ContextMenuStrip ContextMenuStripDashObjLocal = new ContextMenuStrip();
-                ContextMenuStripDashObjLocal.Items.AddRange((new System.Windows.Forms.ToolStripItem[] {
+                ContextMenuStrip ContextMenuStripDashObjLocal = ContextMenuWith((new System.Windows.Forms.ToolStripItem[] {
                 this.copyMenuItem,
                 this.deleteMenuItem}));
 

@@ -251,6 +251,7 @@ namespace DashSett
             {
                 foreach (DashObj div in SelectedDashObjList)
                 {
+                    DashObjSelectedInd = DashObjList.IndexOf(div);
                     DeleteChainedDashObjPropertyChanger();
                     panelDash.Controls.RemoveAt(panelDash.Controls.IndexOf(div));
                     DashObjList.RemoveAt(DashObjList.IndexOf(div));
@@ -348,8 +349,7 @@ namespace DashSett
                     DashObjBufferList.Add(div);
                 }
             
-            ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-            contextMenuStrip.Items.AddRange(new ToolStripMenuItem[] { pasteMenuItem });
+            ContextMenuStrip contextMenuStrip = ContextMenuWith(new ToolStripMenuItem[] { pasteMenuItem });
             panelDash.ContextMenuStrip = contextMenuStrip;
             panelDash.ContextMenuStrip.ItemClicked += new ToolStripItemClickedEventHandler(ContextMenuStrip_ItemClicked);
         }
@@ -471,11 +471,13 @@ namespace DashSett
                     DashObjFromBufferParametrs();
                 }
 
-                for (int i = 0; i < NumOfParametrs - 1; i++)
+                for (int i = 0; i < NumOfParametrs - 2; i++)
                     DashObjList[DashObjSelectedInd].ParametrValue[i] = dataGridViewSettings[1, i].Value;
                 // Row NumOfParametrs - 2 is the crop flag, the last common row shown. Setting it
-                // to "true" starts a new background capture.
+                // to "true" starts a new background capture, which stores the flag with its image,
+                // so no undo snapshot holds the flag without an image; "false" is stored at once.
                 if (dataGridViewSettings[1, NumOfParametrs - 2].Value.ToString() == "true") DashObjCropImageBackground(DashObjList[DashObjSelectedInd]);
+                else DashObjList[DashObjSelectedInd].ParametrValue[NumOfParametrs - 2] = dataGridViewSettings[1, NumOfParametrs - 2].Value;
                 for (int i = 0; i < DashObjList[DashObjSelectedInd].NumOfExtraParamtrs; i++)
                     DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = dataGridViewSettings[1, i + NumOfParametrs - 1].Value;
                 
@@ -517,6 +519,7 @@ namespace DashSett
                         DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = sourseImage;
                         DashObjList[DashObjSelectedInd].Invalidate();
                         ShowDashObjParametrs();
+                        ActionNew();
                     }
                 }
             }
@@ -533,6 +536,7 @@ namespace DashSett
                         dataGridViewSettings[1, NumParam].Style.BackColor = DashObjList[DashObjSelectedInd].ColorParametrValue[i];
                         DashObjList[DashObjSelectedInd].UpdateParametrs(ScreenScaleK);
                         DashObjList[DashObjSelectedInd].Invalidate();
+                        ActionNew();
                     }
                 }
             }
@@ -609,6 +613,9 @@ namespace DashSett
                     if (ScreenSelectedInd == dashObjLocal.ScreenIndex && !dashObjLocal.OnFaceplate)
                     {
                         dashObjLocal.Visible = true;
+                        // Objects disabled while their screen was a template shown elsewhere
+                        // are editable again on their own screen.
+                        dashObjLocal.Enabled = true;
                     }
                     else
                     {
@@ -666,27 +673,28 @@ namespace DashSett
         /// <summary>
         /// The buffer stores grid column 1 for rows 0 to NumOfParametrs + NumOfExtraParamtrs - 1,
         /// so the grid must already show this object. DashObjFromBufferParametrs reads the extra
-        /// values back from the offset NumOfParametrs.
+        /// values back from their rows, which start at NumOfParametrs - 1. A component's shorter
+        /// grid is buffered only as far as it goes.
         /// </summary>
         void DashObjToBufferParametrs()
         {
             DashObjList[DashObjSelectedInd].ParametrValueBuffer.Clear();
-            for (int i = 0; i < NumOfParametrs + DashObjList[DashObjSelectedInd].NumOfExtraParamtrs; i++)
+            for (int i = 0; i < NumOfParametrs + DashObjList[DashObjSelectedInd].NumOfExtraParamtrs && i < dataGridViewSettings.RowCount; i++)
             {
                 DashObjList[DashObjSelectedInd].ParametrValueBuffer.Add(dataGridViewSettings[1, i].Value);
             }
         }
         void DashObjFromBufferParametrs()
         {
-            for (int i = 0; i < NumOfParametrs; i++)
+            for (int i = 0; i < NumOfParametrs - 1; i++)
             {
                 DashObjList[DashObjSelectedInd].ParametrValue[i] = DashObjList[DashObjSelectedInd].ParametrValueBuffer[i];
                 dataGridViewSettings[1, i].Value = DashObjList[DashObjSelectedInd].ParametrValue[i];
             }
             for (int i = 0; i < DashObjList[DashObjSelectedInd].NumOfExtraParamtrs; i++)
             {
-                DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = DashObjList[DashObjSelectedInd].ParametrValueBuffer[i + NumOfParametrs];
-                dataGridViewSettings[1, i + NumOfParametrs].Value = DashObjList[DashObjSelectedInd].ExtraParametrValue[i];
+                DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = DashObjList[DashObjSelectedInd].ParametrValueBuffer[i + NumOfParametrs - 1];
+                dataGridViewSettings[1, i + NumOfParametrs - 1].Value = DashObjList[DashObjSelectedInd].ExtraParametrValue[i];
             }
             DashObjList[DashObjSelectedInd].UpdateParametrs(ScreenScaleK);
             DashObjList[DashObjSelectedInd].Invalidate();

@@ -126,6 +126,9 @@ namespace DashSett
 
                         ScreenList.Add(Scrn);
                     }
+                    // A selection past the loaded screens (an undone new screen, a smaller project
+                    // opened) falls back to the first screen.
+                    if (ScreenSelectedInd >= ScreenIndex) { ScreenSelectedInd = 0; }
                     ScreenLabelUpdate();
 
                     //---загружаем фэйсплейты

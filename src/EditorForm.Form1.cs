@@ -111,11 +111,10 @@ namespace DashSett
             if (e.ClickedItem == deleteMenuItem)
             {
                 // Rebuilds the object list. Objects on the deleted screen are dropped. Objects on
-                // later screens move down one index. Only objects whose ScreenIndex matches an
-                // existing screen (0 to ScreenIndex-1) are copied, and they end up grouped in
-                // screen order.
+                // later screens move down one index. Components (ScreenIndex -1, on no screen) and
+                // objects of existing screens are copied, and they end up grouped in screen order.
                 List<DashObj> dashObjListBuffer = new List<DashObj>();
-                for (int i = 0; i < ScreenIndex; i++)
+                for (int i = -1; i < ScreenIndex; i++)
                 {
                     //Delete all Object at selected Screen 
                     if (i == ScreenSelectedInd)
@@ -124,12 +123,15 @@ namespace DashSett
                         // is walked.
                         foreach (DashObj dObjInList in DashObjList.ToArray())
                         {
-                            if (dObjInList.ScreenIndex == i)
+                            if (dObjInList.ScreenIndex == i && !dObjInList.OnFaceplate)
                             {
                                 // Objects on the deleted screen are left out of the buffer, so
                                 // they vanish from DashObjList too.
                                 panelDash.Controls.Remove(dObjInList);
                             }
+                            // A faceplate's objects only carry the screen selected when they were
+                            // made; they stay with their faceplate.
+                            else if (dObjInList.ScreenIndex == i) { dashObjListBuffer.Add(dObjInList); }
                         }
                     }
 
@@ -163,6 +165,9 @@ namespace DashSett
                 // length.
                 DashObjIndex = dashObjListBuffer.Count;
                 DashObjList = dashObjListBuffer;
+                // Objects are numbered again by list position, as after an object delete.
+                DashObjIndexUpdate();
+                ComponentLabelUpdate();
 
 
                 // The screen is removed only after the loop, because the loop compares against
@@ -173,8 +178,10 @@ namespace DashSett
                 ScreenSelectedInd = 0;
 
                 ScreenLabelUpdate();
-                panelDashUpdate();
-                DashObjShowOnPanelDash();
+                // The first screen's properties replace the deleted one's in the grid; with no
+                // screen left the grid is emptied, as at start.
+                if (ScreenIndex > 0) { ShowSelectedScreen(); }
+                else { panelDashUpdate(); dataGridViewScreenSettings.Rows.Clear(); }
                 ActionNew();
                 labelReady.Text = "Screen delete";
             }
@@ -194,11 +201,13 @@ namespace DashSett
                     }
                 }
                 ScreenLabelUpdate();
+                ActionNew();
             }
             if (e.ClickedItem == noTemplateScreenMenuItem)
             {
                 ScreenList[ScreenSelectedInd].ScreenParametrValue[5] = "false";
                 ScreenLabelUpdate();
+                ActionNew();
             }
         }
 
@@ -229,20 +238,20 @@ namespace DashSett
             FaceplateDashObjListUpdate();
 
             //ContextMenuScreens
-            ContextMenuStrip conMenu = new ContextMenuStrip();
+            ContextMenuStrip conMenu;
             // The menu is rebuilt on every click, so it offers "as template" or "no template"
             // according to the current flag. The shared menu items are moved into the new strip
             // each time.
             if (ScreenList[ScreenSelectedInd].ScreenParametrValue[5].ToString() == "true")
             {
-                conMenu.Items.AddRange(new ToolStripMenuItem[]
+                conMenu = ContextMenuWith(new ToolStripMenuItem[]
                 {
                 noTemplateScreenMenuItem,deleteMenuItem
                      });
             }
             else
             {
-                conMenu.Items.AddRange(new ToolStripMenuItem[]
+                conMenu = ContextMenuWith(new ToolStripMenuItem[]
                 {
                 asTemplateScreenMenuItem,deleteMenuItem
                      });
@@ -299,6 +308,7 @@ namespace DashSett
                 txt.KeyDown -= new KeyEventHandler(ScreenTextBox_KeyDown);
                 ScreenLabelUpdate();
                 ScreenPropertyShow(ScreenSelectedInd);
+                ActionNew();
             }
         }
         public void ScreensSelectOff() { foreach (Label m in ScreenLabelList) { m.BackColor = MainBackColor; } }
@@ -404,6 +414,7 @@ namespace DashSett
                     ScreenList[ScreenSelectedInd].BackgroundColor = panelDash.BackColor;
                     panelDashUpdate();
                     if (!FaceplateEditing) { ScreenPriviewUpdate(); }
+                    ActionNew();
                 }
             }
 
@@ -425,6 +436,7 @@ namespace DashSett
                     panelDash.Invalidate();
 
                     if (!FaceplateEditing) { ScreenPriviewUpdate(); }
+                    ActionNew();
                 }
             }
         }

@@ -422,15 +422,19 @@ namespace DashSett
         }
         private void DeleteTagGroup()
         {
+            if (TagGroupIndex == 0) { return; }
             // Removing a group also discards its tags, so the user has to confirm.
             DialogResult DR = MessageBox.Show("Do you want to remove <" + TagGroupList[TagGroupSelectedInd].TagGroupName + "> Tag Group and all Tags in this group?", "Delete Tag Group warning", MessageBoxButtons.YesNo);
             if (DR == System.Windows.Forms.DialogResult.Yes)
             {
                 // TagGroupSelectedInd is left unchanged, so the table then shows the group that
-                // moved into this slot. If the last group was removed, the index is past the end
-                // and TagTableUpdate's catch leaves the table empty.
+                // moved into this slot. If the last group was removed, the previous group is
+                // selected, so NewTag and PasteTags never index past the end. Objects bound to the
+                // group's tags are told about the deletion first, as DeleteTags does.
+                foreach (Tag t in TagGroupList[TagGroupSelectedInd].TagList) { DashObjTagDeleted(Int32.Parse(t.TagParametrValue[0].ToString())); }
                 TagGroupList.RemoveAt(TagGroupSelectedInd);
                 TagGroupIndex = TagGroupIndex - 1;
+                if (TagGroupSelectedInd == TagGroupIndex && TagGroupIndex > 0) { TagGroupSelectedInd--; }
                 TagGroupLabelUpdate();
                 TagTableUpdate();
                 ActionNew();
@@ -620,6 +624,7 @@ namespace DashSett
                         tag.TagParametrValue[0] = getTagIDindividualy().ToString();
                         tag.TagParametrValue[1] = CopyTagNameGenerator(TagListBuffer[i].TagParametrValue[1].ToString());
                         tag.TagParametrValue[2] = TagListBuffer[i].TagParametrValue[2];
+                        tag.TypeTag = TagListBuffer[i].TypeTag;
                         tag.TagParametrValue[3] = tag.TagParametrValue[3] + TagGroupList[TagGroupSelectedInd].TagGroupName + "/";
                         TagGroupList[TagGroupSelectedInd].TagList.Add(tag);
                         TagGroupList[TagGroupSelectedInd].TagIndex++;

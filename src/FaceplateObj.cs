@@ -12,6 +12,7 @@ namespace DashSett
         public List<DashObj> DashObjList = new List<DashObj>();
         public int DashObjIndex = 0;
         public int FaceplateVersion = 0;
+        bool ClonesJustAdded = false;
 
 
         public FaceplateObj()
@@ -35,18 +36,24 @@ namespace DashSett
             base.OnPaint(e);
             Graphics graf = e.Graphics;
 
-            // The children are rebuilt from clones on every paint. The originals in DashObjList
-            // are never placed in the control, and the controls removed by Clear are not disposed.
-            this.Controls.Clear();
-            foreach (DashObj o in DashObjList)
+            // The children are rebuilt from clones on every paint except the one that replacing
+            // them itself causes; rebuilding on that one too would repaint without end. The
+            // originals in DashObjList are never placed in the control, and the controls removed
+            // by Clear are not disposed.
+            if (!ClonesJustAdded)
             {
-                DashObj obj = o.DashObjClone();
-                this.Controls.Add(obj);
-                // The copies are disabled and unselected, so they only display and cannot be
-                // edited inside the panel.
-                obj.Enabled = false;
-                obj.ObjectSelected = false;
+                this.Controls.Clear();
+                foreach (DashObj o in DashObjList)
+                {
+                    DashObj obj = o.DashObjClone();
+                    this.Controls.Add(obj);
+                    // The copies are disabled and unselected, so they only display and cannot be
+                    // edited inside the panel.
+                    obj.Enabled = false;
+                    obj.ObjectSelected = false;
+                }
             }
+            ClonesJustAdded = !ClonesJustAdded && this.Controls.Count > 0;
 
             this.UpdateSelectedBorder(this, graf);
         }

@@ -215,9 +215,10 @@ namespace DashSett
         private void GenerateIconName()
         {
             string FileName;
-            FileName = fileNameLocal.Substring(fileNameLocal.LastIndexOf('\\') + 1);
+            FileName = System.IO.Path.GetFileName(fileNameLocal);
             // The last 8 characters of the project file name are cut off before the suffix is
-            // added. A name shorter than 8 characters makes Substring throw.
+            // added. A project not saved yet has no file name, so the name is left as it is.
+            if (FileName.Length < 8) { return; }
             textBoxNameIcon.Text = (FileName.Substring(0, FileName.Length-8) + "_FASTSTART");
         }
         private void panelComEnabled(bool Enabled)
@@ -307,7 +308,7 @@ namespace DashSett
         {
             string Path;
             string FileName;
-            FileName = fileNameLocal.Substring(fileNameLocal.LastIndexOf('\\') + 1);
+            FileName = System.IO.Path.GetFileName(fileNameLocal);
             // The same 8-character cut as GenerateIconName; the shortcut's argument is the
             // project's bare file name with ".ascproj" added, with no folder.
             Path=(FileName.Substring(0,FileName.Length-8));

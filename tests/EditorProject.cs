@@ -17,7 +17,7 @@ namespace ASCADA.Tests
         /// <summary>
         /// The program finds its files beside its exe (Application.StartupPath) and in the current
         /// folder; under the test host both must show the output folder's Images, Temp and
-        /// Database, so they are linked beside the test host's exe where they are missing.
+        /// Database, so they are linked beside the test host's exe.
         /// </summary>
         public static void EnterOutputFolder()
         {
@@ -25,9 +25,9 @@ namespace ASCADA.Tests
             foreach (string folder in new[] { "Images", "Temp", "Database" })
             {
                 string link = Path.Combine(Application.StartupPath, folder);
-                if (!Directory.Exists(link))
+                if (Application.StartupPath != Environment.CurrentDirectory.TrimEnd('/'))
                 {
-                    System.Diagnostics.Process.Start("ln", "-s " + Path.Combine(Environment.CurrentDirectory, folder) + " " + link).WaitForExit();
+                    System.Diagnostics.Process.Start("ln", "-sfn " + Path.Combine(Environment.CurrentDirectory, folder) + " " + link).WaitForExit();
                 }
             }
         }
