@@ -213,6 +213,21 @@ namespace ASCADA.Tests
         }
 
         [Fact]
+        public void AWidgetsContextMenuTakesTheSharedItemsFromTheLastOne()
+        {
+            EditorProject project = new EditorProject();
+            DashObj gauge = project.Add(TypeObjectEn.CircleIndicator);
+            DashObj lamp = project.Add(TypeObjectEn.Lamp);
+
+            Click(gauge);
+            Click(lamp);
+
+            Assert.Empty(gauge.ContextMenuStrip.Items);
+            Assert.Equal(7, lamp.ContextMenuStrip.Items.Count);
+            Assert.All(lamp.ContextMenuStrip.Items.Cast<ToolStripItem>(), item => Assert.Same(lamp.ContextMenuStrip, item.Owner));
+        }
+
+        [Fact]
         public void ButtonsAndEditMenuCopyCutPasteAndDeleteTheSelection()
         {
             EditorProject project = new EditorProject();
