@@ -79,6 +79,14 @@ namespace ASCADA.Tests
             return tag;
         }
 
+        public static MouseEventArgs Left { get { return new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0); } }
+
+        /// <summary>Clicks an item of a context menu, whose strips the editor builds on each click.</summary>
+        public void Menu(string handler, string item)
+        {
+            Reflect.Call(Editor, handler, null, new ToolStripItemClickedEventArgs(Reflect.Get<ToolStripMenuItem>(Editor, item)));
+        }
+
         public static void Bind(DashObj widget, Tag tag)
         {
             widget.TagSelected = true;

@@ -18,18 +18,13 @@ namespace ASCADA.Tests
     {
         static T Get<T>(EditorProject p, string field) { return Reflect.Get<T>(p.Editor, field); }
         static List<DashSett.Screen> Screens(EditorProject p) { return Get<List<DashSett.Screen>>(p, "ScreenList"); }
-        static MouseEventArgs Left { get { return new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0); } }
+        static MouseEventArgs Left { get { return EditorProject.Left; } }
 
         /// <summary>Puts the pointer at a point of panelDash.</summary>
         static void Pointer(EditorProject p, int x, int y) { Cursor.Position = Get<Panel>(p, "panelDash").PointToScreen(new Point(x, y)); }
 
         static void Click(Control control) { Reflect.Raise(control, "OnMouseDown", Left); }
 
-        /// <summary>Clicks an item of a context menu, whose strips the editor builds on each click.</summary>
-        static void Menu(EditorProject p, string handler, string item)
-        {
-            Reflect.Call(p.Editor, handler, null, new ToolStripItemClickedEventArgs(Get<ToolStripMenuItem>(p, item)));
-        }
 
         static void Press(EditorProject p, string button) { Get<System.Windows.Forms.Button>(p, button).PerformClick(); }
 
@@ -98,7 +93,7 @@ namespace ASCADA.Tests
             DashObj header = project.Add(TypeObjectEn.Text);
             project.AddScreen();
             ClickScreenLabel(project, 0);
-            Menu(project, "ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
+            project.Menu("ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
 
             ClickScreenLabel(project, 1);
             Assert.True(header.Visible);
@@ -191,23 +186,23 @@ namespace ASCADA.Tests
             Assert.True(panel.Controls.GetChildIndex(lamp) < panel.Controls.GetChildIndex(gauge));
 
             Click(gauge);
-            Menu(project, "ContextMenuStripDashObj_ItemClicked", "toUpMenuItem");
+            project.Menu("ContextMenuStripDashObj_ItemClicked", "toUpMenuItem");
             Assert.Equal(1, gauge.ParametrValue[5]);
             Assert.True(panel.Controls.GetChildIndex(gauge) < panel.Controls.GetChildIndex(lamp));
-            Menu(project, "ContextMenuStripDashObj_ItemClicked", "toBackMenuItem");
+            project.Menu("ContextMenuStripDashObj_ItemClicked", "toBackMenuItem");
             Assert.Equal(2, gauge.ParametrValue[5]);
 
             gauge.ColorParametrValue[1] = Color.Green;
-            Menu(project, "ContextMenuStripDashObj_ItemClicked", "copyMenuItem");
+            project.Menu("ContextMenuStripDashObj_ItemClicked", "copyMenuItem");
             Pointer(project, 200, 100);
-            Menu(project, "ContextMenuStrip_ItemClicked", "pasteMenuItem");
+            project.Menu("ContextMenuStrip_ItemClicked", "pasteMenuItem");
             DashObj copy = project.Widgets[2];
             Assert.Equal(TypeObjectEn.CircleIndicator, copy.TypeObject);
             Assert.Equal(new Point(200, 100), copy.Location);
             Assert.Equal(Color.Green, copy.ColorParametrValue[1]);
 
             Click(lamp);
-            Menu(project, "ContextMenuStripDashObj_ItemClicked", "deleteMenuItem");
+            project.Menu("ContextMenuStripDashObj_ItemClicked", "deleteMenuItem");
             Assert.Equal(new[] { gauge, copy }, project.Widgets);
             Assert.False(panel.Controls.Contains(lamp));
         }
@@ -399,7 +394,7 @@ namespace ASCADA.Tests
             Screens(project)[1].ScreenParametrValue[0] = "Pumps";
 
             ClickScreenLabel(project, 0);
-            Menu(project, "ContextMenuStripScreenLabel_ItemClicked", "deleteMenuItem");
+            project.Menu("ContextMenuStripScreenLabel_ItemClicked", "deleteMenuItem");
 
             Assert.Single(Screens(project));
             Assert.Equal("Pumps", Get<DataGridView>(project, "dataGridViewScreenSettings")[1, 0].Value);
@@ -444,9 +439,9 @@ namespace ASCADA.Tests
             DashObj header = project.Add(TypeObjectEn.Text);
             project.AddScreen();
             ClickScreenLabel(project, 0);
-            Menu(project, "ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
+            project.Menu("ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
             ClickScreenLabel(project, 1);
-            Menu(project, "ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
+            project.Menu("ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
 
             ClickScreenLabel(project, 0);
             Assert.True(header.Enabled);
@@ -459,7 +454,7 @@ namespace ASCADA.Tests
             Reflect.Raise(Get<List<Label>>(project, "ScreenLabelList")[0], "OnDoubleClick", EventArgs.Empty);
             Get<TextBox>(project, "ScreenTextBox").Text = "Boiler";
             Reflect.Raise(Get<TextBox>(project, "ScreenTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Return));
-            Menu(project, "ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
+            project.Menu("ContextMenuStripScreenLabel_ItemClicked", "asTemplateScreenMenuItem");
 
             Press(project, "buttonUndo");
             Assert.Equal("false", Screens(project)[0].ScreenParametrValue[5]);

@@ -18,15 +18,11 @@ namespace ASCADA.Tests
     {
         static T Get<T>(object owner, string field) { return Reflect.Get<T>(owner is EditorProject ? ((EditorProject)owner).Editor : owner, field); }
         static List<TagGroup> Groups(EditorProject p) { return Get<List<TagGroup>>(p, "TagGroupList"); }
-        static MouseEventArgs Left { get { return new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0); } }
+        static MouseEventArgs Left { get { return EditorProject.Left; } }
         static void Click(Control control) { Reflect.Raise(control, "OnMouseClick", Left); }
         static void Press(object owner, string button) { Get<System.Windows.Forms.Button>(owner, button).PerformClick(); }
         static void Page(EditorProject p, string page) { Get<TabControl>(p, "tabControl").SelectedTab = Get<TabPage>(p, page); }
 
-        static void Menu(EditorProject p, string handler, string item)
-        {
-            Reflect.Call(p.Editor, handler, null, new ToolStripItemClickedEventArgs(Get<ToolStripMenuItem>(p, item)));
-        }
 
         /// <summary>Sets a cell of the tag table, as typing does, and ends the edit.</summary>
         static void EditTag(EditorProject p, int column, int row, object value)
@@ -149,7 +145,7 @@ namespace ASCADA.Tests
             PropertyChanger changer = (PropertyChanger)project.Add(TypeObjectEn.PropertyChanger);
             EditorProject.Bind(changer, project.AddTag(TypeTagEn.Int));
             Click(Assert.Single(Get<List<PictureBox>>(project, "ComponentPBList")));
-            Menu(project, "contextMenuStripComponent_ItemClicked", "OpenSettingsPropertyChangerMenuItem");
+            project.Menu("contextMenuStripComponent_ItemClicked", "OpenSettingsPropertyChangerMenuItem");
             Assert.True(Get<Panel>(project, "panelPropertyChanger").Visible);
 
             Get<ComboBox>(project, "comboBoxObjectID").SelectedItem = gauge.ObjectIndex;
@@ -161,7 +157,7 @@ namespace ASCADA.Tests
 
             EditorProject.Bind(changer, project.AddTag(TypeTagEn.Bool));
             Press(project, "buttonClosePropChanger");
-            Menu(project, "contextMenuStripComponent_ItemClicked", "OpenSettingsPropertyChangerMenuItem");
+            project.Menu("contextMenuStripComponent_ItemClicked", "OpenSettingsPropertyChangerMenuItem");
             Get<ComboBox>(project, "comboBoxPropertyName").SelectedIndex = 3;
             Assert.Contains("Accept settings error", Answering(DialogResult.OK, () => Press(project, "buttonAcceptPropChanger")));
             Assert.Equal("2", changer.ExtraParametrValue[1].ToString());
@@ -206,7 +202,7 @@ namespace ASCADA.Tests
 
             DashObj lamp = project.Add(TypeObjectEn.Lamp);
             Click(Get<List<Label>>(project, "FaceplateLabelList")[0]);
-            Menu(project, "ContextMenuStripFaceplate_ItemClicked", "deleteMenuItem");
+            project.Menu("ContextMenuStripFaceplate_ItemClicked", "deleteMenuItem");
             Assert.Empty(Get<List<Faceplate>>(project, "FaceplateList"));
             Assert.Same(lamp, Assert.Single(project.Widgets));
             Assert.Equal(0, lamp.ObjectIndex);
