@@ -47,6 +47,7 @@ namespace DashSett
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "AboutASCADA";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "About ASCADA";
             this.ResumeLayout(false);
         }

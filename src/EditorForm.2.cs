@@ -111,9 +111,9 @@ namespace DashSett
                             else
                             {
                                 MessageBox.Show("Tag name must be individual!");
-                                // Rebuilds the table so the rejected name is replaced by the
-                                // stored one.
-                                TagTableUpdate();
+                                // The stored name replaces the rejected one in its cell; the rows
+                                // stay, as the grid is still ending the edit.
+                                dataGridViewTagTable[1, e.RowIndex].Value = TagGroupList[i].TagList[j].TagParametrValue[1];
                             }
                             ActionNew();
                             labelReady.Text="Tag property changed";

@@ -888,6 +888,8 @@ namespace DashSett
         private void DashObj_Select(DashObj dashObjLocal)
         {
                 DashObjSelectedInd = dashObjLocal.ObjectIndex;
+                SelectedDashObjList.Clear();
+                SelectedDashObjStartPointList.Clear();
 
                 ShowDashObjParametrs();
 

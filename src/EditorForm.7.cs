@@ -225,6 +225,8 @@ namespace DashSett
             if (e.ClickedItem == toDownMenuItem) DashObjToDownLayer();
             if (e.ClickedItem == toFrontMenuItem) DashObjToFrontLayer();
             if (e.ClickedItem == toBackMenuItem) DashObjToBackLayer();
+            if (e.ClickedItem == toUpMenuItem || e.ClickedItem == toDownMenuItem || e.ClickedItem == toFrontMenuItem || e.ClickedItem == toBackMenuItem)
+                dataGridViewSettings[1, 5].Value = DashObjList[DashObjSelectedInd].ParametrValue[5];
             if (e.ClickedItem == copyMenuItem) DashObjCopy();
             if (e.ClickedItem == toCropImageMenuItem) DashObjCropImageBackground(DashObjList[DashObjSelectedInd]);
         
@@ -265,6 +267,7 @@ namespace DashSett
             ComponentLabelUpdate();
             ReSizerHide();
             DashObjSelectedInd = 0;
+            dataGridViewSettings.Rows.Clear();
             if (!FaceplateEditing) ScreenPriviewUpdate();
             else FaceplatePriviewUpdate();
             selectedObjectComboBoxUpdate();

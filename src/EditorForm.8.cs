@@ -218,9 +218,13 @@ namespace DashSett
                     TagGroupLabelUpdate();
                     TagTableUpdate();
                     ComponentLabelUpdate();
+                    selectedObjectComboBoxUpdate();
                     DashObjShowOnPanelDash();
                     panelDashUpdate(); //update panel size
                     DashObjScaleChange(); //замасштабировать объекты в автоматическом режиме
+                    // The screen grid shows the reloaded selected screen, which its edits go to.
+                    if (ScreenIndex > 0) { ScreenPropertyShow(ScreenSelectedInd); ScreenPropertyToBuffer(); }
+                    else { dataGridViewScreenSettings.Rows.Clear(); }
                     DisposeSelectBorder(); //удалить выделенное
                     dataGridViewSettings.Rows.Clear();
                     UpdateChainedDashObjPropertyChanger();

@@ -2899,6 +2899,7 @@ namespace DashSett
             ReSizer_Init();
 
             textBoxProjectName.Text = "<Default Project>";
+            SelectorDataInit();
             if (fileNameLocal != "")
             {
                 LoadSerializator(fileNameLocal,false,0);
@@ -2922,7 +2923,6 @@ namespace DashSett
             Type.Items.Add(TypeTagEn.Int.ToString());
             Type.Items.Add(TypeTagEn.Float.ToString());
             Type.Items.Add(TypeTagEn.String.ToString());
-            SelectorDataInit();
             SelectorLabelUpdate();
             
             timerSysTick.Enabled = true;

@@ -168,6 +168,7 @@ namespace DashSett
                 // Objects are numbered again by list position, as after an object delete.
                 DashObjIndexUpdate();
                 ComponentLabelUpdate();
+                selectedObjectComboBoxUpdate();
 
 
                 // The screen is removed only after the loop, because the loop compares against

@@ -38,11 +38,11 @@ namespace DashSett
 
             // The children are rebuilt from clones on every paint except the one that replacing
             // them itself causes; rebuilding on that one too would repaint without end. The
-            // originals in DashObjList are never placed in the control, and the controls removed
-            // by Clear are not disposed.
+            // originals in DashObjList are never placed in the control; the old copies are
+            // disposed.
             if (!ClonesJustAdded)
             {
-                this.Controls.Clear();
+                while (this.Controls.Count > 0) this.Controls[0].Dispose();
                 foreach (DashObj o in DashObjList)
                 {
                     DashObj obj = o.DashObjClone();

@@ -154,6 +154,12 @@ namespace DashSett
                 case TypeObjectEn.Switch:
                     dashObj.Click += new EventHandler(DashObjSwitch_Click);
                     break;
+                case TypeObjectEn.SlideBar:
+                case TypeObjectEn.VerticalSlider:
+                    // Joined before the slider's own mouse-up, which clears OnChange, so the value
+                    // it is let go at still goes out.
+                    dashObj.Controls[0].MouseUp += (s, e) => SliderValueSend(dashObj);
+                    break;
                 case TypeObjectEn.TextIndicator:
                     if (dashObj.ExtraParametrValue[0].ToString() == "false") { dashObj.Click += new EventHandler(DashObjTextIndicator_Click); }
                     break;
@@ -194,7 +200,7 @@ namespace DashSett
             panelScreen.SuspendLayout();
             panelScreen.Controls.Clear();
             panelScreen.Size = new Size((int)(int.Parse(Scrn.ScreenParametrValue[2].ToString()) * ScreenScaleK), (int)(int.Parse(Scrn.ScreenParametrValue[3].ToString()) * ScreenScaleK));
-            panelScreen.BackColor = Scrn.ScreenParametrValue[4] is Color ? (Color)Scrn.ScreenParametrValue[4] : Scrn.BackgroundColor;
+            panelScreen.BackColor = Scrn.BackgroundColor;
             panelScreen.BackgroundImage = Scrn.ScreenParametrValue[6].ToString() == "true" ? (Image)Scrn.ScreenParametrValue[7] : null;
             foreach (DashObj dashObj in DashObjList.Where(o => o.ScreenIndex == ScreenN && !o.OnFaceplate).OrderBy(o => int.Parse(o.ParametrValue[5].ToString())))
             {
@@ -405,16 +411,24 @@ namespace DashSett
             }
             foreach (DashObj dashObj in DashObjList)
             {
-                bool OnChange = (dashObj is SlideBar && ((SlideBar)dashObj).OnChange) || (dashObj is VerticalSlider && ((VerticalSlider)dashObj).OnChange);
-                TagHandler handler = OnChange && dashObj.TagSelected ? GetTagHandler(dashObj.TagID.ToString()) : null;
-                if (handler != null && handler.CurrentValue != dashObj.Value)
-                {
-                    SendTagValue(dashObj, dashObj.Value);
-                }
+                SliderValueSend(dashObj);
             }
             if (DevicePollerList.Count > 0)
             {
                 labelDevices.Text = string.Join("  ", DevicePollerList.Select((p, i) => DeviceList[i].DeviceName + (p.Connected ? ": connected" : ": not connected")));
+            }
+        }
+
+        /// <summary>
+        /// A slider that is being moved sends its value when its tag doesn't hold it yet.
+        /// </summary>
+        private void SliderValueSend(DashObj dashObj)
+        {
+            bool OnChange = (dashObj is SlideBar && ((SlideBar)dashObj).OnChange) || (dashObj is VerticalSlider && ((VerticalSlider)dashObj).OnChange);
+            TagHandler handler = OnChange && dashObj.TagSelected ? GetTagHandler(dashObj.TagID.ToString()) : null;
+            if (handler != null && handler.CurrentValue != dashObj.Value)
+            {
+                SendTagValue(dashObj, dashObj.Value);
             }
         }
 

@@ -188,6 +188,7 @@ namespace ASCADA.Tests
             Click(gauge);
             project.Menu("ContextMenuStripDashObj_ItemClicked", "toUpMenuItem");
             Assert.Equal(1, gauge.ParametrValue[5]);
+            Assert.Equal(1, Get<DataGridView>(project, "dataGridViewSettings")[1, 5].Value);
             Assert.True(panel.Controls.GetChildIndex(gauge) < panel.Controls.GetChildIndex(lamp));
             project.Menu("ContextMenuStripDashObj_ItemClicked", "toBackMenuItem");
             Assert.Equal(2, gauge.ParametrValue[5]);
@@ -205,6 +206,7 @@ namespace ASCADA.Tests
             project.Menu("ContextMenuStripDashObj_ItemClicked", "deleteMenuItem");
             Assert.Equal(new[] { gauge, copy }, project.Widgets);
             Assert.False(panel.Controls.Contains(lamp));
+            Assert.Equal(0, Get<DataGridView>(project, "dataGridViewSettings").Rows.Count);
         }
 
         [Fact]
@@ -320,6 +322,7 @@ namespace ASCADA.Tests
             Get<ToolStripMenuItem>(project, "aboutASCADAToolStripMenuItem").PerformClick();
             Form about = Assert.Single(Application.OpenForms.OfType<AboutASCADA>());
             Assert.True(about.Visible);
+            Assert.Equal(project.Editor.Location, about.Location);
             about.Close();
         }
 
@@ -417,6 +420,28 @@ namespace ASCADA.Tests
             Get<ComboBox>(project, "comboBoxSelectedObject").SelectedIndex = 0;
             Assert.Equal(0, Get<int>(project, "DashObjSelectedInd"));
             Assert.Equal(logger.ExtraParametrName[0], Get<DataGridView>(project, "dataGridViewSettings")[0, 1].Value);
+        }
+
+        [Fact]
+        public void ObjectComboAndScreenGridFollowUndoAndScreenDelete()
+        {
+            EditorProject project = new EditorProject();
+            project.Add(TypeObjectEn.CircleIndicator);
+            Click(project.Add(TypeObjectEn.Lamp));
+            ComboBox objects = Get<ComboBox>(project, "comboBoxSelectedObject");
+            Press(project, "buttonUndo");
+            Assert.Equal(project.Widgets.Count, objects.Items.Count);
+
+            project.AddScreen();
+            project.Add(TypeObjectEn.Lamp);
+            Screens(project)[1].ScreenParametrValue[0] = "Pumps";
+            Click(project.Add(TypeObjectEn.Switch));
+            ClickScreenLabel(project, 0);
+            project.Menu("ContextMenuStripScreenLabel_ItemClicked", "deleteMenuItem");
+            Assert.Equal(project.Widgets.Count, objects.Items.Count);
+            Press(project, "buttonUndo");
+            Assert.Equal(project.Widgets.Count, objects.Items.Count);
+            Assert.Equal("Default Screen", Get<DataGridView>(project, "dataGridViewScreenSettings")[1, 0].Value);
         }
 
         [Fact]

@@ -70,6 +70,23 @@ namespace ASCADA.Tests
         }
 
         [Fact]
+        public void ARefusedNameTypedWithReturnGetsTheStoredNameBack()
+        {
+            EditorProject project = new EditorProject();
+            Page(project, "TagsPage");
+            Press(project, "buttonNewTagGroup");
+            for (int i = 0; i < 3; i++) { Press(project, "buttonNewTag"); }
+            DataGridView table = Get<DataGridView>(project, "dataGridViewTagTable");
+            table.CurrentCell = table[1, 0];
+            table.BeginEdit(true);
+            table.EditingControl.Text = "NewDefaultTag1";
+
+            Assert.Single(Answering(DialogResult.OK, () => Reflect.Call(table, "ProcessEnterKey", Keys.Enter)));
+            Assert.Equal("NewDefaultTag0", table[1, 0].Value);
+            Assert.Equal("NewDefaultTag0", Groups(project)[0].TagList[0].TagParametrValue[1]);
+        }
+
+        [Fact]
         public void TagTableEditsKeepNamesUniqueAndCopiesPasteDeleteAndAllTagsWork()
         {
             EditorProject project = new EditorProject();

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DashSett;
@@ -35,6 +36,20 @@ namespace ASCADA.Tests
             player.SimulateReceivePack("05");
 
             Assert.Equal("7", player.DashObjList[0].Value);
+        }
+
+        [Fact]
+        public void ScreenShowsTheColourChosenForItInTheEditor()
+        {
+            EditorProject project = new EditorProject();
+            Reflect.Get<System.Windows.Forms.Button>(project.Editor, "buttonNewScreen").PerformClick();
+            Reflect.Get<PictureBox>(project.Editor, "pictureBoxScreenBackColor").BackColor = Color.Navy;
+            Reflect.Get<System.Windows.Forms.Button>(project.Editor, "buttonAddNewScreen").PerformClick();
+            PlayerForm player = project.Play();
+
+            player.ShowScreen(1);
+
+            Assert.Equal(Color.Navy.ToArgb(), player.panelScreen.BackColor.ToArgb());
         }
 
         [Fact]
