@@ -474,13 +474,9 @@ namespace DashSett
 		void CopyStripMenuClick(){
 			// The Copy button stays enabled after a delete, undo or screen change, so the copy also
 			// needs an object that is still selected.
-			if(tabControl.SelectedTab==ScreenEditPage && buttonCopy.Enabled && DashObjList.Exists(dobj => dobj.ObjectSelected)){
-				foreach (DashObj dobj in DashObjList){
-					if(dobj.ObjectSelected){
-						DashObjSelectedInd=DashObjList.IndexOf(dobj);
-						break;
-					}
-				}
+			DashObj selectedObj=DashObjList.Find(dobj => dobj.ObjectSelected);
+			if(tabControl.SelectedTab==ScreenEditPage && buttonCopy.Enabled && selectedObj!=null){
+				DashObjSelectedInd=DashObjList.IndexOf(selectedObj);
 				
 				// The location is read while DashObjSelectedInd is still a list position. After
 				// that it is replaced by the object's ObjectIndex for DashObjCopy.

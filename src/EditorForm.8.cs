@@ -67,29 +67,7 @@ namespace DashSett
                         DashObjSerialized ObjSerzd = new DashObjSerialized();
                         ObjSerzd = OpenedObject.DashObjSerialized[i]; //get object
 
-                        DashObjList.Add(NewDashObj(ObjSerzd, panelDash.BackColor));
-
-                        for (int j = 0; j < NumOfParametrs; j++)
-                        {
-                            DashObjList[i].ParametrValue[j] = ObjSerzd.ParametrValue[j];
-                        }
-
-                        for (int j = 0; j < DashObjList[i].NumOfExtraParamtrs; j++)
-                        {
-                            DashObjList[i].ExtraParametrValue[j] = ObjSerzd.ExtraParametrValue[j];
-                        }
-
-                        for (int j = 0; j < DashObjList[i].NumOfColorParamtrs; j++)
-                        {
-                            DashObjList[i].ColorParametrValue[j] = ObjSerzd.ColorParametrValue[j];
-                        }
-
-                        DashObjList[i].TagUses = ObjSerzd.TagUses;
-                        DashObjList[i].TagID = ObjSerzd.TagID;
-                        DashObjList[i].TagSelected = ObjSerzd.TagSelected;
-                        DashObjList[i].FaceplateIndex = ObjSerzd.FaceplateIndex;
-                        DashObjList[i].ScreenIndex = ObjSerzd.ScreenIndex;
-                        DashObjList[i].OnFaceplate = ObjSerzd.OnFaceplate;
+                        DashObjList.Add(DashObjFromSerialized(ObjSerzd, panelDash.BackColor));
 
                         DashObjList[i].UpdateParametrs(ScreenScaleK); //update all parametrs
                         panelDash.Controls.Add(DashObjList[i]); //add object to panel
@@ -248,9 +226,38 @@ namespace DashSett
 
 
         /// <summary>
-        /// A new widget of the saved object's type; the player builds its widgets here too.
+        /// A widget of the saved object's type with its saved values; the player builds its
+        /// widgets here too.
         /// </summary>
-        internal static DashObj NewDashObj(DashObjSerialized ObjSerzd, Color BackColor)
+        internal static DashObj DashObjFromSerialized(DashObjSerialized ObjSerzd, Color BackColor)
+        {
+            DashObj dashObj = NewDashObj(ObjSerzd, BackColor);
+
+            for (int j = 0; j < ObjSerzd.ParametrValue.Count; j++)
+            {
+                dashObj.ParametrValue[j] = ObjSerzd.ParametrValue[j];
+            }
+
+            for (int j = 0; j < dashObj.NumOfExtraParamtrs; j++)
+            {
+                dashObj.ExtraParametrValue[j] = ObjSerzd.ExtraParametrValue[j];
+            }
+
+            for (int j = 0; j < dashObj.NumOfColorParamtrs; j++)
+            {
+                dashObj.ColorParametrValue[j] = ObjSerzd.ColorParametrValue[j];
+            }
+
+            dashObj.TagUses = ObjSerzd.TagUses;
+            dashObj.TagID = ObjSerzd.TagID;
+            dashObj.TagSelected = ObjSerzd.TagSelected;
+            dashObj.FaceplateIndex = ObjSerzd.FaceplateIndex;
+            dashObj.ScreenIndex = ObjSerzd.ScreenIndex;
+            dashObj.OnFaceplate = ObjSerzd.OnFaceplate;
+            return dashObj;
+        }
+
+        private static DashObj NewDashObj(DashObjSerialized ObjSerzd, Color BackColor)
         {
             switch (ObjSerzd.TypeObject)
             {

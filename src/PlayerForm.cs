@@ -62,18 +62,9 @@ namespace DashSett
             for (int i = 0; i < Project.DashObjIndex; i++)
             {
                 DashObjSerialized ObjSerzd = Project.DashObjSerialized[i];
-                DashObj dashObj = EditorForm.NewDashObj(ObjSerzd, BackColor);
+                DashObj dashObj = EditorForm.DashObjFromSerialized(ObjSerzd, BackColor);
                 if (dashObj is VerticalBar) { ((VerticalBar)dashObj).DemonstrateMode = false; }
                 if (dashObj is HorizontalBar) { ((HorizontalBar)dashObj).DemonstrateMode = false; }
-                for (int j = 0; j < ObjSerzd.ParametrValue.Count; j++) { dashObj.ParametrValue[j] = ObjSerzd.ParametrValue[j]; }
-                for (int j = 0; j < dashObj.NumOfExtraParamtrs; j++) { dashObj.ExtraParametrValue[j] = ObjSerzd.ExtraParametrValue[j]; }
-                for (int j = 0; j < dashObj.NumOfColorParamtrs; j++) { dashObj.ColorParametrValue[j] = ObjSerzd.ColorParametrValue[j]; }
-                dashObj.TagUses = ObjSerzd.TagUses;
-                dashObj.TagID = ObjSerzd.TagID;
-                dashObj.TagSelected = ObjSerzd.TagSelected;
-                dashObj.FaceplateIndex = ObjSerzd.FaceplateIndex;
-                dashObj.ScreenIndex = ObjSerzd.ScreenIndex;
-                dashObj.OnFaceplate = ObjSerzd.OnFaceplate;
                 dashObj.ObjectIndex = i;
                 dashObj.UpdateParametrs(ScreenScaleK);
                 DashObjList.Add(dashObj);
