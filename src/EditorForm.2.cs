@@ -391,16 +391,17 @@ namespace DashSett
                 try
                 {
                     PrC.DashObjChained=DashObjList[int.Parse(comboBoxObjectID.SelectedItem.ToString())];
-                    // The index is also stored as a number so UpdateChainedDashObjPropertyChanger
-                    // can rebuild the reference later.
-                    PrC.ExtraParametrValue[0]=int.Parse(comboBoxObjectID.SelectedItem.ToString());
+                    // The index is also stored as a number, with the property, so
+                    // UpdateChainedDashObjPropertyChanger can rebuild the reference later.
+                    int ChainedN=int.Parse(comboBoxObjectID.SelectedItem.ToString());
                     // A Bool tag matches Bool properties, Int and Float tags match Numeric
                     // properties, and a String tag matches String properties; a mismatch shows a
-                    // warning and the property is not stored.
+                    // warning and neither the object nor the property is stored.
                     if(labelTagType.Text=="Bool")
                     {
                         if(labelTypeParametr.Text=="Bool")
                         {
+                            PrC.ExtraParametrValue[0]=ChainedN;
                             PrC.ExtraParametrValue[1]=comboBoxPropertyName.SelectedIndex;
                         }
                         else
@@ -412,6 +413,7 @@ namespace DashSett
                     {
                         if(labelTypeParametr.Text=="Numeric")
                         {
+                            PrC.ExtraParametrValue[0]=ChainedN;
                             PrC.ExtraParametrValue[1]=comboBoxPropertyName.SelectedIndex;
                         }
                         else
@@ -425,6 +427,7 @@ namespace DashSett
                     {
                         if(labelTypeParametr.Text=="Numeric")
                         {
+                            PrC.ExtraParametrValue[0]=ChainedN;
                             PrC.ExtraParametrValue[1]=comboBoxPropertyName.SelectedIndex;
                         }
                         else
@@ -437,6 +440,7 @@ namespace DashSett
                     {
                         if(labelTypeParametr.Text=="String")
                         {
+                            PrC.ExtraParametrValue[0]=ChainedN;
                             PrC.ExtraParametrValue[1]=comboBoxPropertyName.SelectedIndex;
                         }
                         else
@@ -444,7 +448,8 @@ namespace DashSett
                             MessageBox.Show("Tag and Parameter Type mismatch!","Accept settings error");     
                         }
                     }
-
+                    // After a mismatch the chain goes back to the stored object.
+                    UpdateChainedDashObjPropertyChanger();
                     PrC.ExtraParametrValue[2]=comboBoxEnabled.SelectedItem.ToString();
                 }
                 catch 

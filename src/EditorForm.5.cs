@@ -168,6 +168,7 @@ namespace DashSett
         {
             Graphics g = panelDash.CreateGraphics();
             g.Clear(panelDash.BackColor);
+            g.Dispose();
             DrawPanelBackImage();
             DrawPanelDashGrid2();
         }
@@ -195,6 +196,7 @@ namespace DashSett
                     Point p2 = new Point(panelDash.Size.Width, y);
                     g.DrawLine(pen, p1, p2);
                 }
+                pen.Dispose(); brush.Dispose(); g.Dispose();
             }
         }
         private void GridChange()
@@ -227,6 +229,7 @@ namespace DashSett
                 }
             }
             catch { }
+            g.Dispose();
         }
 
         private void CloseToolStripMenuItem_Click(object sender, EventArgs e)
@@ -253,6 +256,7 @@ namespace DashSett
             Rectangle cell = new Rectangle(new Point(0,0), panelProjectPage.Size);
             Brush brush = new LinearGradientBrush(new Point(0, 0), new Point(0, Height * 2) , MainBackColor, Color.MidnightBlue);
             g.FillRectangle(brush, cell);
+            brush.Dispose(); g.Dispose();
         }
 
         private void ShowLoadBanner()
@@ -444,6 +448,9 @@ namespace DashSett
         //Faceplate management
         public void FaceplateLabelUpdate()
         {
+            // The old labels and pictures are released, then the labels' fonts.
+            while (tableLayoutPanelFaceplate.Controls.Count > 0) tableLayoutPanelFaceplate.Controls[0].Dispose();
+            foreach (Label old in FaceplateLabelList) old.Font.Dispose();
             tableLayoutPanelFaceplate.Controls.Clear();
             FaceplateLabelList.Clear();
             FaceplatePictureBoxList.Clear();

@@ -825,6 +825,8 @@ namespace DashSett
                 this.deleteMenuItem,
                 this.toCropImageMenuItem}));
 
+                // The previous menu has given all its items to the new one and is released.
+                if (DashObjLocal.ContextMenuStrip != null) DashObjLocal.ContextMenuStrip.Dispose();
                 DashObjLocal.ContextMenuStrip = ContextMenuStripDashObjLocal;
 
                 DashObjLocal.ContextMenuStrip.ItemClicked += new ToolStripItemClickedEventHandler(ContextMenuStripDashObj_ItemClicked);
@@ -847,8 +849,9 @@ namespace DashSett
                 comboBoxSelectedObject.SelectedIndex = DashObjSelectedInd;
 
                 // The handle sits 2 px past the element's bottom-right corner. This matches the
-                // corner the resize drag recomputes.
-                ReSizer.Location = new Point(DashObjLocal.Location.X + DashObjLocal.Size.Width + 2, DashObjLocal.Location.Y + DashObjLocal.Size.Height + 2);
+                // corner the resize drag recomputes. A Faceplate gets none, as in DashObj_Select.
+                if (DashObjLocal.TypeObject == TypeObjectEn.Faceplate) ReSizerHide();
+                else ReSizer.Location = new Point(DashObjLocal.Location.X + DashObjLocal.Size.Width + 2, DashObjLocal.Location.Y + DashObjLocal.Size.Height + 2);
                 ReSizer.BringToFront();
 
                 DashObjToBufferParametrs();

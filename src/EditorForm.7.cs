@@ -254,6 +254,7 @@ namespace DashSett
                 foreach (DashObj div in SelectedDashObjList)
                 {
                     DashObjSelectedInd = DashObjList.IndexOf(div);
+                    if (FaceplateEditing) FaceplateList[FaceplateSelectedInd].DashObjList.Remove(div);
                     DeleteChainedDashObjPropertyChanger();
                     panelDash.Controls.RemoveAt(panelDash.Controls.IndexOf(div));
                     DashObjList.RemoveAt(DashObjList.IndexOf(div));
@@ -518,7 +519,10 @@ namespace DashSett
                     openFileDialog1.ShowDialog();
                     if (openFileDialog1.FileName != "")
                     {
-                        Bitmap sourseImage = new Bitmap(openFileDialog1.FileName);
+                        Bitmap sourseImage;
+                        // A file that is not an image is refused, and the object keeps its image.
+                        try { sourseImage = new Bitmap(openFileDialog1.FileName); }
+                        catch { MessageBox.Show("The selected file is not an image", "Load image error"); return; }
                         DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = sourseImage;
                         DashObjList[DashObjSelectedInd].Invalidate();
                         ShowDashObjParametrs();

@@ -22,7 +22,7 @@ namespace DashSett
             ScreenList.Clear();
             DeviceList.Clear();
 
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ProjectSerializationBinder() };
             using (FileStream fs = new FileStream(fileNameLocal, FileMode.Open))
             {
                 ProjectSerialized OpenedObject = new ProjectSerialized();

@@ -3002,6 +3002,7 @@ namespace DashSett
             SolidBrush localBrush = new SolidBrush(InverseColor(panelDash.BackColor, 255));
             Pen localPen = new Pen(localBrush, 1.0f);
             SelectCursorBorder.DrawRectangle(localPen, localRectangle);
+            localPen.Dispose(); localBrush.Dispose();
 
             DashObjSelectIntoBorder(new Point(x1,y1),new Point(x2,y2));
         }
@@ -3080,6 +3081,7 @@ namespace DashSett
                     buttonSave.Enabled = false;
                     ActionBufferClear();
                 }
+                localDialog.Dispose();
             }
             else
             {

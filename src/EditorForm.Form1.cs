@@ -27,6 +27,7 @@ namespace DashSett
             {
                 backgraundPicture = Graphics.FromImage(bmpLine);
                 backgraundPicture.CopyFromScreen(TopRightScreenPoint.X, TopRightScreenPoint.Y, 0, 0, bmpLine.Size);
+                backgraundPicture.Dispose();
             }
             if (GetWindowsScreenScalingFactor(true) == 125)
             {
@@ -35,25 +36,31 @@ namespace DashSett
                 // 375).
                 Width = ((int)(Width * 1.25));
                 Height = ((int)(Height * 1.25));
+                bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
                 backgraundPicture.CopyFromScreen((int)(TopRightScreenPoint.X * 1.25), (int)(TopRightScreenPoint.Y * 1.25), 0, 0, bmpLine.Size);
+                backgraundPicture.Dispose();
             }
             if (GetWindowsScreenScalingFactor(true) == 150)
             {
                 Width = ((int)(Width * 1.5));
                 Height = ((int)(Height * 1.5));
+                bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
                 backgraundPicture.CopyFromScreen((int)(TopRightScreenPoint.X * 1.5), (int)(TopRightScreenPoint.Y * 1.5), 0, 0, bmpLine.Size);
+                backgraundPicture.Dispose();
             }
             if (GetWindowsScreenScalingFactor(true) == 175)
             {
                 Width = ((int)(Width * 1.75));
                 Height = ((int)(Height * 1.75));
+                bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
                 backgraundPicture.CopyFromScreen((int)(TopRightScreenPoint.X * 1.75), (int)(TopRightScreenPoint.Y * 1.75), 0, 0, bmpLine.Size);
+                backgraundPicture.Dispose();
             }
             return bmpLine;
 
@@ -63,6 +70,9 @@ namespace DashSett
         //Lable Screen_____________________________________________________________________________            
         public void ScreenLabelUpdate()
         {
+            // The old labels and pictures are released; a label's font may still be the rename
+            // box's font, so the fonts are left to the collector.
+            while (tableLayoutPanelScreens.Controls.Count > 0) tableLayoutPanelScreens.Controls[0].Dispose();
             tableLayoutPanelScreens.Controls.Clear();
             ScreenLabelList.Clear();
 
@@ -293,8 +303,9 @@ namespace DashSett
             ScreenTextBox.Visible = true;
             splitContainer19.Panel2.Controls.Add(ScreenTextBox);
             ScreenTextBox.BringToFront();
-            // Subscribed on every double click and removed only when Return is pressed.
-            // Double-clicking again without pressing Return adds another subscription.
+            // Subscribed on every double click and removed when Return is pressed, and first here
+            // for a rename left without Return, so only one subscription stays.
+            ScreenTextBox.KeyDown -= new KeyEventHandler(ScreenTextBox_KeyDown);
             ScreenTextBox.KeyDown += new KeyEventHandler(ScreenTextBox_KeyDown);
         }
 
@@ -430,7 +441,11 @@ namespace DashSett
                 // A cancelled dialog leaves FileName empty, so nothing is loaded.
                 if (open.FileName != "")
                 {
-                    Bitmap bmp = new Bitmap(open.FileName);
+                    Bitmap bmp;
+                    // A file that is not an image is refused, and the screen keeps its image; a copy
+                    // is kept, so the file is not held open.
+                    try { using (Bitmap file = new Bitmap(open.FileName)) { bmp = new Bitmap(file); } }
+                    catch { MessageBox.Show("The selected file is not an image", "Load image error"); return; }
 
                     ScreenList[ScreenSelectedInd].ScreenParametrValue[7] = bmp;
                     panelDashUpdate();
@@ -536,10 +551,13 @@ namespace DashSett
             textBoxScreenHeight.ReadOnly = true;
 
             // Subscribed each time the panel opens and removed again in
-            // buttonCancelNewScreen_Click.
+            // buttonCancelNewScreen_Click; a panel left open by an added screen is still
+            // subscribed, so the handlers are removed first to be subscribed once.
+            comboBoxScreenResolutions.SelectedIndexChanged -= new EventHandler(comboBoxScreenResolutions_SelectedIndexChanged);
             comboBoxScreenResolutions.SelectedIndexChanged += new EventHandler(comboBoxScreenResolutions_SelectedIndexChanged);
             pictureBoxScreenBackColor.BackColor = Color.Black;
 
+            pictureBoxScreenBackColor.MouseClick -= new MouseEventHandler(pictureBoxScreenBackColor_MouseClick);
             pictureBoxScreenBackColor.MouseClick += new MouseEventHandler(pictureBoxScreenBackColor_MouseClick);
             panelNewScreen.Visible = true;
             panelNewFaceplate.Visible = false;

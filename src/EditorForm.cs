@@ -373,8 +373,9 @@ namespace DashSett
             TagGroupTextBox.Visible = true;
             this.splitContainer13.Panel2.Controls.Add(TagGroupTextBox);
             TagGroupTextBox.BringToFront();
-            // The handler is removed again when Enter is pressed, so each rename keeps only one
-            // subscription.
+            // The handler is removed again when Enter is pressed, and first here for a rename
+            // left without Enter, so each rename keeps only one subscription.
+            this.TagGroupTextBox.KeyDown -= new KeyEventHandler(this.TagGroupTextBox_KeyDown);
             this.TagGroupTextBox.KeyDown += new KeyEventHandler(this.TagGroupTextBox_KeyDown);
         }
         private void TagGroupTextBox_KeyDown(object sender, KeyEventArgs e)

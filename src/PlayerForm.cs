@@ -42,7 +42,7 @@ namespace DashSett
             {
                 using (FileStream fs = new FileStream(fileName, FileMode.Open))
                 {
-                    Project = (ProjectSerialized)new BinaryFormatter().Deserialize(fs);
+                    Project = (ProjectSerialized)new BinaryFormatter { Binder = new ProjectSerializationBinder() }.Deserialize(fs);
                 }
                 LoadProject();
             }

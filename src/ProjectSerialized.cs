@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.Serialization;
 
 namespace DashSett
 {
@@ -170,6 +171,27 @@ namespace DashSett
         public ProjectSerialized()
         {
 
+        }
+    }
+
+    /// <summary>
+    /// Lets a project file name only the snapshot types above and the framework types that they
+    /// hold (colours, images, lists of these), found by name, so that opening a file loads and
+    /// builds no other type.
+    /// </summary>
+    public class ProjectSerializationBinder : SerializationBinder
+    {
+        private static readonly Type[] ProjectTypes = { typeof(ProjectSerialized), typeof(DashObjSerialized), typeof(ScreenSerialized), typeof(TagGroupSerialized), typeof(TagSerialized),
+            typeof(FaceplateSerialized), typeof(IODeviceSerialized), typeof(DeviceVarSerialized), typeof(PROTOCOLTYPE), typeof(Color), typeof(Bitmap), typeof(object) };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            foreach (Type type in ProjectTypes)
+            {
+                if (typeName == type.FullName) { return type; }
+                if (typeName.StartsWith("System.Collections.Generic.List`1[[" + type.FullName + ",")) { return typeof(List<>).MakeGenericType(type); }
+            }
+            throw new SerializationException("A project file does not hold " + typeName);
         }
     }
 }

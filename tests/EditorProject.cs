@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DashSett;
 
@@ -77,6 +78,22 @@ namespace ASCADA.Tests
             tag.TypeTag = type;
             tag.TagParametrValue[2] = type.ToString();
             return tag;
+        }
+
+        /// <summary>Runs an action, answering each message box or dialog it shows; returns their captions.</summary>
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            List<string> captions = new List<string>();
+            List<Form> answered = new List<Form>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
+                if (box != null) { answered.Add(box); captions.Add(box.Text); box.DialogResult = answer; }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+            return captions;
         }
 
         public static MouseEventArgs Left { get { return new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0); } }

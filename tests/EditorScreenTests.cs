@@ -19,6 +19,7 @@ namespace ASCADA.Tests
         static T Get<T>(EditorProject p, string field) { return Reflect.Get<T>(p.Editor, field); }
         static List<DashSett.Screen> Screens(EditorProject p) { return Get<List<DashSett.Screen>>(p, "ScreenList"); }
         static MouseEventArgs Left { get { return EditorProject.Left; } }
+        static List<string> Answering(DialogResult answer, Action action) { return EditorProject.Answering(answer, action); }
 
         /// <summary>Puts the pointer at a point of panelDash.</summary>
         static void Pointer(EditorProject p, int x, int y) { Cursor.Position = Get<Panel>(p, "panelDash").PointToScreen(new Point(x, y)); }
@@ -53,6 +54,9 @@ namespace ASCADA.Tests
             Assert.Equal(Color.Navy, added.BackgroundColor);
             Assert.Equal(1, Get<int>(project, "ScreenSelectedInd"));
             Assert.Equal(new Size(600, 450), Get<Panel>(project, "panelDash").Size);
+
+            Press(project, "buttonNewScreen");
+            Assert.Single(Answering(DialogResult.Cancel, () => Reflect.Raise(Get<PictureBox>(project, "pictureBoxScreenBackColor"), "OnMouseClick", Left)));
         }
 
         [Fact]
@@ -410,7 +414,29 @@ namespace ASCADA.Tests
         }
 
         [Fact]
-        public void ObjectComboSelectsAComponent()
+        public void DeletingABandOfAFaceplatesWidgetsTakesThemOffTheFaceplate()
+        {
+            EditorProject project = new EditorProject();
+            project.Editor.FaceplateAdd("Valve", 200, 150, Color.Gray);
+            project.Editor.FaceplatesStartEditSelected();
+            DashObj lamp = project.Add(TypeObjectEn.Lamp, 10, 10);
+            project.Add(TypeObjectEn.Lamp, 60, 10);
+            Panel panel = Get<Panel>(project, "panelDash");
+            Pointer(project, 2, 2);
+            Click(panel);
+            Pointer(project, panel.Width - 2, panel.Height - 2);
+            Reflect.Raise(panel, "OnMouseMove", Left);
+            Reflect.Raise(panel, "OnMouseUp", Left);
+
+            Click(lamp);
+            Press(project, "buttonDelete");
+
+            Assert.Empty(project.Widgets);
+            Assert.Empty(Assert.Single(Get<List<Faceplate>>(project, "FaceplateList")).DashObjList);
+        }
+
+        [Fact]
+        public void ObjectComboOrAClickOnItsTileSelectsAComponent()
         {
             EditorProject project = new EditorProject();
             DashObj logger = project.Add(TypeObjectEn.DataLoggerCSV);
@@ -420,6 +446,11 @@ namespace ASCADA.Tests
             Get<ComboBox>(project, "comboBoxSelectedObject").SelectedIndex = 0;
             Assert.Equal(0, Get<int>(project, "DashObjSelectedInd"));
             Assert.Equal(logger.ExtraParametrName[0], Get<DataGridView>(project, "dataGridViewSettings")[0, 1].Value);
+
+            DashObj sound = project.Add(TypeObjectEn.AlarmSound);
+            Reflect.Raise(Get<List<PictureBox>>(project, "ComponentPBList")[0], "OnMouseClick", Left);
+            Assert.True(logger.ObjectSelected);
+            Assert.False(sound.ObjectSelected);
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace ASCADA.Tests
         static MouseEventArgs Left { get { return EditorProject.Left; } }
         static void Click(Control control) { Reflect.Raise(control, "OnMouseClick", Left); }
         static void Press(object owner, string button) { Get<System.Windows.Forms.Button>(owner, button).PerformClick(); }
+        static List<string> Answering(DialogResult answer, Action action) { return EditorProject.Answering(answer, action); }
         static void Page(EditorProject p, string page) { Get<TabControl>(p, "tabControl").SelectedTab = Get<TabPage>(p, page); }
 
 
@@ -30,22 +31,6 @@ namespace ASCADA.Tests
             DataGridView table = Get<DataGridView>(p, "dataGridViewTagTable");
             table[column, row].Value = value;
             Reflect.Call(p.Editor, "dataGridViewTagTable_CellEndEdit", table, new DataGridViewCellEventArgs(column, row));
-        }
-
-        /// <summary>Runs an action, answering each message box it shows; returns their captions.</summary>
-        static List<string> Answering(DialogResult answer, Action action)
-        {
-            List<string> captions = new List<string>();
-            List<Form> answered = new List<Form>();
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
-                if (box != null) { answered.Add(box); captions.Add(box.Text); box.DialogResult = answer; }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-            return captions;
         }
 
         [Fact]
@@ -173,11 +158,14 @@ namespace ASCADA.Tests
             Assert.Equal(new[] { "0", "2", "true" }, changer.ExtraParametrValue.Select(v => v.ToString()));
 
             EditorProject.Bind(changer, project.AddTag(TypeTagEn.Bool));
+            DashObj lamp = project.Add(TypeObjectEn.Lamp);
             Press(project, "buttonClosePropChanger");
             project.Menu("contextMenuStripComponent_ItemClicked", "OpenSettingsPropertyChangerMenuItem");
+            Get<ComboBox>(project, "comboBoxObjectID").SelectedItem = lamp.ObjectIndex;
             Get<ComboBox>(project, "comboBoxPropertyName").SelectedIndex = 3;
             Assert.Contains("Accept settings error", Answering(DialogResult.OK, () => Press(project, "buttonAcceptPropChanger")));
-            Assert.Equal("2", changer.ExtraParametrValue[1].ToString());
+            Assert.Equal(new[] { "0", "2" }, changer.ExtraParametrValue.Take(2).Select(v => v.ToString()));
+            Assert.Same(gauge, changer.DashObjChained);
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DashSett;
 using Xunit;
@@ -36,6 +38,18 @@ namespace ASCADA.Tests
             player.SimulateReceivePack("05");
 
             Assert.Equal("7", player.DashObjList[0].Value);
+        }
+
+        [Fact]
+        public void ProjectFileHoldingAnotherTypeIsOpenedByNeither()
+        {
+            EditorProject project = new EditorProject();
+            project.Add(TypeObjectEn.Text).ParametrValue[4] = new Version(2, 0);
+            string path = project.Save();
+
+            Assert.Null(new PlayerForm(path).Project);
+            Exception refused = Assert.Throws<TargetInvocationException>(() => Reflect.Call(project.Editor, "LoadSerializator", path, false, 0));
+            Assert.IsType<SerializationException>(refused.InnerException);
         }
 
         [Fact]
