@@ -211,6 +211,7 @@ namespace DashSett
                 Path = FBD.SelectedPath + '\\';
                 textBoxFolderIcon.Text = Path;
             }
+            FBD.Dispose();
         }
         private void GenerateIconName()
         {
@@ -286,7 +287,9 @@ namespace DashSett
         }
         private void comboBoxCOM_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Clearing the item list during a rescan can raise this event with no selected item.
+            // Clearing the item list during a rescan can raise this event with no selected item;
+            // the port already in the text box is then kept.
+            if (comboBoxCOM.SelectedItem == null) { return; }
             textBoxCOM.Text = comboBoxCOM.SelectedItem.ToString();
         }
         private void comboBoxCOM_MouseClick(object sender, MouseEventArgs e)

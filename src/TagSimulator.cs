@@ -36,7 +36,8 @@ namespace DashSett
         private void buttonSend_Click(object sender, EventArgs e)
         {
             // Passes the typed command to the owning player form with its last character removed,
-            // as if it had been received from a device.
+            // as if it had been received from a device; an empty box sends nothing.
+            if (textBoxCommand.Text.Length == 0) { return; }
             PlayerFormCurrent.SimulateReceivePack(textBoxCommand.Text.Substring(0, textBoxCommand.Text.Length - 1));
         }
 
@@ -44,7 +45,7 @@ namespace DashSett
 
         private void textBoxCommand_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && textBoxCommand.Text.Length > 0)
             {
                 // Return sends the same trimmed text as the Send button.
                 PlayerFormCurrent.SimulateReceivePack(textBoxCommand.Text.Substring(0, textBoxCommand.Text.Length - 1));

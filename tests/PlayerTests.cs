@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -20,6 +21,28 @@ namespace ASCADA.Tests
             PlayerForm player = project.Play();
 
             player.SimulateReceivePack(tag.TagParametrValue[0] + ":25");
+
+            Assert.Equal("25", player.DashObjList[0].Value);
+        }
+
+        [Fact]
+        public void TagSimulatorSendsTheTypedPackAndNothingFromAnEmptyBox()
+        {
+            EditorProject project = new EditorProject();
+            EditorProject.Bind(project.Add(TypeObjectEn.TextIndicator), project.AddTag(TypeTagEn.Int));
+            PlayerForm player = project.Play();
+            Reflect.Get<ToolStripMenuItem>(player, "tagSimulatorToolStripMenuItem").PerformClick();
+            TagSimulator simulator = Assert.Single(Application.OpenForms.OfType<TagSimulator>());
+            try
+            {
+                TextBox command = Reflect.Get<TextBox>(simulator, "textBoxCommand");
+                command.Text = "0:25;";
+                Reflect.Get<System.Windows.Forms.Button>(simulator, "buttonSend").PerformClick();
+                command.Text = "";
+                Reflect.Get<System.Windows.Forms.Button>(simulator, "buttonSend").PerformClick();
+                Reflect.Raise(command, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            }
+            finally { simulator.Close(); }
 
             Assert.Equal("25", player.DashObjList[0].Value);
         }

@@ -23,5 +23,18 @@ namespace ASCADA.Tests
             Assert.True(read.PlayerFullscreen && read.PlayerAdmin && read.PlayerResizebleform);
             Assert.Equal("secret", read.PlayerAdminPassword);
         }
+
+        [Fact]
+        public void AdminPasswordIsReadFromTheSettingsFileAlone()
+        {
+            string path = Path.GetTempFileName();
+            new GUIFormSettings { SettXMLFilePath = path, PlayerAdmin = true, PlayerAdminPassword = "secret" }.WriteSettings();
+
+            GUIFormSettings read = new GUIFormSettings { SettXMLFilePath = path, ConfigFilePath = Path.GetTempFileName() };
+            Assert.Empty(EditorProject.Answering(System.Windows.Forms.DialogResult.OK, read.ReadSettings));
+
+            Assert.True(read.PlayerAdmin);
+            Assert.Equal("secret", read.PlayerAdminPassword);
+        }
     }
 }
