@@ -64,6 +64,8 @@ namespace DashSett
             base.ParametrValue[2] = 100;
             base.ParametrValue[3] = 40;
 
+            this.Controls.Add(SettButton);
+            SettButton.MouseDown += new MouseEventHandler(SettButton_MouseDown);
         }
 
         public Button(Color DefaultBackColor) : this()
@@ -73,6 +75,7 @@ namespace DashSett
 
         private void SettButton_MouseDown(object sender, MouseEventArgs e)
         {
+            if (SettButton.ContextMenuStrip != null) return;
             ContextMenuStrip cms = new ContextMenuStrip();
             cms.Items.AddRange(new ToolStripMenuItem[] { OnImageMenuItem, OffImageMenuItem });
             this.SettButton.ContextMenuStrip = cms;
@@ -101,7 +104,8 @@ namespace DashSett
             if (OfDial.FileName != "")
             {
                 Bitmap image_1;
-                image_1 = new Bitmap(OfDial.FileName);
+                try { image_1 = new Bitmap(OfDial.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
                 this.ExtraParametrValue[2] = image_1;
                 this.Invalidate();
             }
@@ -116,7 +120,8 @@ namespace DashSett
             if (OfDial.FileName != "")
             {
                 Bitmap image_1;
-                image_1 = new Bitmap(OfDial.FileName);
+                try { image_1 = new Bitmap(OfDial.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
                 this.ExtraParametrValue[3] = image_1;
                 this.Invalidate();
             }
@@ -192,6 +197,7 @@ namespace DashSett
 
                 Brush RectBrush = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0, this.Size.Height), new Point(0, 0), OnStateColor, LightColor);
                 DrawButton(graf, RectBrush, this.Size.Width, this.Size.Height);
+                RectBrush.Dispose();
 
                 // Scale factor between the actual width and parameter 2. If a button designed 100
                 // px wide now shows 200 px, Cof is 2 and a border of 5 becomes 10. Parameter 2
@@ -200,9 +206,9 @@ namespace DashSett
                 int MaxWidthSize = this.Size.Width;
                 float Cof = (float)MaxWidthSize / (float)MaxWidth;
 
-                // Throws when the border value is not an integer string. This branch has no try
-                // block, so the exception escapes OnPaint.
-                int BorderWidth = int.Parse(ExtraParametrValue[5].ToString());
+                // A border value that is not an integer string draws the thinnest border.
+                int BorderWidth = 0;
+                try { BorderWidth = int.Parse(ExtraParametrValue[5].ToString()); } catch { }
 
                 // The scaled border width is also used as the text's left offset, so the text
                 // starts just inside the border.
@@ -246,6 +252,8 @@ namespace DashSett
             // border inside the control. For example, width 10 draws at (5,5) with size (W-10,
             // H-10).
             graf.DrawRectangle(penW, (BorderWidth / 2), (BorderWidth / 2), (Width_ - BorderWidth), (Height_ - BorderWidth));
+            penW.Dispose();
+            SB.Dispose();
         }
 
 
@@ -257,6 +265,8 @@ namespace DashSett
             Point point1 = new Point(ShiftX, this.Size.Height / 4);
             SolidBrush SB = new SolidBrush(TextColor);
             graf.DrawString(Text_, f, SB, point1);
+            f.Dispose();
+            SB.Dispose();
         }
     }
 }

@@ -228,12 +228,16 @@ namespace DashSett
                     Brush brush = new LinearGradientBrush(ExPoints[0], ExPoints[2], cs[i - 2], cs[i]);
                     Pen penx = new Pen(brush, minWith);
                     graf.DrawCurve(penx, ExPoints);
+                    penx.Dispose();
+                    brush.Dispose();
                 }
                 else
                 {
                     SolidBrush brush = new SolidBrush(EmptyColor);
                     Pen penx = new Pen(brush, minWith);
                     graf.DrawCurve(penx, ExPoints);
+                    penx.Dispose();
+                    brush.Dispose();
                 }
 
             }
@@ -248,6 +252,8 @@ namespace DashSett
             SolidBrush drawBrush = new SolidBrush(TextColor);
             Point point = new Point(Width_ / 3 - FontHeight, Height_ / 2 - FontHeight);
             graf.DrawString(Text, font, drawBrush, point);
+            font.Dispose();
+            drawBrush.Dispose();
         }
         
         void DrawImagePie(Graphics graf, float Amount, float minAmount, float maxAmount, float shiftAngle, int shiftX, int shiftY, Image Image1, Image Image2)
@@ -278,6 +284,11 @@ namespace DashSett
                 }
             }
             graf.DrawImage(backImg, 0, 0, Size.Width, Size.Height);
+            drawBrush.Dispose();
+            graph.Dispose();
+            img.Dispose();
+            mask.Dispose();
+            backImg.Dispose();
         }
     }
 }

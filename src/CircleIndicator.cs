@@ -176,6 +176,8 @@ namespace DashSett
                 Brush brush = new LinearGradientBrush(crvpnts[0], crvpnts[2], Colors[i - 2], Colors[i]);
                 Pen pen = new Pen(brush, penWidth);
                 graf.DrawCurve(pen, crvpnts);
+                pen.Dispose();
+                brush.Dispose();
             }
         }        
         private void DrawArrow(Graphics graf, float minAngle, float maxAngle, float minAmount, float maxAmount, float Amount,
@@ -197,11 +199,13 @@ namespace DashSett
             Point pt2 = new Point(width__, height__);
             Pen linePen = new Pen(ArrowColor, penWidth);
             graf.DrawLine(linePen, pt1, pt2);
+            linePen.Dispose();
 
             SolidBrush Brush = new SolidBrush(ArrowColor);
             int CenterWidth = penWidth + 2;
             int CenterD = CenterWidth * 2;
             graf.FillEllipse(Brush, new Rectangle(this.Size.Width / 2 - CenterWidth, this.Size.Height / 2 - CenterWidth, CenterD, CenterD));
+            Brush.Dispose();
         }
         private void DrawLabels(Graphics graf, float minAngle, float maxAngle, float minAmount, float maxAmount,
             int LabelCounts, Color LabelColor)
@@ -237,6 +241,8 @@ namespace DashSett
                 graf.DrawString(Amounts[i].ToString(), TextFont, FontBrush, p);
                 i += 1;
             }
+            TextFont.Dispose();
+            FontBrush.Dispose();
         }        
         private void DrawPoints(Graphics graf, float minAngle, float maxAngle, int PointCounts,
             Color PointColor)
@@ -264,6 +270,7 @@ namespace DashSett
                 // thinnest line.
                 Pen linePen = new Pen(PointColor, penWidth / 20);
                 graf.DrawLine(linePen, pt1, pt2);
+                linePen.Dispose();
             }
         }
 

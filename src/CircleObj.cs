@@ -83,10 +83,12 @@ namespace DashSett
 
 
             //Есть бордер
-            int BorderWidth = int.Parse(ExtraParametrValue[0].ToString());
+            int BorderWidth = 0;
+            try { BorderWidth = int.Parse(ExtraParametrValue[0].ToString()); } catch { }
             if (BorderWidth > 0)
             {
-                // A zero or negative width draws no outline at all.
+                // A zero or negative width, or one that is not an integer string, draws no
+                // outline at all.
                 DrawCircle(grfx, Size.Width, Size.Height, (int)(BorderWidth * kMash), ColorParametrValue[1]);
             }
 
@@ -101,6 +103,8 @@ namespace DashSett
             // The rectangle is inset by half the pen width so the whole stroke stays inside the
             // control.
             graf.DrawEllipse(pnBORDER, BorderWidth / 2, BorderWidth / 2, Width_ - BorderWidth, Height_ - BorderWidth);
+            pnBORDER.Dispose();
+            brshBORDER.Dispose();
         }
 
     }

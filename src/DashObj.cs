@@ -97,12 +97,12 @@ namespace DashSett
 
             new_obj.Location = Location;
             new_obj.Size = Size;
-            new_obj.ParametrName = ParametrName;
-            new_obj.ExtraParametrName = ExtraParametrName;
-            new_obj.ParametrValue = ParametrValue;
-            new_obj.ParametrValueBuffer = ParametrValueBuffer;
-            new_obj.ExtraParametrValue = ExtraParametrValue;
-            new_obj.ColorParametrValue = ColorParametrValue;
+            new_obj.ParametrName = new List<string>(ParametrName);
+            new_obj.ExtraParametrName = new List<string>(ExtraParametrName);
+            new_obj.ParametrValue = new List<object>(ParametrValue);
+            new_obj.ParametrValueBuffer = new List<object>(ParametrValueBuffer);
+            new_obj.ExtraParametrValue = new List<object>(ExtraParametrValue);
+            new_obj.ColorParametrValue = new List<Color>(ColorParametrValue);
             new_obj.NumOfExtraParamtrs = NumOfExtraParamtrs;
             new_obj.NumOfColorParamtrs = NumOfColorParamtrs;
             new_obj.ObjectIndex = ObjectIndex;
@@ -141,6 +141,8 @@ namespace DashSett
                 Pen myPen = new Pen(myBrush, 1);
 
                 graf.DrawRectangle(myPen, MyRectangle); //выводим на экран 
+                myPen.Dispose();
+                myBrush.Dispose();
             }
         }
 

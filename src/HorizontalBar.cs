@@ -120,6 +120,7 @@ namespace DashSett
             Size ParratSize = new Size((int)(width * AmountRelative), height);
             Rectangle r = new Rectangle(UpLeftPoint, ParratSize);
             graf.FillRectangle(brush, r);
+            brush.Dispose();
         }
         private void DrawImages(Graphics graf, float minAmount, float maxAmount, float Amount,
                                             Image Image1, Image Image2)
@@ -128,24 +129,25 @@ namespace DashSett
             int height = this.Size.Height;
 
             float AmountRelative = (Amount - minAmount) / (maxAmount - minAmount);
-            // A 0 fraction would make a zero-width Clone, so Image1 alone covers the control.
-            if (AmountRelative != 0)
+            // A fill of no whole pixel would make a zero-width Clone, so Image1 alone covers the
+            // control.
+            if ((int)(width * AmountRelative) != 0)
             {
                 Point UpLeftPoint = new Point(0, 0); Size ParratSize = new Size((int)(width * AmountRelative), height);
                 Rectangle r = new Rectangle(UpLeftPoint, ParratSize);
                 Bitmap Image = Image2 as Bitmap;
                 // Images are scaled to the control size. Image2 shows the reached part on the left
                 // and Image1 the rest on the right.
-                Bitmap CutImage = new Bitmap(Image, this.Size);
-                Bitmap CutOffImage = CutImage.Clone(r, CutImage.PixelFormat);
-                graf.DrawImage(CutOffImage, UpLeftPoint.X, UpLeftPoint.Y, ParratSize.Width, ParratSize.Height);
+                using (Bitmap CutImage = new Bitmap(Image, this.Size))
+                using (Bitmap CutOffImage = CutImage.Clone(r, CutImage.PixelFormat))
+                    graf.DrawImage(CutOffImage, UpLeftPoint.X, UpLeftPoint.Y, ParratSize.Width, ParratSize.Height);
 
                 Size ParratSize2 = new Size(width - ParratSize.Width, height); Point UpLeftPoint2 = new Point(ParratSize.Width, 0);
                 Rectangle r2 = new Rectangle(UpLeftPoint2, ParratSize2);
                 Bitmap Image11 = Image1 as Bitmap;
-                Bitmap CutImage1 = new Bitmap(Image11, this.Size);
-                Bitmap CutOffImage1 = CutImage1.Clone(r2, CutImage1.PixelFormat);
-                graf.DrawImage(CutOffImage1, UpLeftPoint2.X, UpLeftPoint2.Y, ParratSize2.Width, ParratSize2.Height);
+                using (Bitmap CutImage1 = new Bitmap(Image11, this.Size))
+                using (Bitmap CutOffImage1 = CutImage1.Clone(r2, CutImage1.PixelFormat))
+                    graf.DrawImage(CutOffImage1, UpLeftPoint2.X, UpLeftPoint2.Y, ParratSize2.Width, ParratSize2.Height);
             }
             else
             {

@@ -73,7 +73,8 @@ namespace DashSett
             if (OfDial.FileName != "")
             {
                 Bitmap image_1;
-                image_1 = new Bitmap(OfDial.FileName);
+                try { image_1 = new Bitmap(OfDial.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
                 ExtraParametrValue[0] = image_1;
                 this.Invalidate();
             }

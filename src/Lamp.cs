@@ -48,6 +48,8 @@ namespace DashSett
             base.ParametrValue[2] = 30;
             base.ParametrValue[3] = 30;
 
+            this.Controls.Add(SettButton);
+            SettButton.MouseDown += new MouseEventHandler(SettButton_MouseDown);
         }
 
         public Lamp(Color DefaultBackColor) : this()
@@ -56,10 +58,12 @@ namespace DashSett
         }
 
         /// <summary>
-        /// Each mouse-down attaches a new menu and adds another ItemClicked subscription to it.
+        /// The first mouse-down attaches the menu and its ItemClicked subscription; later ones keep
+        /// it.
         /// </summary>
         private void SettButton_MouseDown(object sender, MouseEventArgs e)
         {
+            if (SettButton.ContextMenuStrip != null) return;
             ContextMenuStrip cms = new ContextMenuStrip();
             cms.Items.AddRange(new ToolStripMenuItem[] { OnImageMenuItem, OffImageMenuItem });
             this.SettButton.ContextMenuStrip = cms;
@@ -88,7 +92,8 @@ namespace DashSett
             if (OfDial.FileName != "")
             {
                 Bitmap image_1;
-                image_1 = new Bitmap(OfDial.FileName);
+                try { image_1 = new Bitmap(OfDial.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
                 this.ExtraParametrValue[1] = image_1;
                 this.Invalidate();
             }
@@ -103,7 +108,8 @@ namespace DashSett
             if (OfDial.FileName != "")
             {
                 Bitmap image_1;
-                image_1 = new Bitmap(OfDial.FileName);
+                try { image_1 = new Bitmap(OfDial.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
                 this.ExtraParametrValue[2] = image_1;
                 this.Invalidate();
             }
@@ -208,6 +214,7 @@ namespace DashSett
             // ellipse toward the top-left.
             Brush brush1 = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(Width_, Height_), new Point(-Width_ / 2, -Height_ / 2), GraGaradrientColor, LightColor);
             graf.FillEllipse(brush1, rectangle1);
+            brush1.Dispose();
         }
     }
 }

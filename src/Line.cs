@@ -184,8 +184,10 @@ namespace DashSett
 
             // Despite the name, this is the point count from ExtraParametrValue[0].
             int LineWidth = int.Parse(ExtraParametrValue[0].ToString());
-            // Line width scaled like CircleObj, by current width over reference width.
-            int LineWidthScale = (int)(int.Parse(ExtraParametrValue[1].ToString()) * kMash);
+            // Line width scaled like CircleObj, by current width over reference width; a width
+            // that is not an integer string draws the thinnest line.
+            int LineWidthScale = 0;
+            try { LineWidthScale = (int)(int.Parse(ExtraParametrValue[1].ToString()) * kMash); } catch { }
 
             //Картинка
             if (ParametrValue[6].ToString() == "true")
@@ -251,6 +253,8 @@ namespace DashSett
             {
                 GRF.DrawLines(pnP, PointList);
             }
+            pnP.Dispose();
+            brshB.Dispose();
 
             int i = 1;
             while (i < PointsCount)

@@ -32,11 +32,13 @@ namespace DashSett
             base.OnPaint(e);
             Graphics formGraphics = e.Graphics; //формируем область для "рисования"
 
-            // The border width is parsed on every paint. A non-integer value throws here, because
-            // there is no catch in this method.
+            // The border width is parsed on every paint. A non-integer value draws the thinnest
+            // border.
+            int BorderWidth = 0;
+            try { BorderWidth = int.Parse(ExtraParametrValue[0].ToString()); } catch { }
             DrawPanel(formGraphics,
                 this.Size.Width, this.Size.Height, 
-                int.Parse(ExtraParametrValue[0].ToString()),
+                BorderWidth,
                 ColorParametrValue[0],
                 ColorParametrValue[1]);
 
@@ -55,6 +57,9 @@ namespace DashSett
             // A pen centred on the edge puts half the border outside the control, so only about
             // half of BorderWidth is visible on each side.
             graf.DrawRectangle(PenLine, 0, 0, Width_, Height_);
+            PenLine.Dispose();
+            BorderBrush.Dispose();
+            FontBrush.Dispose();
         }
 
     }

@@ -51,6 +51,8 @@ namespace DashSett
         /// <param name="Color2">Second color</param>
         private void DrawPipe(Graphics graf, int Width_, int Height_, Color Color1, Color Color2)
         {
+            // A pipe of no width or height has nothing to draw and no gradient to make.
+            if (Width_ == 0 || Height_ == 0) return;
             // A wide or square pipe gets a vertical gradient from top to bottom; a taller one gets
             // a horizontal gradient from left to right. Either way Color1 is on the near edge, so
             // the shading lies across the pipe.
@@ -62,12 +64,14 @@ namespace DashSett
                 LinearGradientBrush MyBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, Height_), Color1, Color2);
                 Rectangle ColorPipe = new Rectangle(0, 0, Width_, Height_);
                 graf.FillRectangle(MyBrush, ColorPipe);
+                MyBrush.Dispose();
             }
             else
             {
                 LinearGradientBrush MyBrush = new LinearGradientBrush(new Point(0, Height_), new Point(Width_, Height_), Color1, Color2);
                 Rectangle ColorPipe = new Rectangle(0, 0, Width_, Height_);
                 graf.FillRectangle(MyBrush, ColorPipe);
+                MyBrush.Dispose();
             }
         }
     }

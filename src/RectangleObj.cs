@@ -48,8 +48,10 @@ namespace DashSett
             // so the border thickens when the control is enlarged.
             float proc = (float)width__ / (float)width_;
 
-            int BorderWidth = int.Parse(ExtraParametrValue[0].ToString());
-            // A border width of zero or below draws no border.
+            int BorderWidth = 0;
+            try { BorderWidth = int.Parse(ExtraParametrValue[0].ToString()); } catch { }
+            // A border width of zero or below, or one that is not an integer string, draws no
+            // border.
             if (BorderWidth > 0)
             {
                 DrawBorder(g, Size.Width, Size.Height, (int)(BorderWidth * proc), ColorParametrValue[1]);
@@ -65,6 +67,8 @@ namespace DashSett
             // The pen is centred on the path, so it is inset by half the width to keep the whole
             // stroke inside the control.
             graf.DrawRectangle(Pen_, BorderWidth / 2, BorderWidth / 2, Width_ - BorderWidth, Height_ - BorderWidth);
+            Pen_.Dispose();
+            drawLineBrush.Dispose();
         }
     }
 }

@@ -182,6 +182,7 @@ namespace DashSett
             Rectangle MyRectangle1 = new Rectangle(Location1, Zise1);
 
             graf.FillRectangle(StatusBrush1, MyRectangle1);
+            StatusBrush1.Dispose();
         }
         private void DrawCircleRect(Graphics graf, int Width_, int Height_, Color MinColor, Color MaxColor) //метод - отрисовывает бэк
         {
@@ -216,6 +217,8 @@ namespace DashSett
 
             PointF draw_here = new Point((Width_ / 2) - font_size, font_size);
             graf.DrawString(Text, fnt, textBrush, draw_here);
+            fnt.Dispose();
+            textBrush.Dispose();
         }
         private void DrawImages(Graphics graf, float minAmount, float maxAmount, float Amount, Image Image1, Image Image2)
         {
@@ -223,16 +226,16 @@ namespace DashSett
             int ControlHeight = this.Size.Height; //высота
             float Resize = (Amount - minAmount) / (maxAmount - minAmount);
 
-            if (Resize != 0)
+            if ((int)(ControlWidth * Resize) != 0)
             {
                 //---отрисовка обрезанного изображения Image2
                 Point Location1 = new Point(0, 0);
                 Size Size1 = new System.Drawing.Size((int)(ControlWidth * Resize), ControlHeight);
                 Rectangle Sourc = new Rectangle(Location1, Size1);
                 Bitmap Img2 = (Bitmap)Image2;
-                Bitmap bmp_source1 = new Bitmap(Img2, this.Size);
-                Bitmap CrouppedImg = bmp_source1.Clone(Sourc, bmp_source1.PixelFormat);
-                graf.DrawImage(CrouppedImg, 0, 0, Size1.Width, Size1.Height);
+                using (Bitmap bmp_source1 = new Bitmap(Img2, this.Size))
+                using (Bitmap CrouppedImg = bmp_source1.Clone(Sourc, bmp_source1.PixelFormat))
+                    graf.DrawImage(CrouppedImg, 0, 0, Size1.Width, Size1.Height);
                 //---
 
                 //---отрисовка обрезанного изображения Image1
@@ -240,9 +243,9 @@ namespace DashSett
                 Point Location2 = new Point(Size1.Width, 0);
                 Rectangle Sourc2 = new Rectangle(Location2, Size2);
                 Bitmap Img1 = (Bitmap)Image1;
-                Bitmap bmp_source2 = new Bitmap(Img1, this.Size);
-                Bitmap CrouppedImg2 = bmp_source2.Clone(Sourc2, bmp_source2.PixelFormat);
-                graf.DrawImage(CrouppedImg2, Location2.X, 0, Size2.Width, Size2.Height);
+                using (Bitmap bmp_source2 = new Bitmap(Img1, this.Size))
+                using (Bitmap CrouppedImg2 = bmp_source2.Clone(Sourc2, bmp_source2.PixelFormat))
+                    graf.DrawImage(CrouppedImg2, Location2.X, 0, Size2.Width, Size2.Height);
                 //---
             }
             else { graf.DrawImage(Image1, 0, 0, this.Size.Width, this.Size.Height); }

@@ -12,7 +12,7 @@ namespace DashSett
     /// </summary>
     class Switch : DashObj
     {
-        Button SettButton = new Button();
+        System.Windows.Forms.Button SettButton = new System.Windows.Forms.Button();
         public bool OnState = false;
 
         ToolStripMenuItem OnImageMenuItem = new ToolStripMenuItem("Add On Image");
@@ -73,6 +73,9 @@ namespace DashSett
 
             ParametrValue[2] = 140;
             ParametrValue[3] = 50;
+
+            Controls.Add(SettButton);
+            SettButton.MouseDown += new MouseEventHandler(SettButton_MouseDown);
         }
 
 
@@ -86,6 +89,7 @@ namespace DashSett
 
         private void SettButton_MouseDown(object sender, MouseEventArgs e)
         {
+            if (SettButton.ContextMenuStrip != null) return;
             ContextMenuStrip cm = new ContextMenuStrip();
             cm.Items.AddRange(new ToolStripMenuItem[] { OnImageMenuItem, OffImageMenuItem });
 
@@ -120,7 +124,9 @@ namespace DashSett
             // unchanged.
             if (ofd.FileName != "")
             {
-                Bitmap Img = new Bitmap(ofd.FileName);
+                Bitmap Img;
+                try { Img = new Bitmap(ofd.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
 
                 // Slot 4 is the On-Image. Invalidate repaints so the new picture shows at once.
                 ExtraParametrValue[4] = Img;
@@ -139,7 +145,9 @@ namespace DashSett
             ofd.ShowDialog();
             if (ofd.FileName != "")
             {
-                Bitmap Img = new Bitmap(ofd.FileName);
+                Bitmap Img;
+                try { Img = new Bitmap(ofd.FileName); }
+                catch { MessageBox.Show("Enter value is not corrected!"); return; }
 
                 // Slot 5 is the Off-Image.
                 ExtraParametrValue[5] = Img;
@@ -264,6 +272,7 @@ namespace DashSett
             Size Sz3 = new Size(Width_ - Height_, Height_);
             Rectangle R3 = new Rectangle(Pnt3, Sz3);
             graf.FillRectangle(Brush, R3);
+            Brush.Dispose();
 
         }
 
@@ -299,6 +308,7 @@ namespace DashSett
 
                 graf.FillEllipse(Brush, R);
             }
+            Brush.Dispose();
         }
 
         /// <summary>
@@ -325,6 +335,8 @@ namespace DashSett
                 StringStartPoint = new Point(Width_ / 2, FontSize / 4);
                 graf.DrawString(Text2, F, Brush, StringStartPoint);
             }
+            F.Dispose();
+            Brush.Dispose();
         }
 
     }

@@ -118,6 +118,8 @@ namespace DashSett
             }
 
             graf.DrawString(DateString, Fnt, brshFont, LocalPoint);
+            Fnt.Dispose();
+            brshFont.Dispose();
         }
 
 

@@ -100,6 +100,8 @@ namespace DashSett
             }
 
             graf.DrawString(time, f, SB, point1);
+            f.Dispose();
+            SB.Dispose();
         }
     }
 }

@@ -111,6 +111,8 @@ namespace DashSett
             SolidBrush Brush = new SolidBrush(TextColor);
 
             graf.DrawString(Value, F, Brush, P);
+            F.Dispose();
+            Brush.Dispose();
         }
 
         private void DrawBorder(Graphics graf, int Width_, int Height_, int BorderWidth, Color BorderColor)
@@ -121,6 +123,8 @@ namespace DashSett
             // The pen is centred on the rectangle edge, so offsetting by half its width keeps the
             // stroke inside. A width of 4 on 100x30 gives a rectangle at (2,2) of size 96x26.
             graf.DrawRectangle(P, BorderWidth / 2, BorderWidth / 2, Width_ - BorderWidth, Height_ - BorderWidth);
+            P.Dispose();
+            Brush.Dispose();
 
         }
     }

@@ -192,6 +192,8 @@ namespace DashSett
             Point P3 = new Point(InsideWidth, Height_ - DownHeight);
             Point P4 = new Point(Width_, Height_ - DownHeight);
             graf.DrawLine(P, P3, P4);
+            P.Dispose();
+            Brush.Dispose();
         }
 
         private void DrawPoints(Graphics graf, int Width_, int Height_, Color PointsColor, int TimePoints, int ValuePoints)
@@ -228,6 +230,8 @@ namespace DashSett
                 Point P2 = new Point(InsideWidth - YEnded_value, YStarted_value - (int)(i * ShiftV));
                 graf.DrawLine(P, P1, P2);
             }
+            P.Dispose();
+            Brush.Dispose();
         }
 
         private void DrawNumPoints(Graphics graf, int Width_, int Height_, Color NumPointColor, int TimePoints, int ValuePoints, float minValue, float maxValue, int TimePeriod)
@@ -265,6 +269,8 @@ namespace DashSett
                 float NumberT = minValue + (maxValue - minValue) / ValuePoints * i;
                 graf.DrawString(NumberT.ToString(), F, Brush, P);
             }
+            F.Dispose();
+            Brush.Dispose();
         }
 
         private void DrawLegend(Graphics graf, int Width_, int Height_, Color LegendColor, string LegendX, string LegendY)
@@ -280,6 +286,8 @@ namespace DashSett
 
             graf.DrawString(LegendX, F, Brush, PConst);
             graf.DrawString(LegendY, F, Brush, PDown);
+            F.Dispose();
+            Brush.Dispose();
         }
 
         private void DrawGrid(Graphics graf, int Width_, int Height_, Color GridColor, int TimePoints, int ValuePoints)
@@ -308,6 +316,8 @@ namespace DashSett
                 Point P2 = new Point(Width_, YStarted_value - (int)(i * ShiftV));
                 graf.DrawLine(P, P1, P2);
             }
+            P.Dispose();
+            Brush.Dispose();
         }
 
         private void DrawTrend(Graphics graf, int Width_, int Height_, Color LineColor, float minValue, float maxValue, List<float> ValueList_, int UpdatePeriod, int TimePeriod, int LineWidth)
@@ -350,6 +360,8 @@ namespace DashSett
             {
                 graf.DrawLine(P, Points[i], Points[i + 1]);
             }
+            P.Dispose();
+            Brush.Dispose();
 
 
         }
@@ -362,9 +374,9 @@ namespace DashSett
         /// </summary>
         public void GetValueCollection(List<float> ValueList_)
         {
-            // Clear acts on the list held before the call. If the caller passes that same list
-            // back, it is emptied.
-            ValueList.Clear();
+            // Clear acts on the list held before the call, so it is skipped when the caller passes
+            // that same list back.
+            if (ValueList != ValueList_) ValueList.Clear();
             int ValCnt = ValueList_.Count;
             ValueList = ValueList_;
 

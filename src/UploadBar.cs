@@ -37,6 +37,7 @@ namespace DashSett
 
             Rectangle GR1 = new Rectangle(0, 0, LevelWidth, LevelHeight);
             graf.FillRectangle(RectBrush, GR1);
+            RectBrush.Dispose();
         }
     }
 }

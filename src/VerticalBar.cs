@@ -129,6 +129,7 @@ namespace DashSett
             System.Drawing.Size size = new Size(Width_, (int)(Height_ * procProc));
             Rectangle Rect = new Rectangle(Point_, size);            
             graf.FillRectangle(Brush1, Rect);
+            Brush1.Dispose();
         }
 
         void DrawImages(Graphics graf, float minAmount, float maxAmount, float Amount, Image Image1, Image Image2)
@@ -137,9 +138,9 @@ namespace DashSett
             int Height_ = Size.Height;
 
             float procProc = (Amount - minAmount) / (maxAmount - minAmount);
-            // At exactly zero only Image 1 is drawn. Values outside the range give a clone
-            // rectangle outside the bitmap, and the caller's catch drops that frame.
-            if (procProc != 0)
+            // When the level fills no whole pixel only Image 1 is drawn. Values outside the range
+            // give a clone rectangle outside the bitmap, and the caller's catch drops that frame.
+            if ((int)(Height_ * procProc) != 0)
             {
                 Point point1 = new Point(0, Height_ - (int)(Height_ * procProc));
                 Size size1 = new Size(Width_, (int)(Height_ * procProc));
@@ -150,11 +151,12 @@ namespace DashSett
 
                 // Both images are scaled to the control size first, so the cropped rectangles line
                 // up in control coordinates.
-                Bitmap Img1 = new Bitmap(img1, Size);
-                Bitmap cropped1 = Img1.Clone(rec1, Img1.PixelFormat);
-
-                //рисуем захваченные куски картинок
-                graf.DrawImage(cropped1, point1.X, point1.Y, size1.Width, size1.Height);
+                using (Bitmap Img1 = new Bitmap(img1, Size))
+                using (Bitmap cropped1 = Img1.Clone(rec1, Img1.PixelFormat))
+                {
+                    //рисуем захваченные куски картинок
+                    graf.DrawImage(cropped1, point1.X, point1.Y, size1.Width, size1.Height);
+                }
 
                 // The upper part, the height not covered by the level, comes from Image 1.
                 Size size2 = new Size(Width_, Height_ - size1.Height);
@@ -163,11 +165,12 @@ namespace DashSett
                 //захват обрезанных кусков картинок
                 Bitmap img2 = Image1 as Bitmap;
 
-                Bitmap Img2 = new Bitmap(img2, Size);
-                Bitmap cropped2 = Img2.Clone(rec2, Img2.PixelFormat);
-
-                //рисуем захваченные куски картинок                                
-                graf.DrawImage(cropped2, point2.X, point2.Y, size2.Width, size2.Height);
+                using (Bitmap Img2 = new Bitmap(img2, Size))
+                using (Bitmap cropped2 = Img2.Clone(rec2, Img2.PixelFormat))
+                {
+                    //рисуем захваченные куски картинок                                
+                    graf.DrawImage(cropped2, point2.X, point2.Y, size2.Width, size2.Height);
+                }
             }
             else
             {

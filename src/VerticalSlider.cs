@@ -124,6 +124,7 @@ namespace DashSett
             Size ParratSize = new Size(width, (int)(height * AmountRelative));
             Rectangle r = new Rectangle(UpLeftPoint, ParratSize);
             graf.FillRectangle(brush, r);
+            brush.Dispose();
         }
         private void DrawText(Graphics graf, int Width_, int Height_, Color TextColor, string Text)
         {
@@ -134,6 +135,8 @@ namespace DashSett
             // font size scales with height, e.g. height 120 gives 10.
             Point TextPoint = new Point(0, Height_ / 2 - TextHeight);
             graf.DrawString(Text, TextFont, FontBrush, TextPoint);
+            TextFont.Dispose();
+            FontBrush.Dispose();
         }
         private void DrawImages(Graphics graf, float minAmount, float maxAmount, float Amount,
                                             Image Image1, Image Image2)
@@ -142,9 +145,9 @@ namespace DashSett
             int height = this.Size.Height;
 
             float AmountRelative = (Amount - minAmount) / (maxAmount - minAmount);
-            // At a fraction of 0 a zero-height Clone would fail, so Image1 is drawn over the whole
-            // control instead.
-            if (AmountRelative != 0)
+            // When the fill has no whole pixel a zero-height Clone would fail, so Image1 is drawn
+            // over the whole control instead.
+            if ((int)(height * AmountRelative) != 0)
             {
                 Point UpLeftPoint = new Point(0, height - (int)(height * AmountRelative));
                 Size ParratSize = new Size(width, (int)(height * AmountRelative));
@@ -153,17 +156,17 @@ namespace DashSett
                 // Both images are first scaled to the control size so that the cut rectangles line
                 // up with the control's pixels. Image2 fills the lower, reached part and Image1
                 // the upper remainder.
-                Bitmap CutImage = new Bitmap(Image, this.Size);
-                Bitmap CutOffImage = CutImage.Clone(r, CutImage.PixelFormat);
-                graf.DrawImage(CutOffImage, UpLeftPoint.X, UpLeftPoint.Y, ParratSize.Width, ParratSize.Height);
+                using (Bitmap CutImage = new Bitmap(Image, this.Size))
+                using (Bitmap CutOffImage = CutImage.Clone(r, CutImage.PixelFormat))
+                    graf.DrawImage(CutOffImage, UpLeftPoint.X, UpLeftPoint.Y, ParratSize.Width, ParratSize.Height);
 
                 Size ParratSize2 = new Size(width, height - ParratSize.Height);
                 Point UpLeftPoint2 = new Point(0, 0);
                 Rectangle r2 = new Rectangle(UpLeftPoint2, ParratSize2);
                 Bitmap Image11 = Image1 as Bitmap;
-                Bitmap CutImage1 = new Bitmap(Image11, this.Size);
-                Bitmap CutOffImage1 = CutImage1.Clone(r2, CutImage1.PixelFormat);
-                graf.DrawImage(CutOffImage1, UpLeftPoint2.X, UpLeftPoint2.Y, ParratSize2.Width, ParratSize2.Height);
+                using (Bitmap CutImage1 = new Bitmap(Image11, this.Size))
+                using (Bitmap CutOffImage1 = CutImage1.Clone(r2, CutImage1.PixelFormat))
+                    graf.DrawImage(CutOffImage1, UpLeftPoint2.X, UpLeftPoint2.Y, ParratSize2.Width, ParratSize2.Height);
             }
             else
             {

@@ -80,8 +80,11 @@ namespace ASCADA.Tests
             return tag;
         }
 
-        /// <summary>Runs an action, answering each message box or dialog it shows; returns their captions.</summary>
-        public static List<string> Answering(DialogResult answer, Action action)
+        /// <summary>
+        /// Runs an action, answering each message box or dialog it shows and opening the file in
+        /// its file picker; returns the answered boxes' captions.
+        /// </summary>
+        public static List<string> Answering(DialogResult answer, Action action, string file = null)
         {
             List<string> captions = new List<string>();
             List<Form> answered = new List<Form>();
@@ -89,7 +92,9 @@ namespace ASCADA.Tests
             timer.Tick += delegate
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
-                if (box != null) { answered.Add(box); captions.Add(box.Text); box.DialogResult = answer; }
+                ComboBox name = box == null ? null : box.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name != null) { name.Text = file; box.AcceptButton.PerformClick(); }
+                else if (box != null) { answered.Add(box); captions.Add(box.Text); box.DialogResult = answer; }
             };
             timer.Start();
             try { action(); } finally { timer.Dispose(); }

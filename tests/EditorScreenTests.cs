@@ -504,6 +504,24 @@ namespace ASCADA.Tests
         }
 
         [Fact]
+        public void AWidthThatIsNoIntegerLeavesTheWidgetPainting()
+        {
+            EditorProject project = new EditorProject();
+            Dictionary<TypeObjectEn, int> widthRows = new Dictionary<TypeObjectEn, int>
+            {
+                { TypeObjectEn.Button, 12 }, { TypeObjectEn.Rectangle, 7 }, { TypeObjectEn.Panel, 7 }, { TypeObjectEn.Circle, 7 }, { TypeObjectEn.Line, 8 }
+            };
+            foreach (KeyValuePair<TypeObjectEn, int> row in widthRows)
+            {
+                DashObj widget = project.Add(row.Key);
+                Click(widget);
+                Edit(project, "dataGridViewSettings", row.Value, "2.5");
+                Assert.Equal("2.5", widget.ExtraParametrValue[row.Value - 7]);
+                using (Bitmap shot = new Bitmap(widget.Width, widget.Height)) { widget.DrawToBitmap(shot, new Rectangle(Point.Empty, widget.Size)); }
+            }
+        }
+
+        [Fact]
         public void ScreenRenameAndScreenTemplateAreUndoSteps()
         {
             EditorProject project = new EditorProject();

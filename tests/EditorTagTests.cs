@@ -12,7 +12,8 @@ namespace ASCADA.Tests
     /// <summary>
     /// The editor's tag, binding, component, faceplate, device and project-settings jobs, driven
     /// through its controls and handlers as the window joins them. Message boxes are answered by a
-    /// timer that closes each modal box; file and colour pickers are left out.
+    /// timer that closes each modal box, and a file picker by the file a case names; colour pickers
+    /// are left out.
     /// </summary>
     public class EditorTagTests
     {
@@ -21,7 +22,7 @@ namespace ASCADA.Tests
         static MouseEventArgs Left { get { return EditorProject.Left; } }
         static void Click(Control control) { Reflect.Raise(control, "OnMouseClick", Left); }
         static void Press(object owner, string button) { Get<System.Windows.Forms.Button>(owner, button).PerformClick(); }
-        static List<string> Answering(DialogResult answer, Action action) { return EditorProject.Answering(answer, action); }
+        static List<string> Answering(DialogResult answer, Action action, string file = null) { return EditorProject.Answering(answer, action, file); }
         static void Page(EditorProject p, string page) { Get<TabControl>(p, "tabControl").SelectedTab = Get<TabPage>(p, page); }
 
 
@@ -166,6 +167,45 @@ namespace ASCADA.Tests
             Assert.Contains("Accept settings error", Answering(DialogResult.OK, () => Press(project, "buttonAcceptPropChanger")));
             Assert.Equal(new[] { "0", "2" }, changer.ExtraParametrValue.Take(2).Select(v => v.ToString()));
             Assert.Same(gauge, changer.DashObjChained);
+        }
+
+        [Fact]
+        public void PropertyChangerPreviewIsACopyOfTheChosenObject()
+        {
+            EditorProject project = new EditorProject();
+            project.Add(TypeObjectEn.CircleIndicator);
+            DashObj line = project.Add(TypeObjectEn.Line);
+            EditorProject.Bind(project.Add(TypeObjectEn.PropertyChanger), project.AddTag(TypeTagEn.Int));
+            Click(Assert.Single(Get<List<PictureBox>>(project, "ComponentPBList")));
+            project.Menu("contextMenuStripComponent_ItemClicked", "OpenSettingsPropertyChangerMenuItem");
+            Get<ComboBox>(project, "comboBoxObjectID").SelectedItem = line.ObjectIndex;
+
+            Control preview = Assert.Single(Get<Panel>(project, "panelObjectPropChanger").Controls.Cast<Control>());
+            Reflect.Raise(preview, "OnMouseDoubleClick", Left);
+            Assert.Equal(4, ((DashObj)preview).ExtraParametrValue.Count);
+            Assert.Equal(2, line.ExtraParametrValue.Count);
+        }
+
+        [Fact]
+        public void ASelectedWidgetsSettingsButtonOffersItsImagesAndRefusesAFileThatIsNoImage()
+        {
+            EditorProject project = new EditorProject();
+            string notImage = Path.GetTempFileName();
+            File.WriteAllText(notImage, "not an image");
+            foreach (TypeObjectEn type in new[] { TypeObjectEn.Switch, TypeObjectEn.Lamp, TypeObjectEn.Button })
+            {
+                DashObj widget = project.Add(type);
+                Reflect.Raise(widget, "OnMouseDown", Left);
+                widget.Refresh();
+                System.Windows.Forms.Button settings = Assert.Single(widget.Controls.OfType<System.Windows.Forms.Button>());
+                Assert.True(settings.Visible);
+
+                Reflect.Raise(settings, "OnMouseDown", Left);
+                ToolStripItem addImage = settings.ContextMenuStrip.Items[0];
+                Assert.StartsWith("Add", addImage.Text);
+                Assert.Single(Answering(DialogResult.OK, () => Reflect.Call(settings.ContextMenuStrip, "OnItemClicked", new ToolStripItemClickedEventArgs(addImage)), notImage));
+                Assert.Null(widget.ExtraParametrValue[widget.TypeExtraParametr.IndexOf(TypeParametrEn.Image)]);
+            }
         }
 
         [Fact]
