@@ -522,7 +522,7 @@ namespace DashSett
                         Bitmap sourseImage;
                         // A file that is not an image is refused, and the object keeps its image.
                         try { sourseImage = new Bitmap(openFileDialog1.FileName); }
-                        catch { MessageBox.Show("The selected file is not an image", "Load image error"); return; }
+                        catch { MessageBox.Show("Enter value is not corrected!"); return; }
                         DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = sourseImage;
                         DashObjList[DashObjSelectedInd].Invalidate();
                         ShowDashObjParametrs();

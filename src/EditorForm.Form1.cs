@@ -445,7 +445,7 @@ namespace DashSett
                     // A file that is not an image is refused, and the screen keeps its image; a copy
                     // is kept, so the file is not held open.
                     try { using (Bitmap file = new Bitmap(open.FileName)) { bmp = new Bitmap(file); } }
-                    catch { MessageBox.Show("The selected file is not an image", "Load image error"); return; }
+                    catch { MessageBox.Show("Enter value is not corrected!"); return; }
 
                     ScreenList[ScreenSelectedInd].ScreenParametrValue[7] = bmp;
                     panelDashUpdate();

@@ -19,7 +19,7 @@ namespace ASCADA.Tests
         static T Get<T>(EditorProject p, string field) { return Reflect.Get<T>(p.Editor, field); }
         static List<DashSett.Screen> Screens(EditorProject p) { return Get<List<DashSett.Screen>>(p, "ScreenList"); }
         static MouseEventArgs Left { get { return EditorProject.Left; } }
-        static List<string> Answering(DialogResult answer, Action action) { return EditorProject.Answering(answer, action); }
+        static List<string> Answering(DialogResult answer, Action action, string file = null) { return EditorProject.Answering(answer, action, file); }
 
         /// <summary>Puts the pointer at a point of panelDash.</summary>
         static void Pointer(EditorProject p, int x, int y) { Cursor.Position = Get<Panel>(p, "panelDash").PointToScreen(new Point(x, y)); }
@@ -88,6 +88,30 @@ namespace ASCADA.Tests
 
             Assert.Equal("640", Screens(project)[0].ScreenParametrValue[2]);
             Assert.Equal(new Size(480, 540), Get<Panel>(project, "panelDash").Size);
+        }
+
+        [Fact]
+        public void ScreenAndWidgetImageRowsTakeAnImageFileAndRefuseAnother()
+        {
+            EditorProject project = new EditorProject();
+            string image = Path.GetTempFileName();
+            using (Bitmap picture = new Bitmap(4, 3)) { picture.Save(image, System.Drawing.Imaging.ImageFormat.Png); }
+            string notImage = Path.GetTempFileName();
+            File.WriteAllText(notImage, "not an image");
+            DataGridView screenGrid = Get<DataGridView>(project, "dataGridViewScreenSettings");
+            Action pickScreenImage = () => Reflect.Call(project.Editor, "dataGridViewScreenSettings_CellMouseDoubleClick", screenGrid, new DataGridViewCellMouseEventArgs(1, 6, 5, 5, Left));
+
+            Assert.Empty(Answering(DialogResult.OK, pickScreenImage, image));
+            Image taken = (Image)Screens(project)[0].ScreenParametrValue[7];
+            Assert.Equal(new Size(4, 3), taken.Size);
+            Assert.Single(Answering(DialogResult.OK, pickScreenImage, notImage));
+            Assert.Same(taken, Screens(project)[0].ScreenParametrValue[7]);
+
+            DashObj plate = project.Add(TypeObjectEn.ImagePlate);
+            Click(plate);
+            object shown = plate.ExtraParametrValue[0];
+            Assert.Single(Answering(DialogResult.OK, () => Reflect.Call(project.Editor, "dataGridViewSettings_CellMouseDoubleClick", Get<DataGridView>(project, "dataGridViewSettings"), new DataGridViewCellMouseEventArgs(1, 7, 5, 5, Left)), notImage));
+            Assert.Same(shown, plate.ExtraParametrValue[0]);
         }
 
         [Fact]
