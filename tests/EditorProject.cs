@@ -45,8 +45,15 @@ namespace ASCADA.Tests
             return editor;
         }
 
+        /// <summary>
+        /// Each test's project starts with the forms of the tests before it released and the pointer
+        /// in the screen's corner, away from their widgets: a widget pressed and never released
+        /// follows the pointer, and a window opening under it would move that widget and throw.
+        /// </summary>
         public EditorProject()
         {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) { open.Dispose(); }
+            Cursor.Position = new Point(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Right - 1, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Bottom - 1);
             Editor = NewLoadedEditor("");
             AddScreen();
         }
