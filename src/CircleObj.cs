@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace DashSett
 {
     /// <summary>
-    /// A circle outline whose line width scales with the object's current width against its default
-    /// width.
+    /// A circle outline whose line width scales with the editor's zoom: the drawn width against the
+    /// stored width.
     /// </summary>
     class CircleObj : DashObj
     {
