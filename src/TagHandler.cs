@@ -35,8 +35,7 @@ namespace DashSett
                 DashObjLocal.Invalidate();
                 if (DashObjLocal.TypeObject == TypeObjectEn.PropertyChanger)
                 {
-                    PropertyChanger CurrentPropChanger = (PropertyChanger)DashObjLocal;
-                    PropertyChangerUpdate(CurrentPropChanger, CurrentTag, AllDashObjList, ScreenScaleK);
+                    PropertyChangerUpdate((PropertyChanger)DashObjLocal, CurrentTag, AllDashObjList, ScreenScaleK);
                 }
 
             }
