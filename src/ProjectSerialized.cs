@@ -20,13 +20,13 @@ namespace DashSett
         }
     }
 
+    /// <summary>
+    /// Connection settings for a field device: its protocol, port and address, the registers
+    /// polled (start address and count) and the polling interval.
+    /// </summary>
     [Serializable]
     public class IODeviceSerialized
     {
-        /// <summary>
-        /// Connection settings for a serial field device. The field names indicate a start address,
-        /// a register count and a polling interval.
-        /// </summary>
         public PROTOCOLTYPE ProtocolType;
         public List<DeviceVarSerialized> DeviceVarList = new List<DeviceVarSerialized>();
         public string DeviceName = "";
