@@ -52,8 +52,8 @@ namespace DashSett
                 SettingsSerMethods SSM = new SettingsSerMethods();
 
 
-                string ProjectSerializedString = SSM.SerializeObject((object)this);
-                SSM.WritingAnObjectToFile((object)ProjectSerializedString, SettXMLFilePath);
+                string SettingsLocalString = SSM.SerializeObject(this);
+                SSM.WritingAnObjectToFile(SettingsLocalString, SettXMLFilePath);
         }
 
         /// <summary>
