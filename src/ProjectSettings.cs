@@ -309,16 +309,16 @@ namespace DashSett
         }
         private void CreateIconFastStartIcon()
         {
-            string Path;
+            string ProjectName;
             string FileName;
             FileName = System.IO.Path.GetFileName(fileNameLocal);
             // The same 8-character cut as GenerateIconName; the shortcut's argument is the
             // project's bare file name with ".ascproj" added, with no folder.
-            Path=(FileName.Substring(0,FileName.Length-8));
-            string QFilename = Application.StartupPath + '\\' + "ASCADA.exe";
+            ProjectName=FileName.Substring(0,FileName.Length-8);
+            string ExeFilename = Application.StartupPath + '\\' + "ASCADA.exe";
             // The shortcut path is the folder text and name text joined directly, so the folder
             // text needs its trailing backslash.
-            CreateIcon(textBoxFolderIcon.Text + textBoxNameIcon.Text + ".lnk", QFilename, Path+ ".ascproj");
+            CreateIcon(textBoxFolderIcon.Text + textBoxNameIcon.Text + ".lnk", ExeFilename, ProjectName+ ".ascproj");
         }
         /// <summary>
         /// Creates or overwrites a .lnk file that starts TargetPath with Args and uses the icon
