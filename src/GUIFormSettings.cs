@@ -66,8 +66,6 @@ namespace DashSett
 
                 string SettingsLocalString = SSM.ReadingObjectFromFile(SettXMLFilePath).ToString();
 
-                ProjectSerialized ProjectSerializedLocal = new ProjectSerialized();
-
 
                 try
                 {
