@@ -71,17 +71,17 @@ namespace DashSett
                 {
                     // Records are split on " ," and a line break, and the loop starts at 1, so the
                     // first piece is never read.
-                    string[] ReturnValLocal = SettingsLocalString.Split(new string[] { @" ,
+                    string[] RecordsArray = SettingsLocalString.Split(new string[] { @" ,
 " }, StringSplitOptions.None);
 
 
                     try
                     {
-                        for (int i = 1; i < ReturnValLocal.Length; i++)
+                        for (int i = 1; i < RecordsArray.Length; i++)
                         {
                             // Values are split on ":", so a value containing ":" is cut at its
                             // first colon.
-                            string[] SettingsPartsArray = ReturnValLocal[i].Split(new string[] { @":" }, StringSplitOptions.None);
+                            string[] SettingsPartsArray = RecordsArray[i].Split(new string[] { @":" }, StringSplitOptions.None);
 
                             // Keys are matched by substring; "PlayerAdminPassword" is kept out of
                             // the "PlayerAdmin" flag.
@@ -115,19 +115,19 @@ namespace DashSett
 
 
             // A missing config file throws here, outside both try blocks.
-            string SettingsLocalString2 = SSM.ReadingObjectFromFile(ConfigFilePath).ToString();
+            string ConfigLocalString = SSM.ReadingObjectFromFile(ConfigFilePath).ToString();
 
                 try
                 {
-                    string[] ReturnValLocal = SettingsLocalString2.Split(new string[] { @" ,
+                    string[] RecordsArray = ConfigLocalString.Split(new string[] { @" ,
 " }, StringSplitOptions.None);
 
 
                     try
                     {
-                        for (int i = 1; i < ReturnValLocal.Length; i++)
+                        for (int i = 1; i < RecordsArray.Length; i++)
                         {
-                            string[] SettingsPartsArray = ReturnValLocal[i].Split(new string[] { @":" }, StringSplitOptions.None);
+                            string[] SettingsPartsArray = RecordsArray[i].Split(new string[] { @":" }, StringSplitOptions.None);
                             if (SettingsPartsArray[0].IndexOf("FullScreenMode") >= 0) { PlayerFullscreen  = Convert.ToBoolean(SettingsPartsArray[1]); }
                             if (SettingsPartsArray[0].IndexOf("AdminRequest") >= 0) { PlayerAdmin = Convert.ToBoolean(SettingsPartsArray[1]); }
                             if (SettingsPartsArray[0].IndexOf("AdminPassword") >= 0) { PlayerAdminPassword = Convert.ToString(SettingsPartsArray[1]); }
