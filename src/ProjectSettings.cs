@@ -220,7 +220,7 @@ namespace DashSett
             // The last 8 characters of the project file name are cut off before the suffix is
             // added. A project not saved yet has no file name, so the name is left as it is.
             if (FileName.Length < 8) { return; }
-            textBoxNameIcon.Text = (FileName.Substring(0, FileName.Length-8) + "_FASTSTART");
+            textBoxNameIcon.Text = FileName.Substring(0, FileName.Length-8) + "_FASTSTART";
         }
         private void panelComEnabled(bool Enabled)
         {   
