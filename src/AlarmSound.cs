@@ -28,7 +28,7 @@ namespace DashSett
             NumOfExtraParamtrs = 1;
             ExtraParametrName.Add("Sound file path");
             // No sound file until ChangeSound picks one.
-            ExtraParametrValue.Add((object)null);
+            ExtraParametrValue.Add(null);
             TypeExtraParametr.Add(TypeParametrEn.String);
             NumOfColorParamtrs = 0;
             ParametrValue[2] = 1;     //x

@@ -18,7 +18,7 @@ namespace DashSett
         public Button()
         {
             this.TypeObject = TypeObjectEn.Button;
-            (this.TagTypes).Add(TypeTagEn.Bool);
+            this.TagTypes.Add(TypeTagEn.Bool);
             this.DoubleBuffered = true;
             this.TagUses = true;
 
@@ -26,41 +26,41 @@ namespace DashSett
             // is the press-image, 3 is the release-image, 4 is the faceplate ID and 5 is the
             // border width in pixels at the design width.
             this.NumOfExtraParamtrs = 6;
-            (this.ExtraParametrName).Add("Change Screen to..");
-            (this.ExtraParametrName).Add("Use Image");
-            (this.ExtraParametrName).Add("Press-Image");
-            (this.ExtraParametrName).Add("Release-Image");
-            (this.ExtraParametrName).Add("Show/Hide FaceplateID..");
-            (this.ExtraParametrName).Add("Border width");
+            this.ExtraParametrName.Add("Change Screen to..");
+            this.ExtraParametrName.Add("Use Image");
+            this.ExtraParametrName.Add("Press-Image");
+            this.ExtraParametrName.Add("Release-Image");
+            this.ExtraParametrName.Add("Show/Hide FaceplateID..");
+            this.ExtraParametrName.Add("Border width");
             string ScreenIndexString = "";
             string FaceplateID = "";
-            (this.ExtraParametrValue).Add(ScreenIndexString);
-            (this.ExtraParametrValue).Add("false");
-            (this.ExtraParametrValue).Add(null);
-            (this.ExtraParametrValue).Add(null);
-            (this.ExtraParametrValue).Add(FaceplateID);
-            (this.ExtraParametrValue).Add(5);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Numeric);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Bool);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Image);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Image);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Numeric);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Numeric);
+            this.ExtraParametrValue.Add(ScreenIndexString);
+            this.ExtraParametrValue.Add("false");
+            this.ExtraParametrValue.Add(null);
+            this.ExtraParametrValue.Add(null);
+            this.ExtraParametrValue.Add(FaceplateID);
+            this.ExtraParametrValue.Add(5);
+            this.TypeExtraParametr.Add(TypeParametrEn.Numeric);
+            this.TypeExtraParametr.Add(TypeParametrEn.Bool);
+            this.TypeExtraParametr.Add(TypeParametrEn.Image);
+            this.TypeExtraParametr.Add(TypeParametrEn.Image);
+            this.TypeExtraParametr.Add(TypeParametrEn.Numeric);
+            this.TypeExtraParametr.Add(TypeParametrEn.Numeric);
 
             // Color slots: 0 is back, 1 is on, 2 is off, 3 is light, 4 is text and 5 is border.
             this.NumOfColorParamtrs = 6;
-            (this.ColorParametrName).Add("Back color");
-            (this.ColorParametrName).Add("OnState color");
-            (this.ColorParametrName).Add("OffState color");
-            (this.ColorParametrName).Add("Light color");
-            (this.ColorParametrName).Add("Text color");
-            (this.ColorParametrName).Add("Border color");
-            (this.ColorParametrValue).Add(Color.Black);
-            (this.ColorParametrValue).Add(Color.Green);
-            (this.ColorParametrValue).Add(Color.Gray);
-            (this.ColorParametrValue).Add(Color.White);
-            (this.ColorParametrValue).Add(Color.Black);
-            (this.ColorParametrValue).Add(Color.DarkGray);
+            this.ColorParametrName.Add("Back color");
+            this.ColorParametrName.Add("OnState color");
+            this.ColorParametrName.Add("OffState color");
+            this.ColorParametrName.Add("Light color");
+            this.ColorParametrName.Add("Text color");
+            this.ColorParametrName.Add("Border color");
+            this.ColorParametrValue.Add(Color.Black);
+            this.ColorParametrValue.Add(Color.Green);
+            this.ColorParametrValue.Add(Color.Gray);
+            this.ColorParametrValue.Add(Color.White);
+            this.ColorParametrValue.Add(Color.Black);
+            this.ColorParametrValue.Add(Color.DarkGray);
             base.ParametrValue[2] = 100;
             base.ParametrValue[3] = 40;
 

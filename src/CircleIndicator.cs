@@ -83,7 +83,7 @@ namespace DashSett
 
             if (ParametrValue[6].ToString() == "true")
             {
-                formGraphics.DrawImage(((Image)ParametrValue[7]), 0, 0, this.Size.Width, this.Size.Height);
+                formGraphics.DrawImage((Image)ParametrValue[7], 0, 0, this.Size.Width, this.Size.Height);
             }
 
             try
@@ -234,7 +234,7 @@ namespace DashSett
                 MarkPointLabel.Add(pt);
             }
             i = 0;
-            Font TextFont = new Font("Impact", (float)penWidth);
+            Font TextFont = new Font("Impact", penWidth);
             SolidBrush FontBrush = new SolidBrush(LabelColor);
             foreach (Point p in MarkPointLabel)
             {

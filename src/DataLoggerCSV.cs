@@ -47,7 +47,7 @@ namespace DashSett
         {
             // If the dialog is cancelled the folder is reset to the Database folder beside the
             // executable, not kept as it was.
-            string Localpath = Application.StartupPath.ToString() + "\\Database\\";
+            string Localpath = Application.StartupPath + "\\Database\\";
 
             FolderBrowserDialog fbd = new FolderBrowserDialog();
             if (fbd.ShowDialog() == DialogResult.OK)

@@ -20,9 +20,9 @@ namespace DashSett
             this.TypeObject = TypeObjectEn.Faceplate;
             this.DoubleBuffered = true;
             this.NumOfExtraParamtrs = 1;
-            (this.ExtraParametrName).Add("Visible");
-            (this.ExtraParametrValue).Add("true");
-            (this.TypeExtraParametr).Add(TypeParametrEn.Bool);
+            this.ExtraParametrName.Add("Visible");
+            this.ExtraParametrValue.Add("true");
+            this.TypeExtraParametr.Add(TypeParametrEn.Bool);
             this.NumOfColorParamtrs = 0;
             this.TagUses = false;
 

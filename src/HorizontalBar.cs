@@ -59,7 +59,7 @@ namespace DashSett
 
             if (ParametrValue[6].ToString() == "true")
             {
-                formGraphics.DrawImage(((Image)ParametrValue[7]), 0, 0, this.Size.Width, this.Size.Height);
+                formGraphics.DrawImage((Image)ParametrValue[7], 0, 0, this.Size.Width, this.Size.Height);
             }
 
             minAmount = float.Parse(ExtraParametrValue[0].ToString());

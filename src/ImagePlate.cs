@@ -19,13 +19,13 @@ namespace DashSett
             this.TypeObject = TypeObjectEn.Image;
             this.DoubleBuffered = true;
             this.NumOfExtraParamtrs = 1;
-            (this.ExtraParametrName).Add("Image");
-            (this.ExtraParametrValue).Add(null);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Image);
+            this.ExtraParametrName.Add("Image");
+            this.ExtraParametrValue.Add(null);
+            this.TypeExtraParametr.Add(TypeParametrEn.Image);
             
             this.NumOfColorParamtrs = 1;
-            (this.ColorParametrName).Add("Back color");
-            (this.ColorParametrValue).Add(Color.Black);
+            this.ColorParametrName.Add("Back color");
+            this.ColorParametrValue.Add(Color.Black);
 
             // ImagePreview is only a fallback for OnPaint. It is drawn when extra parameter 0
             // cannot be cast to Image.

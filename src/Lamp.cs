@@ -18,33 +18,33 @@ namespace DashSett
         public Lamp()
         {
             this.TypeObject = TypeObjectEn.Lamp;
-            (this.TagTypes).Add(TypeTagEn.Bool);
+            this.TagTypes.Add(TypeTagEn.Bool);
             this.DoubleBuffered = true;
             this.TagUses = true;
 
             // Extra parameter slots: 0 is the "Use Image" flag string, 1 is the on-image and 2 is
             // the off-image. AddOnImage and AddOffImage write to indices 1 and 2.
             this.NumOfExtraParamtrs = 3;
-            (this.ExtraParametrName).Add("Use Image");
-            (this.ExtraParametrName).Add("On-Image");
-            (this.ExtraParametrName).Add("Off-Image");
-            (this.ExtraParametrValue).Add("false");
-            (this.ExtraParametrValue).Add(null);
-            (this.ExtraParametrValue).Add(null);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Bool);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Image);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Image);
+            this.ExtraParametrName.Add("Use Image");
+            this.ExtraParametrName.Add("On-Image");
+            this.ExtraParametrName.Add("Off-Image");
+            this.ExtraParametrValue.Add("false");
+            this.ExtraParametrValue.Add(null);
+            this.ExtraParametrValue.Add(null);
+            this.TypeExtraParametr.Add(TypeParametrEn.Bool);
+            this.TypeExtraParametr.Add(TypeParametrEn.Image);
+            this.TypeExtraParametr.Add(TypeParametrEn.Image);
 
             // Color slots: 0 is back, 1 is on, 2 is off and 3 is the light color for the gradient.
             this.NumOfColorParamtrs = 4;
-            (this.ColorParametrName).Add("Back color");
-            (this.ColorParametrName).Add("OnState color");
-            (this.ColorParametrName).Add("OffState color");
-            (this.ColorParametrName).Add("Light color");
-            (this.ColorParametrValue).Add(Color.Black);
-            (this.ColorParametrValue).Add(Color.Green);
-            (this.ColorParametrValue).Add(Color.Red);
-            (this.ColorParametrValue).Add(Color.White);
+            this.ColorParametrName.Add("Back color");
+            this.ColorParametrName.Add("OnState color");
+            this.ColorParametrName.Add("OffState color");
+            this.ColorParametrName.Add("Light color");
+            this.ColorParametrValue.Add(Color.Black);
+            this.ColorParametrValue.Add(Color.Green);
+            this.ColorParametrValue.Add(Color.Red);
+            this.ColorParametrValue.Add(Color.White);
             base.ParametrValue[2] = 30;
             base.ParametrValue[3] = 30;
 

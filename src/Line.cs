@@ -37,8 +37,8 @@ namespace DashSett
             // adds an X,Y pair from index 2 on.
             ExtraParametrName.Add("Points №");
             ExtraParametrName.Add("Line width");
-            ExtraParametrValue.Add((int)0);
-            ExtraParametrValue.Add((int)5);
+            ExtraParametrValue.Add(0);
+            ExtraParametrValue.Add(5);
             TypeExtraParametr.Add(TypeParametrEn.Numeric);
             TypeExtraParametr.Add(TypeParametrEn.Numeric);
 

@@ -18,16 +18,16 @@ namespace DashSett
             this.DoubleBuffered = true;
 
             this.NumOfExtraParamtrs = 1;
-            (this.ExtraParametrName).Add("Type{0..4}");
-            (this.ExtraParametrValue).Add(0);
-            (this.TypeExtraParametr).Add(TypeParametrEn.Numeric);
+            this.ExtraParametrName.Add("Type{0..4}");
+            this.ExtraParametrValue.Add(0);
+            this.TypeExtraParametr.Add(TypeParametrEn.Numeric);
 
 
             this.NumOfColorParamtrs = 2;
-            (this.ColorParametrName).Add("Back color");
-            (this.ColorParametrName).Add("Text color");
-            (this.ColorParametrValue).Add(Color.Black);
-            (this.ColorParametrValue).Add(Color.White);
+            this.ColorParametrName.Add("Back color");
+            this.ColorParametrName.Add("Text color");
+            this.ColorParametrValue.Add(Color.Black);
+            this.ColorParametrValue.Add(Color.White);
             base.ParametrValue[2] = 100;
             base.ParametrValue[3] = 30;
 

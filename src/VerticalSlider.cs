@@ -129,7 +129,7 @@ namespace DashSett
         private void DrawText(Graphics graf, int Width_, int Height_, Color TextColor, string Text)
         {
             int TextHeight = Height_ / 12;
-            Font TextFont = new Font("Impact", (float)TextHeight);
+            Font TextFont = new Font("Impact", TextHeight);
             SolidBrush FontBrush = new SolidBrush(TextColor);
             // The text is placed so its baseline region sits just above the vertical middle. The
             // font size scales with height, e.g. height 120 gives 10.
@@ -184,7 +184,7 @@ namespace DashSett
 
             if (ParametrValue[6].ToString() == "true")
             { 
-                formGraphics.DrawImage(((Image)ParametrValue[7]), 0, 0, this.Size.Width, this.Size.Height);
+                formGraphics.DrawImage((Image)ParametrValue[7], 0, 0, this.Size.Width, this.Size.Height);
             }
 
             try
