@@ -70,29 +70,29 @@ namespace DashSett
 
             switch (TypeObject) //в зависимости от типа из object -> делаем каст к dash_object
             {
-                case TypeObjectEn.CircleIndicator: CircleIndicator CircInd = new CircleIndicator(); new_obj = CircInd; break;
-                case TypeObjectEn.VerticalBar: VerticalBar VertBar = new VerticalBar(); new_obj = VertBar; break;
-                case TypeObjectEn.HorizontalBar: HorizontalBar HorBar = new HorizontalBar(); new_obj = HorBar; break;
-                case TypeObjectEn.TextIndicator: TextIndicator TxtInd = new TextIndicator(); new_obj = TxtInd; break;
-                case TypeObjectEn.Text: Text Tx = new Text(); new_obj = Tx; break;
-                case TypeObjectEn.TrandChart: TrandChart TrnChrt = new TrandChart(); new_obj = TrnChrt; break; //тренд
-                case TypeObjectEn.Button: Button Btn = new Button(); new_obj = Btn; break;
-                case TypeObjectEn.Switch: Switch Swch = new Switch(); new_obj = Swch; break;
-                case TypeObjectEn.SlideBar: SlideBar SldBar = new SlideBar(); new_obj = SldBar; break;
-                case TypeObjectEn.Lamp: Lamp Lmp = new Lamp(); new_obj = Lmp; break;
-                case TypeObjectEn.Pipe: Pipe Pip = new Pipe(); new_obj = Pip; break;
-                case TypeObjectEn.ImagePlate: ImagePlate ImgPlt = new ImagePlate(); new_obj = ImgPlt; break;
-                case TypeObjectEn.PanelPlate: PanelPlate PnlPlt = new PanelPlate(); new_obj = PnlPlt; break;
-                case TypeObjectEn.AlarmSound: AlarmSound AlrmSnd = new AlarmSound(); new_obj = AlrmSnd; break;
-                case TypeObjectEn.SystemTime: SystemTime SysTm = new SystemTime(); new_obj = SysTm; break;
-                case TypeObjectEn.SystemDate: SystemDate SysDt = new SystemDate(); new_obj = SysDt; break;
-                case TypeObjectEn.DataLoggerCSV: DataLoggerCSV DLCsv = new DataLoggerCSV(); new_obj = DLCsv; break;
-                case TypeObjectEn.PropertyChanger: PropertyChanger PrptCh = new PropertyChanger(); new_obj = PrptCh; break;
+                case TypeObjectEn.CircleIndicator: new_obj = new CircleIndicator(); break;
+                case TypeObjectEn.VerticalBar: new_obj = new VerticalBar(); break;
+                case TypeObjectEn.HorizontalBar: new_obj = new HorizontalBar(); break;
+                case TypeObjectEn.TextIndicator: new_obj = new TextIndicator(); break;
+                case TypeObjectEn.Text: new_obj = new Text(); break;
+                case TypeObjectEn.TrandChart: new_obj = new TrandChart(); break; //тренд
+                case TypeObjectEn.Button: new_obj = new Button(); break;
+                case TypeObjectEn.Switch: new_obj = new Switch(); break;
+                case TypeObjectEn.SlideBar: new_obj = new SlideBar(); break;
+                case TypeObjectEn.Lamp: new_obj = new Lamp(); break;
+                case TypeObjectEn.Pipe: new_obj = new Pipe(); break;
+                case TypeObjectEn.ImagePlate: new_obj = new ImagePlate(); break;
+                case TypeObjectEn.PanelPlate: new_obj = new PanelPlate(); break;
+                case TypeObjectEn.AlarmSound: new_obj = new AlarmSound(); break;
+                case TypeObjectEn.SystemTime: new_obj = new SystemTime(); break;
+                case TypeObjectEn.SystemDate: new_obj = new SystemDate(); break;
+                case TypeObjectEn.DataLoggerCSV: new_obj = new DataLoggerCSV(); break;
+                case TypeObjectEn.PropertyChanger: new_obj = new PropertyChanger(); break;
                 case TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } new_obj = _Line; break;
-                case TypeObjectEn.RectangleObj: RectangleObj rect = new RectangleObj(); new_obj = rect; break;
-                case TypeObjectEn.CircleObj: CircleObj circ = new CircleObj(); new_obj = circ; break;
-                case TypeObjectEn.VerticalSlider: VerticalSlider VerSldBar = new VerticalSlider(); new_obj = VerSldBar; break;
-                case TypeObjectEn.CircleBar: CircleBar CirclBar = new CircleBar(); new_obj = CirclBar; break;
+                case TypeObjectEn.RectangleObj: new_obj = new RectangleObj(); break;
+                case TypeObjectEn.CircleObj: new_obj = new CircleObj(); break;
+                case TypeObjectEn.VerticalSlider: new_obj = new VerticalSlider(); break;
+                case TypeObjectEn.CircleBar: new_obj = new CircleBar(); break;
             }
 
             new_obj.Location = Location;

@@ -88,7 +88,6 @@ namespace DashSett
             ExtraParametrName.Add("Y" + PointCounter.ToString());
 
 
-            Point PointLocalAll = new Point(0, 0);
             // Converted to a percentage of the current size, e.g. X 50 on a width of 200 gives 25.
             int X = (int)((float)NewPoint.X / (float)XNow * 100);
             int Y = (int)((float)NewPoint.Y / (float)YNow * 100);
