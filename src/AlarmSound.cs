@@ -42,16 +42,16 @@ namespace DashSett
         /// </summary>
         public void ChangeSound()
         {
-            OpenFileDialog BMPFileDialog = new OpenFileDialog();
+            OpenFileDialog SoundFileDialog = new OpenFileDialog();
 
-            BMPFileDialog.Filter = "Wave sound file *.WAV|*.WAV";
-            BMPFileDialog.Title = "Load Alarm-sound an WAV File";
+            SoundFileDialog.Filter = "Wave sound file *.WAV|*.WAV";
+            SoundFileDialog.Title = "Load Alarm-sound an WAV File";
 
-            BMPFileDialog.ShowDialog();
+            SoundFileDialog.ShowDialog();
 
-            if (BMPFileDialog.FileName != "")
+            if (SoundFileDialog.FileName != "")
             {
-                ExtraParametrValue[0] = BMPFileDialog.FileName;
+                ExtraParametrValue[0] = SoundFileDialog.FileName;
                 Invalidate();
             }
         }

@@ -202,9 +202,9 @@ namespace DashSett
                 // Scale factor between the actual width and parameter 2. If a button designed 100
                 // px wide now shows 200 px, Cof is 2 and a border of 5 becomes 10. Parameter 2
                 // equal to 0 gives Cof as infinity.
-                int MaxWidth = int.Parse(ParametrValue[2].ToString());
-                int MaxWidthSize = this.Size.Width;
-                float Cof = (float)MaxWidthSize / (float)MaxWidth;
+                int BaseWidth = int.Parse(ParametrValue[2].ToString());
+                int CurrentWidth = this.Size.Width;
+                float Cof = (float)CurrentWidth / (float)BaseWidth;
 
                 // A border value that is not an integer string draws the thinnest border.
                 int BorderWidth = 0;

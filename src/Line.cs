@@ -181,8 +181,7 @@ namespace DashSett
             float kMash = (float)XNow / (float)XBase;
 
 
-            // Despite the name, this is the point count from ExtraParametrValue[0].
-            int LineWidth = int.Parse(ExtraParametrValue[0].ToString());
+            int PointsCount = int.Parse(ExtraParametrValue[0].ToString());
             // Line width scaled like CircleObj, by current width over reference width; a width
             // that is not an integer string draws the thinnest line.
             int LineWidthScale = 0;
@@ -199,8 +198,8 @@ namespace DashSett
 
             try
             {
-                Point[] PointList = new Point[LineWidth];   //////////LineWidth - number of points
-                for (int i = 0; i < LineWidth; i++)
+                Point[] PointList = new Point[PointsCount];
+                for (int i = 0; i < PointsCount; i++)
                 {
                     // Percent back to pixels, e.g. 25% of width 200 gives X 50.
                     int X = (int)(int.Parse(ExtraParametrValue[2 + i * 2].ToString()) / 100f * XNow);
@@ -212,7 +211,7 @@ namespace DashSett
                     ButtonList[i].Location = new Point(X - 2, Y - 2);
 
                 }
-                DrawLines(GRF, LineWidthScale, PointList, LineWidth, ColorParametrValue[1]);
+                DrawLines(GRF, LineWidthScale, PointList, PointsCount, ColorParametrValue[1]);
             }
             catch
             {

@@ -48,9 +48,9 @@ namespace DashSett
         private void DrawPanel(Graphics graf, int Width_, int Height_, int BorderWidth,
             Color BorderColor, Color PanelColor)
         {
-            SolidBrush FontBrush = new SolidBrush(PanelColor);
+            SolidBrush PanelBrush = new SolidBrush(PanelColor);
             Rectangle r = new Rectangle(0, 0, Width_, Height_);
-            graf.FillRectangle(FontBrush, r);
+            graf.FillRectangle(PanelBrush, r);
 
             SolidBrush BorderBrush = new SolidBrush(BorderColor);
             Pen PenLine = new Pen(BorderBrush, BorderWidth);
@@ -59,7 +59,7 @@ namespace DashSett
             graf.DrawRectangle(PenLine, 0, 0, Width_, Height_);
             PenLine.Dispose();
             BorderBrush.Dispose();
-            FontBrush.Dispose();
+            PanelBrush.Dispose();
         }
 
     }

@@ -42,11 +42,11 @@ namespace DashSett
             {
                 g.DrawImage((System.Drawing.Image)ParametrValue[7], 0, 0, Size.Width, Size.Height); //back image
             }
-            int width_ = int.Parse(ParametrValue[2].ToString());
-            int width__ = Size.Width;
+            int BaseWidth = int.Parse(ParametrValue[2].ToString());
+            int CurrentWidth = Size.Width;
             // Scale factor between the current width and the reference width in ParametrValue[2],
             // so the border thickens when the control is enlarged.
-            float proc = (float)width__ / (float)width_;
+            float proc = (float)CurrentWidth / (float)BaseWidth;
 
             int BorderWidth = 0;
             try { BorderWidth = int.Parse(ExtraParametrValue[0].ToString()); } catch { }

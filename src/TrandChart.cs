@@ -201,13 +201,11 @@ namespace DashSett
             int InsideWidth = (int)(Width_ * 0.2);
             int DownHeight = (int)(Height_ * 0.2);
 
-            // Despite the names, YStarted_time is the plot width and YStarted_value is the y of
-            // the time axis.
-            int YStarted_time = Width_ - InsideWidth;
-            int YStarted_value = Height_ - DownHeight;
+            int PlotWidth = Width_ - InsideWidth;
+            int PlotHeight = Height_ - DownHeight;
 
-            int YEnded_time = (int)(Height_ * 0.05);
-            int YEnded_value = (int)(Width_ * 0.05);
+            int TimeTickLength = (int)(Height_ * 0.05);
+            int ValueTickLength = (int)(Width_ * 0.05);
 
             SolidBrush Brush = new SolidBrush(PointsColor);
             Pen P = new Pen(Brush, 1);
@@ -215,19 +213,19 @@ namespace DashSett
             // There are TimePoints time ticks, i from 0 to TimePoints-1, so none falls on the
             // right edge. Value ticks run to ValuePoints inclusive, covering both ends. At 100x100
             // with 10 of each, the spacing is 8 px.
-            float ShiftT = (float)YStarted_time / ((float)TimePoints);
+            float ShiftT = (float)PlotWidth / ((float)TimePoints);
             for (int i = 0; i < TimePoints; i++)
             {
-                Point P1 = new Point(InsideWidth + (int)(i * ShiftT), YStarted_value);
-                Point P2 = new Point(InsideWidth + (int)(i * ShiftT), YStarted_value + YEnded_time);
+                Point P1 = new Point(InsideWidth + (int)(i * ShiftT), PlotHeight);
+                Point P2 = new Point(InsideWidth + (int)(i * ShiftT), PlotHeight + TimeTickLength);
                 graf.DrawLine(P, P1, P2);
             }
 
-            float ShiftV = (float)YStarted_value / ((float)ValuePoints);
+            float ShiftV = (float)PlotHeight / ((float)ValuePoints);
             for (int i = 0; i < ValuePoints + 1; i++)
             {
-                Point P1 = new Point(InsideWidth, YStarted_value - (int)(i * ShiftV));
-                Point P2 = new Point(InsideWidth - YEnded_value, YStarted_value - (int)(i * ShiftV));
+                Point P1 = new Point(InsideWidth, PlotHeight - (int)(i * ShiftV));
+                Point P2 = new Point(InsideWidth - ValueTickLength, PlotHeight - (int)(i * ShiftV));
                 graf.DrawLine(P, P1, P2);
             }
             P.Dispose();
@@ -239,31 +237,31 @@ namespace DashSett
             int InsideWidth = (int)(Width_ * 0.2);
             int DownHeight = (int)(Height_ * 0.2);
 
-            int YStarted_time = Width_ - InsideWidth;
-            int YStarted_value = Height_ - DownHeight;
+            int PlotWidth = Width_ - InsideWidth;
+            int PlotHeight = Height_ - DownHeight;
 
-            int YEnded_time = (int)(Height_ * 0.06);
-            int YEnded_value = (int)(Width_ * 0.11);
+            int TimeLabelShift = (int)(Height_ * 0.06);
+            int ValueLabelShift = (int)(Width_ * 0.11);
 
             // The font size is Height/22 in integer division, giving 4 at height 100. Below 22 px
             // it is 0, Font throws, and the catch in OnPaint ends the drawing.
             Font F = new Font("Impact", Height_ / 22);
             SolidBrush Brush = new SolidBrush(NumPointColor);
 
-            float ShiftT = (float)YStarted_time / ((float)TimePoints);
+            float ShiftT = (float)PlotWidth / ((float)TimePoints);
             for (int i = 0; i < TimePoints; i++)
             {
-                Point P = new Point(InsideWidth + (int)(i * ShiftT), YStarted_value + YEnded_time);
+                Point P = new Point(InsideWidth + (int)(i * ShiftT), PlotHeight + TimeLabelShift);
                 // Each time label is truncated to an int. With a period of 10 and 10 points it
                 // reads 0 to 9.
                 int NumberT = (int)((float)TimePeriod / (float)TimePoints * i);
                 graf.DrawString(NumberT.ToString(), F, Brush, P);
             }
 
-            float ShiftV = (float)YStarted_value / ((float)ValuePoints);
+            float ShiftV = (float)PlotHeight / ((float)ValuePoints);
             for (int i = 0; i < ValuePoints + 1; i++)
             {
-                Point P = new Point(InsideWidth - YEnded_value, YStarted_value - (int)(i * ShiftV));
+                Point P = new Point(InsideWidth - ValueLabelShift, PlotHeight - (int)(i * ShiftV));
                 // With a range of 0 to 100 and 10 points, the labels read 0, 10 and so on up to
                 // 100 from bottom to top.
                 float NumberT = minValue + (maxValue - minValue) / ValuePoints * i;
@@ -280,12 +278,12 @@ namespace DashSett
 
             // The X legend sits near the bottom-right corner, at 7/8 of the width and 12/13 of the
             // height. The Y legend sits at the top-left.
-            Point PConst = new Point(Width_ - (Width_ / 8), Height_ - (Height_ / 13));
+            Point LegendXPoint = new Point(Width_ - (Width_ / 8), Height_ - (Height_ / 13));
 
-            Point PDown = new Point(0, 0);
+            Point LegendYPoint = new Point(0, 0);
 
-            graf.DrawString(LegendX, F, Brush, PConst);
-            graf.DrawString(LegendY, F, Brush, PDown);
+            graf.DrawString(LegendX, F, Brush, LegendXPoint);
+            graf.DrawString(LegendY, F, Brush, LegendYPoint);
             F.Dispose();
             Brush.Dispose();
         }
@@ -295,25 +293,25 @@ namespace DashSett
             int InsideWidth = (int)(Width_ * 0.2);
             int DownHeight = (int)(Height_ * 0.2);
 
-            int YStarted_time = Width_ - InsideWidth;
-            int YStarted_value = Height_ - DownHeight;
+            int PlotWidth = Width_ - InsideWidth;
+            int PlotHeight = Height_ - DownHeight;
 
             SolidBrush Brush = new SolidBrush(GridColor);
             Pen P = new Pen(Brush, 1);
 
-            float ShiftT = (float)YStarted_time / ((float)TimePoints);
+            float ShiftT = (float)PlotWidth / ((float)TimePoints);
             for (int i = 0; i < TimePoints; i++)
             {
                 Point P1 = new Point(InsideWidth + (int)(i * ShiftT), 0);
-                Point P2 = new Point(InsideWidth + (int)(i * ShiftT), YStarted_value);
+                Point P2 = new Point(InsideWidth + (int)(i * ShiftT), PlotHeight);
                 graf.DrawLine(P, P1, P2);
             }
 
-            float ShiftV = (float)YStarted_value / ((float)ValuePoints);
+            float ShiftV = (float)PlotHeight / ((float)ValuePoints);
             for (int i = 0; i < ValuePoints + 1; i++)
             {
-                Point P1 = new Point(InsideWidth, YStarted_value - (int)(i * ShiftV));
-                Point P2 = new Point(Width_, YStarted_value - (int)(i * ShiftV));
+                Point P1 = new Point(InsideWidth, PlotHeight - (int)(i * ShiftV));
+                Point P2 = new Point(Width_, PlotHeight - (int)(i * ShiftV));
                 graf.DrawLine(P, P1, P2);
             }
             P.Dispose();

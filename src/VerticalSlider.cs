@@ -198,9 +198,9 @@ namespace DashSett
 
                 Color Color1 = ColorParametrValue[1];
                 Color Color2 = ColorParametrValue[2];
-                Color Color3 = ColorParametrValue[3];
+                Color SliderColor = ColorParametrValue[3];
 
-                Color Text = ColorParametrValue[4];
+                Color TextColor = ColorParametrValue[4];
 
                 if (ExtraParametrValue[3].ToString() == "true")
                 {
@@ -219,7 +219,7 @@ namespace DashSett
                 {
                     DrawBar(formGraphics, minAmount, maxAmount, float.Parse(Value), Color1, Color2);
                 }
-                Slider.BackColor = Color3;
+                Slider.BackColor = SliderColor;
                 // The button height of Height/16 must match SliderWidth, which the drag and
                 // position math uses.
                 Slider.Size = new Size(this.Size.Width, this.Size.Height / 16);
@@ -233,7 +233,7 @@ namespace DashSett
 
                 if (ExtraParametrValue[2].ToString() == "true")
                 {
-                    DrawText(formGraphics, Size.Width, Size.Height, Text, Value);
+                    DrawText(formGraphics, Size.Width, Size.Height, TextColor, Value);
                 }
             }
             catch{}
