@@ -172,25 +172,24 @@ namespace DashSett
             // Turns the value into the angle, in radians, at which filled segments give way to
             // empty ones. It uses the same (180 - i) mapping as the points below, so the two can
             // be compared directly.
-            double byb = (180 - ((Amount -  minAmount) / (maxAmount - minAmount)) * (maxAngle - minAngle) - minAngle) * 3.14159 / 180;
+            double valueAngle = (180 - ((Amount -  minAmount) / (maxAmount - minAmount)) * (maxAngle - minAngle) - minAngle) * 3.14159 / 180;
 
             int counter = 0;
             int width = Size.Width;
             int height = Size.Height;
 
-            int minWith = barWidth;
-            int widthWithW = width - minWith; //уменьшенная на ширину кисти ширина основного прямоугольника
-            int heightWithW = height - minWith; // уменьшенная на ширину кисти высота основного прямоугольника
+            int widthWithW = width - barWidth; //уменьшенная на ширину кисти ширина основного прямоугольника
+            int heightWithW = height - barWidth; // уменьшенная на ширину кисти высота основного прямоугольника
 
             //создаем точки, по которым будет построен градиент
             for (int i = (int)minAngle; i <= (int)maxAngle; i += 2)
             {
-                double ByB = (180 - i) * 3.14159 / 180;
-                Angles.Add(ByB);
+                double angle = (180 - i) * 3.14159 / 180;
+                Angles.Add(angle);
                 // The points lie on an ellipse inset by half the bar width on each side, so the
                 // thick pen stays inside the control.
-                int x = width - (int)(Math.Sin(ByB) * widthWithW / 2 + width / 2);
-                int y = height - (int)(Math.Cos(ByB) * heightWithW / 2 + height / 2); ;
+                int x = width - (int)(Math.Sin(angle) * widthWithW / 2 + width / 2);
+                int y = height - (int)(Math.Cos(angle) * heightWithW / 2 + height / 2);
                 LP.Add(new Point(x - 1 + shiftX, y - 1 + shiftY));
                 counter++;
             }
@@ -223,10 +222,10 @@ namespace DashSett
                                 
                 // Angles fall as i rises, so segments whose start lies before the value angle are
                 // drawn with the gradient and the rest with the empty colour.
-                if (Angles[i - 2] > byb)
+                if (Angles[i - 2] > valueAngle)
                 {
                     Brush brush = new LinearGradientBrush(ExPoints[0], ExPoints[2], cs[i - 2], cs[i]);
-                    Pen penx = new Pen(brush, minWith);
+                    Pen penx = new Pen(brush, barWidth);
                     graf.DrawCurve(penx, ExPoints);
                     penx.Dispose();
                     brush.Dispose();
@@ -234,7 +233,7 @@ namespace DashSett
                 else
                 {
                     SolidBrush brush = new SolidBrush(EmptyColor);
-                    Pen penx = new Pen(brush, minWith);
+                    Pen penx = new Pen(brush, barWidth);
                     graf.DrawCurve(penx, ExPoints);
                     penx.Dispose();
                     brush.Dispose();
@@ -260,7 +259,7 @@ namespace DashSett
         {
             // The sweep is the value's share of a full 360-degree circle. A value of 25 in the
             // range 0 to 100 gives 90 degrees.
-            float tmp = (Amount - minAmount) / (maxAmount - minAmount) * 360;
+            float sweepAngle = (Amount - minAmount) / (maxAmount - minAmount) * 360;
 
             Bitmap backImg = new Bitmap(Image1, Size);
             Bitmap mask = new Bitmap(Image1, Size);
@@ -269,7 +268,7 @@ namespace DashSett
             SolidBrush drawBrush = new SolidBrush(System.Drawing.Color.Red);
             // The wedge starts at the top, -90 degrees, plus the start angle. It is painted pure
             // red onto a copy of Image 1 so the loop below can find it.
-            graph.FillPie(drawBrush, new Rectangle(new System.Drawing.Point(shiftX, shiftY), new System.Drawing.Size(Size.Width - shiftX, Size.Height - shiftY)), -90 + shiftAngle, tmp);
+            graph.FillPie(drawBrush, new Rectangle(new System.Drawing.Point(shiftX, shiftY), new System.Drawing.Size(Size.Width - shiftX, Size.Height - shiftY)), -90 + shiftAngle, sweepAngle);
 
             for (int i = 0; i < Size.Width; i++)
             {

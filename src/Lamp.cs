@@ -195,15 +195,15 @@ namespace DashSett
             int Width_ = this.Size.Width;
             int Height_ = this.Size.Height;
 
-            Color GraGaradrientColor;
+            Color GradientColor;
 
             if (this.OnState)
             {
-                GraGaradrientColor = OnStateColor;
+                GradientColor = OnStateColor;
             }
             else
             {
-                GraGaradrientColor = OffStateColor;
+                GradientColor = OffStateColor;
             }
 
             Point point1 = new Point(0, 0);
@@ -212,7 +212,7 @@ namespace DashSett
             // The gradient runs from the bottom-right corner to a point beyond the top-left. For a
             // 30×30 lamp it goes from (30,30) to (-15,-15), so the light color peaks outside the
             // ellipse toward the top-left.
-            Brush brush1 = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(Width_, Height_), new Point(-Width_ / 2, -Height_ / 2), GraGaradrientColor, LightColor);
+            Brush brush1 = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(Width_, Height_), new Point(-Width_ / 2, -Height_ / 2), GradientColor, LightColor);
             graf.FillEllipse(brush1, rectangle1);
             brush1.Dispose();
         }

@@ -123,10 +123,10 @@ namespace DashSett
             int Height_ = Size.Height;
             // Fraction of the range. A value of 25 in the range 0 to 100 with a height of 200
             // fills the bottom 50 px.
-            float procProc = (Amount - minAmount) / (maxAmount - minAmount);
-            Point Point_ = new Point(0, Height_ - (int)(Height_ * procProc));
+            float AmountRelative = (Amount - minAmount) / (maxAmount - minAmount);
+            Point Point_ = new Point(0, Height_ - (int)(Height_ * AmountRelative));
             Brush Brush1 = new LinearGradientBrush(new Point(0, 0), new Point(0, Height_), Color1, Color2);            
-            System.Drawing.Size size = new Size(Width_, (int)(Height_ * procProc));
+            System.Drawing.Size size = new Size(Width_, (int)(Height_ * AmountRelative));
             Rectangle Rect = new Rectangle(Point_, size);            
             graf.FillRectangle(Brush1, Rect);
             Brush1.Dispose();
@@ -137,13 +137,13 @@ namespace DashSett
             int Width_ = Size.Width;
             int Height_ = Size.Height;
 
-            float procProc = (Amount - minAmount) / (maxAmount - minAmount);
+            float AmountRelative = (Amount - minAmount) / (maxAmount - minAmount);
             // When the level fills no whole pixel only Image 1 is drawn. Values outside the range
             // give a clone rectangle outside the bitmap, and the caller's catch drops that frame.
-            if ((int)(Height_ * procProc) != 0)
+            if ((int)(Height_ * AmountRelative) != 0)
             {
-                Point point1 = new Point(0, Height_ - (int)(Height_ * procProc));
-                Size size1 = new Size(Width_, (int)(Height_ * procProc));
+                Point point1 = new Point(0, Height_ - (int)(Height_ * AmountRelative));
+                Size size1 = new Size(Width_, (int)(Height_ * AmountRelative));
                 Rectangle rec1 = new Rectangle(point1, size1);
 
                 //захват обрезанных кусков картинок
