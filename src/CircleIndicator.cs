@@ -140,9 +140,9 @@ namespace DashSett
                 // The angle is measured from the bottom, going clockwise. 180 - Degree makes sin
                 // and cos place 0 degrees straight down when subtracted from width_ and height_.
                 double radians = ((180 - Degree) * 3.14159) / 180;
-                int width__ = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
-                int height__ = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
-                PointList.Add(new Point(width__, height__));
+                int x = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
+                int y = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
+                PointList.Add(new Point(x, y));
                 cntPoint += 1;
             }
             Point[] points = new Point[cntPoint];
@@ -194,9 +194,9 @@ namespace DashSett
             // The value fraction is mapped onto the angle span. With 0..1000, 45..315 and value
             // 500, the angle is 45 + 0.5*270 = 180, so the needle points straight up.
             double radians = ((180 - ((((Amount - minAmount) / (maxAmount - minAmount))) * (maxAngle - minAngle)) - minAngle) * 3.14159) / 180;
-            int width__ = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
-            int height__ = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
-            Point pt2 = new Point(width__, height__);
+            int x = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
+            int y = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
+            Point pt2 = new Point(x, y);
             Pen linePen = new Pen(ArrowColor, penWidth);
             graf.DrawLine(linePen, pt1, pt2);
             linePen.Dispose();
@@ -228,9 +228,9 @@ namespace DashSett
                 int MarkAmount = (int)((((float)(maxAmount - minAmount) *(float) i / (LabelCounts - 1)) + minAmount));
                 Amounts.Add(MarkAmount);
                 double radians = ((180 - (((float)(maxAngle - minAngle) *i / (LabelCounts - 1)) + minAngle)) * 3.14159) / 180;
-                int width__ = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
-                int height__ = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
-                Point pt = new Point(width__, height__);
+                int x = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
+                int y = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
+                Point pt = new Point(x, y);
                 MarkPointLabel.Add(pt);
             }
             i = 0;
@@ -258,14 +258,14 @@ namespace DashSett
                 // Ticks are placed evenly from minAngle to maxAngle inclusive. With 10 ticks over
                 // 270 degrees, the spacing is 30 degrees.
                 double radians = ((180 - (((float)(maxAngle - minAngle) *i / (PointCounts-1)) + minAngle)) * 3.14159) / 180;
-                int width__ = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
-                int height__ = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
-                Point pt1 = new Point(width__, height__);
+                int x = width_ - (int)(Math.Sin(radians) * width_1 / 2 + width_ / 2);
+                int y = height_ - (int)(Math.Cos(radians) * height_1 / 2 + height_ / 2);
+                Point pt1 = new Point(x, y);
 
                 // The inner end is pulled in by penWidth, so tick length grows with control size.
-                int width_2 = width_ - (int)(Math.Sin(radians) * (width_1-penWidth) / 2 + width_ / 2);
-                int height_2 = height_ - (int)(Math.Cos(radians) * (height_1-penWidth) / 2 + height_ / 2);
-                Point pt2 = new Point(width_2, height_2);
+                int x2 = width_ - (int)(Math.Sin(radians) * (width_1-penWidth) / 2 + width_ / 2);
+                int y2 = height_ - (int)(Math.Cos(radians) * (height_1-penWidth) / 2 + height_ / 2);
+                Point pt2 = new Point(x2, y2);
                 // The pen width of penWidth/20 is 0 for small controls, and GDI+ then draws the
                 // thinnest line.
                 Pen linePen = new Pen(PointColor, penWidth / 20);

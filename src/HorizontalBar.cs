@@ -135,17 +135,17 @@ namespace DashSett
             {
                 Point UpLeftPoint = new Point(0, 0); Size ParratSize = new Size((int)(width * AmountRelative), height);
                 Rectangle r = new Rectangle(UpLeftPoint, ParratSize);
-                Bitmap Image = Image2 as Bitmap;
+                Bitmap Bitmap2 = Image2 as Bitmap;
                 // Images are scaled to the control size. Image2 shows the reached part on the left
                 // and Image1 the rest on the right.
-                using (Bitmap CutImage = new Bitmap(Image, this.Size))
+                using (Bitmap CutImage = new Bitmap(Bitmap2, this.Size))
                 using (Bitmap CutOffImage = CutImage.Clone(r, CutImage.PixelFormat))
                     graf.DrawImage(CutOffImage, UpLeftPoint.X, UpLeftPoint.Y, ParratSize.Width, ParratSize.Height);
 
                 Size ParratSize2 = new Size(width - ParratSize.Width, height); Point UpLeftPoint2 = new Point(ParratSize.Width, 0);
                 Rectangle r2 = new Rectangle(UpLeftPoint2, ParratSize2);
-                Bitmap Image11 = Image1 as Bitmap;
-                using (Bitmap CutImage1 = new Bitmap(Image11, this.Size))
+                Bitmap Bitmap1 = Image1 as Bitmap;
+                using (Bitmap CutImage1 = new Bitmap(Bitmap1, this.Size))
                 using (Bitmap CutOffImage1 = CutImage1.Clone(r2, CutImage1.PixelFormat))
                     graf.DrawImage(CutOffImage1, UpLeftPoint2.X, UpLeftPoint2.Y, ParratSize2.Width, ParratSize2.Height);
             }
