@@ -556,37 +556,33 @@ namespace DashSett
         {
             TagListBuffer.Clear();
             List<int> rowList = new List<int>();
-            DataGridViewRow drC;
             foreach (DataGridViewRow dr in this.dataGridViewTagTable.SelectedRows)
             {
-                drC = (DataGridViewRow)dr;
                 // Column 0 holds the tag ID, and it must parse as an integer or this throws.
-                rowList.Add(Int32.Parse(drC.Cells[0].Value.ToString()));
+                rowList.Add(Int32.Parse(dr.Cells[0].Value.ToString()));
             }
             // SelectedRows comes back in selection order. Sorting by ID makes the buffer, and
             // therefore the pasted order, ascending by ID.
             rowList.Sort();
-            List<DataGridViewRow> drCList = new List<DataGridViewRow>();
+            List<DataGridViewRow> sortedRowList = new List<DataGridViewRow>();
             for(int i = 0; i < rowList.Count; i++)
             {
                 foreach (DataGridViewRow dr in this.dataGridViewTagTable.SelectedRows)
                 {
-                    drC = (DataGridViewRow)dr;
-                    if (drC.Cells[0].Value.ToString() == rowList[i].ToString())
+                    if (dr.Cells[0].Value.ToString() == rowList[i].ToString())
                     {
-                        drCList.Add(drC);
+                        sortedRowList.Add(dr);
                     }
                 }
             }
-            foreach (DataGridViewRow dr in drCList)
+            foreach (DataGridViewRow dr in sortedRowList)
             {
-                drC = (DataGridViewRow)dr;
                 for (int tgi = 0; tgi < TagGroupIndex; tgi++)
                 {
                     // The bound is TagIndex, which relies on it matching TagList.Count.
                     for (int ti = 0; ti < TagGroupList[tgi].TagIndex; ti++)
                     {
-                        if (TagGroupList[tgi].TagList[ti].TagParametrValue[0].ToString() == drC.Cells[0].Value.ToString())
+                        if (TagGroupList[tgi].TagList[ti].TagParametrValue[0].ToString() == dr.Cells[0].Value.ToString())
                         {
                             // Only the ID, name and type are copied. The path in slot 3 is rebuilt
                             // from the target group when pasting.
