@@ -34,8 +34,8 @@ namespace DashSett
                 // Logical size and screen origin are scaled up to physical pixels. For example, a
                 // 200×100 object at (400, 300) at 125% becomes a 250×125 capture taken from (500,
                 // 375).
-                Width = ((int)(Width * 1.25));
-                Height = ((int)(Height * 1.25));
+                Width = (int)(Width * 1.25);
+                Height = (int)(Height * 1.25);
                 bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
@@ -44,8 +44,8 @@ namespace DashSett
             }
             if (GetWindowsScreenScalingFactor(true) == 150)
             {
-                Width = ((int)(Width * 1.5));
-                Height = ((int)(Height * 1.5));
+                Width = (int)(Width * 1.5);
+                Height = (int)(Height * 1.5);
                 bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
@@ -54,8 +54,8 @@ namespace DashSett
             }
             if (GetWindowsScreenScalingFactor(true) == 175)
             {
-                Width = ((int)(Width * 1.75));
-                Height = ((int)(Height * 1.75));
+                Width = (int)(Width * 1.75);
+                Height = (int)(Height * 1.75);
                 bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
@@ -151,7 +151,7 @@ namespace DashSett
                         // Parameter 1 holds the screen's own position, so it is shifted down along
                         // with its objects. For example, deleting screen 1 of 3 turns screen 2
                         // into 1, and its objects' ScreenIndex 2 becomes 1.
-                        ScreenList[i].ScreenParametrValue[1] = (int.Parse(ScreenList[i].ScreenParametrValue[1].ToString()) - 1);
+                        ScreenList[i].ScreenParametrValue[1] = int.Parse(ScreenList[i].ScreenParametrValue[1].ToString()) - 1;
                         foreach (DashObj dObjInList in DashObjList.ToArray())
                         {
                             if (dObjInList.ScreenIndex == i)
@@ -375,7 +375,7 @@ namespace DashSett
             // default cell.
             if (ScreenList[ScreenN_].ScreenParametrValue[7] != null)
             {
-                ImgCell.Value = (Image)ScreenList[ScreenN_].ScreenParametrValue[7];
+                ImgCell.Value = ScreenList[ScreenN_].ScreenParametrValue[7];
                 dataGridViewScreenSettings[1, 6] = ImgCell;
             }
             panelDashUpdate();

@@ -230,8 +230,8 @@ namespace DashSett
             Controls.Remove(DashObjAddPictureBox);
             // Drops only count inside panelDash's bounds while the screen edit page is shown; any
             // other release just removes the drag preview.
-            if ((panelDash.PointToClient(Control.MousePosition).X) > 0 && (panelDash.PointToClient(Control.MousePosition).X) < panelDash.Size.Width &&
-                (panelDash.PointToClient(Control.MousePosition).Y) > 0 && (panelDash.PointToClient(Control.MousePosition).Y) < panelDash.Size.Height
+            if (panelDash.PointToClient(Control.MousePosition).X > 0 && panelDash.PointToClient(Control.MousePosition).X < panelDash.Size.Width &&
+                panelDash.PointToClient(Control.MousePosition).Y > 0 && panelDash.PointToClient(Control.MousePosition).Y < panelDash.Size.Height
                 && tabControl.SelectedTab == ScreenEditPage)
             {
                 DashObjConveer("New", panelDash.PointToClient(Control.MousePosition), null);
