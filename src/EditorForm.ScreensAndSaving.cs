@@ -22,11 +22,11 @@ namespace DashSett
             int Width = DashObjList[DashObjSelectedInd].Size.Width;
             int Height = DashObjList[DashObjSelectedInd].Size.Height;
             Bitmap bmpLine = new Bitmap(Width, Height);
-            Point TopRightScreenPoint = DashObjList[DashObjSelectedInd].PointToScreen(new Point(0, 0));
+            Point TopLeftScreenPoint = DashObjList[DashObjSelectedInd].PointToScreen(new Point(0, 0));
             if (GetWindowsScreenScalingFactor(true) == 100)
             {
                 backgraundPicture = Graphics.FromImage(bmpLine);
-                backgraundPicture.CopyFromScreen(TopRightScreenPoint.X, TopRightScreenPoint.Y, 0, 0, bmpLine.Size);
+                backgraundPicture.CopyFromScreen(TopLeftScreenPoint.X, TopLeftScreenPoint.Y, 0, 0, bmpLine.Size);
                 backgraundPicture.Dispose();
             }
             if (GetWindowsScreenScalingFactor(true) == 125)
@@ -39,7 +39,7 @@ namespace DashSett
                 bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
-                backgraundPicture.CopyFromScreen((int)(TopRightScreenPoint.X * 1.25), (int)(TopRightScreenPoint.Y * 1.25), 0, 0, bmpLine.Size);
+                backgraundPicture.CopyFromScreen((int)(TopLeftScreenPoint.X * 1.25), (int)(TopLeftScreenPoint.Y * 1.25), 0, 0, bmpLine.Size);
                 backgraundPicture.Dispose();
             }
             if (GetWindowsScreenScalingFactor(true) == 150)
@@ -49,7 +49,7 @@ namespace DashSett
                 bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
-                backgraundPicture.CopyFromScreen((int)(TopRightScreenPoint.X * 1.5), (int)(TopRightScreenPoint.Y * 1.5), 0, 0, bmpLine.Size);
+                backgraundPicture.CopyFromScreen((int)(TopLeftScreenPoint.X * 1.5), (int)(TopLeftScreenPoint.Y * 1.5), 0, 0, bmpLine.Size);
                 backgraundPicture.Dispose();
             }
             if (GetWindowsScreenScalingFactor(true) == 175)
@@ -59,7 +59,7 @@ namespace DashSett
                 bmpLine.Dispose();
                 bmpLine = new Bitmap(Width, Height);
                 backgraundPicture = Graphics.FromImage(bmpLine);
-                backgraundPicture.CopyFromScreen((int)(TopRightScreenPoint.X * 1.75), (int)(TopRightScreenPoint.Y * 1.75), 0, 0, bmpLine.Size);
+                backgraundPicture.CopyFromScreen((int)(TopLeftScreenPoint.X * 1.75), (int)(TopLeftScreenPoint.Y * 1.75), 0, 0, bmpLine.Size);
                 backgraundPicture.Dispose();
             }
             return bmpLine;
@@ -360,14 +360,14 @@ namespace DashSett
             dataGridViewScreenSettings[1, ScreenPropertyN - 4].Value = "";
 
             dataGridViewScreenSettings.Rows.Add(new object[] { ScreenList[ScreenN_].ScreenParametrName[6] });
-            DataGridViewComboBoxCell c11 = new DataGridViewComboBoxCell();
-            c11.FlatStyle = FlatStyle.Flat;
-            c11.Items.Add("true");
-            c11.Items.Add("false");
+            DataGridViewComboBoxCell useImageCell = new DataGridViewComboBoxCell();
+            useImageCell.FlatStyle = FlatStyle.Flat;
+            useImageCell.Items.Add("true");
+            useImageCell.Items.Add("false");
             // Values other than "true" and "false" leave the combo with no selection.
-            if (ScreenList[ScreenN_].ScreenParametrValue[6].ToString() == "true") { c11.Value = "true"; }
-            if (ScreenList[ScreenN_].ScreenParametrValue[6].ToString() == "false") { c11.Value = "false"; }
-            dataGridViewScreenSettings[1, 5] = c11;//Thumbnail for Dynamic Screen Navigation
+            if (ScreenList[ScreenN_].ScreenParametrValue[6].ToString() == "true") { useImageCell.Value = "true"; }
+            if (ScreenList[ScreenN_].ScreenParametrValue[6].ToString() == "false") { useImageCell.Value = "false"; }
+            dataGridViewScreenSettings[1, 5] = useImageCell;//Thumbnail for Dynamic Screen Navigation
 
             dataGridViewScreenSettings.Rows.Add(new object[] { ScreenList[ScreenN_].ScreenParametrName[7] });
             DataGridViewImageCell ImgCell = new DataGridViewImageCell();

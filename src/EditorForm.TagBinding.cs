@@ -16,25 +16,25 @@ namespace DashSett
         {
             // Returns true when no tag in any group already uses NewName; the comparison is exact
             // and case-sensitive.
-            bool flag=true;
+            bool nameUnique=true;
             for(int i=0;i<TagGroupIndex;i++)
             {
                  for(int j=0;j<TagGroupList[i].TagIndex;j++)
                  {
                      if(TagGroupList[i].TagList[j].TagParametrValue[1].ToString()==NewName)
                      {
-                         flag=false;
+                         nameUnique=false;
                          break;
                      }
                  }
             }
-            return flag;
+            return nameUnique;
         }
         private void ShowTagProperty()
         {
             treeViewTagSelector.Nodes.Clear();
             int i=0,j;
-            string Tag;
+            string tagFullName;
             for(i=0;i<TagGroupIndex;i++)
             {
                 // Nodes are added in group order, so top-level node i is group i and child j is
@@ -78,8 +78,8 @@ namespace DashSett
                 }
                 // The displayed tag name is value index 3 followed by the name at index 1, the
                 // same format SelectTagEvent uses.
-                Tag=TagGroupList[ti].TagList[tj].TagParametrValue[3].ToString()+TagGroupList[ti].TagList[tj].TagParametrValue[1].ToString();
-                textBoxTagName.Text=Tag;
+                tagFullName=TagGroupList[ti].TagList[tj].TagParametrValue[3].ToString()+TagGroupList[ti].TagList[tj].TagParametrValue[1].ToString();
+                textBoxTagName.Text=tagFullName;
                 treeViewTagSelector.SelectedNode=treeViewTagSelector.Nodes[ti].Nodes[tj];
             }
             else
@@ -170,13 +170,13 @@ namespace DashSett
                     // the order used in ShowTagProperty.
                     TypeTagEn ThisTagType=TagGroupList[GroupIndex].TagList[TagIndex].TypeTag;
                     // A tag can only be attached when its type is in the object's TagTypes list.
-                    bool flg=DashObjList[DashObjSelectedInd].TagTypes.Contains(ThisTagType);
+                    bool typeSupported=DashObjList[DashObjSelectedInd].TagTypes.Contains(ThisTagType);
 
 
-                    if(flg)
+                    if(typeSupported)
                     {
-                        string Tag=TagGroupList[GroupIndex].TagList[TagIndex].TagParametrValue[3].ToString()+TagGroupList[GroupIndex].TagList[TagIndex].TagParametrValue[1].ToString();
-                        textBoxTagName.Text=Tag;
+                        string tagFullName=TagGroupList[GroupIndex].TagList[TagIndex].TagParametrValue[3].ToString()+TagGroupList[GroupIndex].TagList[TagIndex].TagParametrValue[1].ToString();
+                        textBoxTagName.Text=tagFullName;
 
                         DashObjList[DashObjSelectedInd].TagSelected=true;
                         DashObjList[DashObjSelectedInd].TagID=int.Parse(TagGroupList[GroupIndex].TagList[TagIndex].TagParametrValue[0].ToString());
@@ -288,13 +288,13 @@ namespace DashSett
                 }
 
                 comboBoxObjectID.Items.Clear();
-                foreach(DashObj DDd in DashObjList)
+                foreach(DashObj DDObj in DashObjList)
                 {
                     // Only plain visual objects that are not on a faceplate can be chained;
                     // components and faceplates are left out.
-                    if(DDd.TypeObject!=TypeObjectEn.Faceplate && DDd.TypeObject!=TypeObjectEn.AlarmSound && DDd.TypeObject!=TypeObjectEn.DataLoggerCSV && DDd.TypeObject!=TypeObjectEn.PropertyChanger && DDd.OnFaceplate==false)
+                    if(DDObj.TypeObject!=TypeObjectEn.Faceplate && DDObj.TypeObject!=TypeObjectEn.AlarmSound && DDObj.TypeObject!=TypeObjectEn.DataLoggerCSV && DDObj.TypeObject!=TypeObjectEn.PropertyChanger && DDObj.OnFaceplate==false)
                     {
-                        comboBoxObjectID.Items.Add(DDd.ObjectIndex);
+                        comboBoxObjectID.Items.Add(DDObj.ObjectIndex);
                     }
                 }
                 // Index 0 is selected first as a fallback, then the chained object's index is

@@ -645,12 +645,12 @@ namespace DashSett
         /// </summary>
         private string CopyTagNameGenerator(string InputName)
         {
-            int c2 = 1;
-            string CopyNameBuff = InputName + "(" + c2.ToString() + ")";
+            int copyN = 1;
+            string CopyNameBuff = InputName + "(" + copyN.ToString() + ")";
             bool chek = false;
             while (chek == false)
             {
-                CopyNameBuff = InputName + "(" + c2.ToString() + ")";
+                CopyNameBuff = InputName + "(" + copyN.ToString() + ")";
                 chek = true;
                 // After any collision n is raised and the whole list is scanned again, because an
                 // earlier tag may hold the new candidate name.
@@ -660,8 +660,8 @@ namespace DashSett
                     {
                         if (TagGroupList[tgi].TagList[ti].TagParametrValue[1].ToString() == CopyNameBuff)
                         {
-                            c2++;
-                            CopyNameBuff = InputName + "(" + c2.ToString() + ")";
+                            copyN++;
+                            CopyNameBuff = InputName + "(" + copyN.ToString() + ")";
                             chek = false;
                         }
                     }
