@@ -671,7 +671,7 @@ namespace DashSett
                 {
                     DeviceVarSerialized deviceVarLocal = new DeviceVarSerialized();
                     // Each device variable always stores exactly ten parameters.
-                    for (int n = 0; n < 10; n++)
+                    for (int n = 0; n < DeviceList[i].DeviceVarList[j].NumOfParamtrs; n++)
                     {
                         deviceVarLocal.ParametrValue.Add(DeviceList[i].DeviceVarList[j].ParametrValue[n]);
                     }
