@@ -222,7 +222,7 @@ namespace DashSett
             }
         }
 
-        //Screen操作_________________________________________________________________________________
+        //Screen Actions_____________________________________________________________________________
         private void ScreenLabel__MouseClick(object sender, MouseEventArgs e)
         {
             Label lab = (Label)sender;
