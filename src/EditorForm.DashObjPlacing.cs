@@ -107,7 +107,7 @@ namespace DashSett
             // element.
             switch (TypeObjSelector)
             {
-                case 1:
+                case (int)TypeObjectEn.CircleIndicator:
                     CircleIndicator CircleIndicatorLocal = new CircleIndicator(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -136,7 +136,7 @@ namespace DashSett
 
 
 
-                case 2:
+                case (int)TypeObjectEn.VerticalBar:
 
                     VerticalBar VerticalBarLocal = new VerticalBar();
 
@@ -162,7 +162,7 @@ namespace DashSett
                     break;
 
 
-                case 3:
+                case (int)TypeObjectEn.HorizontalBar:
 
                     HorizontalBar HorizontalBarLocal = new HorizontalBar();
 
@@ -187,7 +187,7 @@ namespace DashSett
                     break;
 
 
-                case 4:
+                case (int)TypeObjectEn.TextIndicator:
                     TextIndicator TextIndicatorLocal = new TextIndicator(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -209,7 +209,7 @@ namespace DashSett
                     break;
 
 
-                case 5:
+                case (int)TypeObjectEn.Text:
                     Text TextLocal = new Text(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -229,7 +229,7 @@ namespace DashSett
                     DashObjIndex++;
                     break;
 
-                case 6:
+                case (int)TypeObjectEn.TrandChart:
                     TrandChart TrandChartLocal = new TrandChart(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -249,7 +249,7 @@ namespace DashSett
                     DashObjIndex++;
                     break;
 
-                case 7:
+                case (int)TypeObjectEn.Button:
                     Button ButtonLocal = new Button(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -269,7 +269,7 @@ namespace DashSett
                     DashObjIndex++;
                     break;
 
-                case 8:
+                case (int)TypeObjectEn.Switch:
                     Switch SwitchLocal = new Switch(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -290,7 +290,7 @@ namespace DashSett
 
                     break;
 
-                case 9:
+                case (int)TypeObjectEn.SlideBar:
 
                     SlideBar SlideBarLocal = new SlideBar();
 
@@ -314,7 +314,7 @@ namespace DashSett
 
 
                 
-                case 10:
+                case (int)TypeObjectEn.Lamp:
 
                     Lamp LampLocal = new Lamp(panelDash.BackColor);
 
@@ -336,7 +336,7 @@ namespace DashSett
                     break;
 
 
-                case 11:
+                case (int)TypeObjectEn.Pipe:
 
                     Pipe PipeLocal = new Pipe();
 
@@ -358,7 +358,7 @@ namespace DashSett
 
                     break;
 
-                case 12:
+                case (int)TypeObjectEn.ImagePlate:
                     ImagePlate ImagePlateLocal = new ImagePlate(panelDash.BackColor);
 
                     if (TypeConveer == "New")
@@ -379,7 +379,7 @@ namespace DashSett
 
                     break;
                 //****************Panel plate*******************
-                case 13:
+                case (int)TypeObjectEn.PanelPlate:
                     PanelPlate PanelPlateLocal = new PanelPlate();
 
                     if (TypeConveer == "New")
@@ -400,7 +400,7 @@ namespace DashSett
 
                     break;
                 //*******************Sound Plate*****************
-                case 14:
+                case (int)TypeObjectEn.AlarmSound:
                     AlarmSound  AlarmSoundLocal= new AlarmSound();
                     if (TypeConveer == "New")
                     {
@@ -421,7 +421,7 @@ namespace DashSett
                     break;
 
                 //*******************System Time*****************
-                case 15:
+                case (int)TypeObjectEn.SystemTime:
                     SystemTime SystemTimeLocal = new SystemTime(panelDash.BackColor);
                     if (TypeConveer == "New")
                     {
@@ -442,7 +442,7 @@ namespace DashSett
                     break;
 
                 //*******************System Date*****************
-                case 16:
+                case (int)TypeObjectEn.SystemDate:
                     SystemDate SystemDateLocal = new SystemDate(panelDash.BackColor);
                     if (TypeConveer == "New")
                     {
@@ -462,7 +462,7 @@ namespace DashSett
 
                     break;
                 //*******************Data Logger CSV*****************
-                case 17:
+                case (int)TypeObjectEn.DataLoggerCSV:
                     DataLoggerCSV DataLoggerCSVLocal = new DataLoggerCSV();
                     if (TypeConveer == "New")
                     {
@@ -483,7 +483,7 @@ namespace DashSett
                     break;
 
                 //******************Property Changer*******************
-                case 18:
+                case (int)TypeObjectEn.PropertyChanger:
                     PropertyChanger PropertyChangerLocal = new PropertyChanger();
                     if (TypeConveer == "New")
                     {
@@ -504,7 +504,7 @@ namespace DashSett
                     break;
                 
 
-                case 19:
+                case (int)TypeObjectEn.Line:
 
                     Line LineLocal = new Line(panelDash.BackColor);
 
@@ -533,7 +533,7 @@ namespace DashSett
                     DashObjIndex++;
                     break;
 
-                case 20:
+                case (int)TypeObjectEn.RectangleObj:
 
                     RectangleObj RectangleObjLocal = new RectangleObj(panelDash.BackColor);
 
@@ -554,7 +554,7 @@ namespace DashSett
                     DashObjIndex++;
                     break;
 
-                case 21:
+                case (int)TypeObjectEn.CircleObj:
 
                     CircleObj CircleObjLocal = new CircleObj(panelDash.BackColor);
 
@@ -575,7 +575,7 @@ namespace DashSett
                     DashObjIndex++;
                     break;
 
-                case 22:
+                case (int)TypeObjectEn.VerticalSlider:
 
                     VerticalSlider VerticalSliderLocal = new VerticalSlider();
 
@@ -597,7 +597,7 @@ namespace DashSett
 
                     break;
 
-                case 23:
+                case (int)TypeObjectEn.CircleBar:
 
                     CircleBar CircleBarLocal = new CircleBar(panelDash.BackColor);
 
@@ -619,7 +619,7 @@ namespace DashSett
 
                     break;
 
-                case 24:
+                case (int)TypeObjectEn.FaceplateObj:
 
                     FaceplateObj FaceplateObjLocal = new FaceplateObj();
 
