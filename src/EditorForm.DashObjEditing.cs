@@ -375,18 +375,15 @@ namespace DashSett
                 dashObjLocal.ColorParametrValue.Clear();
                 for (int j = 0; j < NumOfParametrs; j++)
                 {
-                    var kon = div.ParametrValue[j];
-                    dashObjLocal.ParametrValue.Add(kon);
+                    dashObjLocal.ParametrValue.Add(div.ParametrValue[j]);
                 }
                 for (int j = 0; j < div.NumOfExtraParamtrs; j++)
                 {
-                    var kon = div.ExtraParametrValue[j];
-                    dashObjLocal.ExtraParametrValue.Add(kon);
+                    dashObjLocal.ExtraParametrValue.Add(div.ExtraParametrValue[j]);
                 }
                 for (int j = 0; j < div.NumOfColorParamtrs; j++)
                 {
-                    var kon = div.ColorParametrValue[j];
-                    dashObjLocal.ColorParametrValue.Add(kon);
+                    dashObjLocal.ColorParametrValue.Add(div.ColorParametrValue[j]);
                 }
                 dashObjLocal.ParametrValueBuffer = div.ParametrValueBuffer;
                 dashObjLocal.TagID = div.TagID;
@@ -600,10 +597,8 @@ namespace DashSett
         void DashObjShowOnPanelDash()
         {
             //show objects
-            DashObj dashObjLocal;
-            foreach (DashObj dashObjLocal_ in DashObjList)
+            foreach (DashObj dashObjLocal in DashObjList)
             {
-                dashObjLocal = (DashObj)dashObjLocal_;
                 if (FaceplateEditing)
                 {
                     if (FaceplateSelectedInd == dashObjLocal.FaceplateIndex && dashObjLocal.OnFaceplate)
@@ -637,9 +632,8 @@ namespace DashSett
                 {               
                     if (dashScreen.ScreenParametrValue[5].ToString() == "true")
                     {                    
-                        foreach (DashObj dashO in DashObjList)
+                        foreach (DashObj dashObjLocal in DashObjList)
                         {                   
-                            dashObjLocal = (DashObj)dashO;
                             if (dashObjLocal.ScreenIndex == ScreenList.IndexOf(dashScreen) && !dashObjLocal.OnFaceplate)
                             {
                                 dashObjLocal.Visible = true;

@@ -816,14 +816,14 @@ namespace DashSett
                 }
 
                 // A fresh context menu is built for each click. It reuses the form's menu items.
-                ContextMenuStrip ContextMenuStripDashObjLocal = ContextMenuWith((new System.Windows.Forms.ToolStripItem[] {
+                ContextMenuStrip ContextMenuStripDashObjLocal = ContextMenuWith(new System.Windows.Forms.ToolStripItem[] {
                 this.toUpMenuItem,
                 this.toDownMenuItem,
                 this.toFrontMenuItem,
                 this.toBackMenuItem,
                 this.copyMenuItem,
                 this.deleteMenuItem,
-                this.toCropImageMenuItem}));
+                this.toCropImageMenuItem});
 
                 // The previous menu has given all its items to the new one and is released.
                 if (DashObjLocal.ContextMenuStrip != null) DashObjLocal.ContextMenuStrip.Dispose();
@@ -860,9 +860,9 @@ namespace DashSett
             // the common code below.
             if (SelectedDashObjList.Count > 1 && SelectedDashObjList.Contains(DashObjLocal))
             { 
-                ContextMenuStrip ContextMenuStripDashObjLocal = ContextMenuWith((new System.Windows.Forms.ToolStripItem[] {
+                ContextMenuStrip ContextMenuStripDashObjLocal = ContextMenuWith(new System.Windows.Forms.ToolStripItem[] {
                 this.copyMenuItem,
-                this.deleteMenuItem}));
+                this.deleteMenuItem});
 
                 DashObjLocal.ContextMenuStrip = ContextMenuStripDashObjLocal;
                 DashObjLocal.ContextMenuStrip.ItemClicked += new ToolStripItemClickedEventHandler(ContextMenuStripDashObj_ItemClicked);

@@ -25,7 +25,7 @@ namespace DashSett
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ProjectSerializationBinder() };
             using (FileStream fs = new FileStream(fileNameLocal, FileMode.Open))
             {
-                ProjectSerialized OpenedObject = new ProjectSerialized();
+                ProjectSerialized OpenedObject;
 
                 if(InBuffer)
                 {
@@ -64,8 +64,7 @@ namespace DashSett
 
                     for (i = 0; i < DashObjIndex; i++)
                     {
-                        DashObjSerialized ObjSerzd = new DashObjSerialized();
-                        ObjSerzd = OpenedObject.DashObjSerialized[i]; //get object
+                        DashObjSerialized ObjSerzd = OpenedObject.DashObjSerialized[i]; //get object
 
                         DashObjList.Add(DashObjFromSerialized(ObjSerzd, panelDash.BackColor));
 
@@ -76,15 +75,13 @@ namespace DashSett
                         DashObjList[i].MouseDown += new MouseEventHandler(DashObj_MouseDown);
                     }
 
-                    foreach (DashObj tmpObj in DashObjList)
+                    foreach (DashObj Obj in DashObjList)
                     {
-                        DashObj Obj = tmpObj;
                         Obj.BringToFront();
                     }
 
-                    foreach (DashObj tmpObj in DashObjList)  //bringTo Front objects according to their layer
+                    foreach (DashObj Obj in DashObjList)  //bringTo Front objects according to their layer
                     {
-                        DashObj Obj = tmpObj;
                         panelDash.Controls.SetChildIndex(Obj, (int)Obj.ParametrValue[5] - 1); //layer
                     }
 
@@ -92,8 +89,7 @@ namespace DashSett
                     for (i = 0; i < ScreenIndex; i++)
                     {
                         Screen Scrn = new Screen();
-                        ScreenSerialized ScrnSerzd = new ScreenSerialized();
-                        ScrnSerzd = OpenedObject.ScreenSerialized[i];
+                        ScreenSerialized ScrnSerzd = OpenedObject.ScreenSerialized[i];
                         for (int j = 0; j < ScreenPropertyN; j++)
                         {
                             Scrn.ScreenParametrValue[j] = ScrnSerzd.ParametrValue[j];
@@ -113,8 +109,7 @@ namespace DashSett
                     for (i = 0; i < FaceplateIndex; i++)
                     {
                         Faceplate Fcplt = new Faceplate();
-                        FaceplateSerialized FcpltSerzd = new FaceplateSerialized();
-                        FcpltSerzd = OpenedObject.FaceplateSerialized[i];
+                        FaceplateSerialized FcpltSerzd = OpenedObject.FaceplateSerialized[i];
                         for (int j = 0; j < FaceplatePropertyN; j++)
                         {
                             Fcplt.FaceplateParametrValue[j] = FcpltSerzd.FaceplateParametrValue[j];
@@ -125,9 +120,8 @@ namespace DashSett
 
                         FaceplateList.Add(Fcplt);
 
-                        foreach (DashObj tmpObj in DashObjList)
+                        foreach (DashObj Obj in DashObjList)
                         {
-                            DashObj Obj = tmpObj;
                             if ((Obj.OnFaceplate == true) && (Obj.FaceplateIndex == i))
                             {
                                 Fcplt.DashObjList.Add(Obj);
@@ -138,8 +132,7 @@ namespace DashSett
                     //---загружаем tag группы
                     for (i = 0; i < TagGroupIndex; i++)
                     {                       
-                        TagGroupSerialized TagGrLst = new TagGroupSerialized();
-                        TagGrLst = OpenedObject.TagGroupSerialized[i];
+                        TagGroupSerialized TagGrLst = OpenedObject.TagGroupSerialized[i];
                         TagGroup TagGr = new TagGroup();
                         TagGr.TagGroupName = TagGrLst.TagGroupName;
                         TagGr.TagIndex = TagGrLst.TagIndex;
@@ -162,8 +155,7 @@ namespace DashSett
                     for (int j = 0; j < OpenedObject.IODeviceSerialized.Count; j++)
                     {
                         IODevice TempDevice = new IODevice();
-                        IODeviceSerialized TempDeviceSerialized = new IODeviceSerialized();
-                        TempDeviceSerialized = OpenedObject.IODeviceSerialized[j];
+                        IODeviceSerialized TempDeviceSerialized = OpenedObject.IODeviceSerialized[j];
 
                         TempDevice.DeviceName = TempDeviceSerialized.DeviceName;
                         TempDevice.DeviceComPort = TempDeviceSerialized.DeviceComPort;
@@ -261,29 +253,29 @@ namespace DashSett
         {
             switch (ObjSerzd.TypeObject)
             {
-                case (int)TypeObjectEn.CircleIndicator: CircleIndicator CircIndc = new CircleIndicator(); return CircIndc;
+                case (int)TypeObjectEn.CircleIndicator: return new CircleIndicator();
                 case (int)TypeObjectEn.VerticalBar: VerticalBar VertBar = new VerticalBar(); VertBar.DemonstrateMode = true; return VertBar;
                 case (int)TypeObjectEn.HorizontalBar: HorizontalBar HorBar = new HorizontalBar(); HorBar.DemonstrateMode = true; return HorBar;
-                case (int)TypeObjectEn.TextIndicator: TextIndicator TxtIndc = new TextIndicator(); return TxtIndc;
-                case (int)TypeObjectEn.Text: Text Txt = new Text(); return Txt;
-                case (int)TypeObjectEn.TrandChart: TrandChart Trng = new TrandChart(); return Trng;
-                case (int)TypeObjectEn.Button: Button Btn = new Button(); return Btn;
-                case (int)TypeObjectEn.Switch: Switch Swch = new Switch(); return Swch;
-                case (int)TypeObjectEn.SlideBar: SlideBar SldBar = new SlideBar(); return SldBar;
-                case (int)TypeObjectEn.Lamp: Lamp Lmp = new Lamp(); return Lmp;
-                case (int)TypeObjectEn.Pipe: Pipe Pip = new Pipe(); return Pip;
-                case (int)TypeObjectEn.ImagePlate: ImagePlate ImgPlt = new ImagePlate(); return ImgPlt;
-                case (int)TypeObjectEn.PanelPlate: PanelPlate PnlPlt = new PanelPlate(); return PnlPlt;
-                case (int)TypeObjectEn.AlarmSound: AlarmSound AlrmSnd = new AlarmSound(); return AlrmSnd;
-                case (int)TypeObjectEn.SystemTime: SystemTime SysTm = new SystemTime(BackColor); return SysTm;
-                case (int)TypeObjectEn.SystemDate: SystemDate SysDt = new SystemDate(BackColor); return SysDt;
-                case (int)TypeObjectEn.DataLoggerCSV: DataLoggerCSV DLCsv = new DataLoggerCSV(); return DLCsv;
-                case (int)TypeObjectEn.PropertyChanger: PropertyChanger PrptCh = new PropertyChanger(); return PrptCh;
+                case (int)TypeObjectEn.TextIndicator: return new TextIndicator();
+                case (int)TypeObjectEn.Text: return new Text();
+                case (int)TypeObjectEn.TrandChart: return new TrandChart();
+                case (int)TypeObjectEn.Button: return new Button();
+                case (int)TypeObjectEn.Switch: return new Switch();
+                case (int)TypeObjectEn.SlideBar: return new SlideBar();
+                case (int)TypeObjectEn.Lamp: return new Lamp();
+                case (int)TypeObjectEn.Pipe: return new Pipe();
+                case (int)TypeObjectEn.ImagePlate: return new ImagePlate();
+                case (int)TypeObjectEn.PanelPlate: return new PanelPlate();
+                case (int)TypeObjectEn.AlarmSound: return new AlarmSound();
+                case (int)TypeObjectEn.SystemTime: return new SystemTime(BackColor);
+                case (int)TypeObjectEn.SystemDate: return new SystemDate(BackColor);
+                case (int)TypeObjectEn.DataLoggerCSV: return new DataLoggerCSV();
+                case (int)TypeObjectEn.PropertyChanger: return new PropertyChanger();
                 case (int)TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ObjSerzd.ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } return _Line;
-                case (int)TypeObjectEn.RectangleObj: RectangleObj rect = new RectangleObj(); return rect;
-                case (int)TypeObjectEn.CircleObj: CircleObj circ = new CircleObj(); return circ;
-                case (int)TypeObjectEn.VerticalSlider: VerticalSlider VerSldBar = new VerticalSlider(); return VerSldBar;
-                case (int)TypeObjectEn.CircleBar: CircleBar CirclBar = new CircleBar(); return CirclBar;
+                case (int)TypeObjectEn.RectangleObj: return new RectangleObj();
+                case (int)TypeObjectEn.CircleObj: return new CircleObj();
+                case (int)TypeObjectEn.VerticalSlider: return new VerticalSlider();
+                case (int)TypeObjectEn.CircleBar: return new CircleBar();
                 case (int)TypeObjectEn.FaceplateObj: FaceplateObj FcplObj = new FaceplateObj(); FcplObj.FaceplateVersion = ObjSerzd.FaceplateIndex; return FcplObj;
 
             }

@@ -563,9 +563,8 @@ namespace DashSett
         public void FaceplatesDeleteSelected() 
         {
             List<DashObj> DashObjList0 = new List<DashObj>();
-            foreach (DashObj dashObj in DashObjList)
+            foreach (DashObj buf in DashObjList)
             {
-                DashObj buf = dashObj;
                 if (buf.FaceplateIndex == FaceplateSelectedInd && (buf.OnFaceplate ==true || buf.TypeObject == TypeObjectEn.Faceplate))
                 {
                      panelDash.Controls.Remove(buf);
@@ -583,13 +582,11 @@ namespace DashSett
                     }
                 }
             }
-            foreach (DashObj dashObj in DashObjList0)
+            foreach (DashObj buf in DashObjList0)
             {
-                DashObj buf = dashObj;
                 if (buf.TypeObject == TypeObjectEn.Faceplate)
                 {
-                    FaceplateObj buf1 = new FaceplateObj();
-                    buf1 = (FaceplateObj)buf;
+                    FaceplateObj buf1 = (FaceplateObj)buf;
                     buf1.FaceplateVersion = buf1.FaceplateIndex;
                 }
             }
