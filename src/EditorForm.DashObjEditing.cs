@@ -96,8 +96,8 @@ namespace DashSett
                 // NumOfExtraParamtrs + i. For example, with NumOfParametrs 9 and 2 extra
                 // parameters, colour 0 is row 10. The colour is shown only as the cell background,
                 // and the cell text stays empty.
-                int t = NumOfParametrs - 1 + DashObjList[DashObjSelectedInd].NumOfExtraParamtrs + i;
-                dataGridViewSettings[1, t].Style.BackColor = DashObjList[DashObjSelectedInd].ColorParametrValue[i];
+                int row = NumOfParametrs - 1 + DashObjList[DashObjSelectedInd].NumOfExtraParamtrs + i;
+                dataGridViewSettings[1, row].Style.BackColor = DashObjList[DashObjSelectedInd].ColorParametrValue[i];
             }
 
             //show tag
@@ -510,15 +510,15 @@ namespace DashSett
                 int NumParam = NumOfParametrs - 1 + i;
                 if (e.ColumnIndex == 1 && e.RowIndex == NumParam && DashObjList[DashObjSelectedInd].TypeExtraParametr[i] == TypeParametrEn.Image)
                 {
-                    OpenFileDialog openFileDialog1 = new OpenFileDialog();
-                    openFileDialog1.Filter = "Image Files(*.BMP;*.JPG;*.GIF;*.PNG)|*.BMP;*.JPG;*.GIF;*.PNG|All files (*.*)|*.*";
-                    openFileDialog1.Title = "Load image an PNG File";
-                    openFileDialog1.ShowDialog();
-                    if (openFileDialog1.FileName != "")
+                    OpenFileDialog openFileDialog = new OpenFileDialog();
+                    openFileDialog.Filter = "Image Files(*.BMP;*.JPG;*.GIF;*.PNG)|*.BMP;*.JPG;*.GIF;*.PNG|All files (*.*)|*.*";
+                    openFileDialog.Title = "Load image an PNG File";
+                    openFileDialog.ShowDialog();
+                    if (openFileDialog.FileName != "")
                     {
                         Bitmap sourseImage;
                         // A file that is not an image is refused, and the object keeps its image.
-                        try { sourseImage = new Bitmap(openFileDialog1.FileName); }
+                        try { sourseImage = new Bitmap(openFileDialog.FileName); }
                         catch { MessageBox.Show("Enter value is not corrected!"); return; }
                         DashObjList[DashObjSelectedInd].ExtraParametrValue[i] = sourseImage;
                         DashObjList[DashObjSelectedInd].Invalidate();
@@ -532,11 +532,11 @@ namespace DashSett
                 int NumParam = NumOfParametrs - 1 + DashObjList[DashObjSelectedInd].NumOfExtraParamtrs + i;
                 if (e.ColumnIndex == 1 && e.RowIndex == NumParam)
                 {
-                    ColorDialog colorDialog1 = new ColorDialog();
-                    colorDialog1.Color = dataGridViewSettings[1, NumParam].Style.BackColor;
-                    if (colorDialog1.ShowDialog() == DialogResult.OK)
+                    ColorDialog colorDialog = new ColorDialog();
+                    colorDialog.Color = dataGridViewSettings[1, NumParam].Style.BackColor;
+                    if (colorDialog.ShowDialog() == DialogResult.OK)
                     {
-                        DashObjList[DashObjSelectedInd].ColorParametrValue[i] = colorDialog1.Color;
+                        DashObjList[DashObjSelectedInd].ColorParametrValue[i] = colorDialog.Color;
                         dataGridViewSettings[1, NumParam].Style.BackColor = DashObjList[DashObjSelectedInd].ColorParametrValue[i];
                         DashObjList[DashObjSelectedInd].UpdateParametrs(ScreenScaleK);
                         DashObjList[DashObjSelectedInd].Invalidate();
@@ -773,13 +773,13 @@ namespace DashSett
         /// </summary>
         private void ScreenShotTimer_Tick(object sender, EventArgs e)
         {
-            Timer timerGlobal = (Timer)sender;
+            Timer screenShotTimer = (Timer)sender;
             Bitmap sourseImage = ScreenShotOutDashObj();
             DashObjList[DashObjSelectedInd].ParametrValue[7] = sourseImage;
             DashObjList[DashObjSelectedInd].ParametrValue[6] = "true";
             DashObjList[DashObjSelectedInd].Invalidate();
             DashObjList[DashObjSelectedInd].Visible = true;
-            timerGlobal.Dispose();
+            screenShotTimer.Dispose();
         }
         #endregion
     }

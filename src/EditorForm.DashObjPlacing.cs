@@ -522,7 +522,7 @@ namespace DashSett
                         // Placeholder points are added so that the copied point data has matching
                         // slots. For example, a Count of 8 gives (8 - 2) / 2 = 3 points.
                         int LineSizeCount = (DashObjBuffer.ExtraParametrValue.Count - 2) / 2;
-                        for (int dpOb = 0; dpOb < LineSizeCount; dpOb++)
+                        for (int p = 0; p < LineSizeCount; p++)
                         {
                            LineLocal.AddPoint(new Point(0, 0));
                         }
@@ -926,7 +926,7 @@ namespace DashSett
                 DashObjToBufferParametrs();
         }
         // Обработка нажатия клавишь стрелок при выделенном объекте
-        private void dashObjLocal_KeyDownMove(string direct)
+        private void DashObjKeyDownMove(string direct)
         {
 
             // The handle is hidden while nudging because it would no longer sit at the element's

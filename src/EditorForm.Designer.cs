@@ -2821,19 +2821,19 @@ namespace DashSett
         {
             if (e.KeyCode == Keys.W)
             {
-                dashObjLocal_KeyDownMove("Up");
+                DashObjKeyDownMove("Up");
             }
             if (e.KeyCode == Keys.S)
             {
-                dashObjLocal_KeyDownMove("Down");
+                DashObjKeyDownMove("Down");
             }
             if (e.KeyCode == Keys.A)
             {
-                dashObjLocal_KeyDownMove("Left");
+                DashObjKeyDownMove("Left");
             }
             if (e.KeyCode == Keys.D)
             {
-                dashObjLocal_KeyDownMove("Right");
+                DashObjKeyDownMove("Right");
             }
         }
         private void OpenStripMenuItem_Click(object sender, EventArgs e)
@@ -3008,12 +3008,12 @@ namespace DashSett
         }
         private Color InverseColor(Color PrevColor,int Alpha)
         {
-            Color Even = Color.Black;
+            Color Inverted = Color.Black;
             byte R = PrevColor.R;
             byte G = PrevColor.G;
             byte B = PrevColor.B;
-            Even = Color.FromArgb(Alpha, 255 - R, 255 - G, 255 - B);
-            return Even;
+            Inverted = Color.FromArgb(Alpha, 255 - R, 255 - G, 255 - B);
+            return Inverted;
         }
         private void panelDash_MouseUp(object sender, MouseEventArgs e)
         {

@@ -42,10 +42,10 @@ namespace DashSett
                 {
                     DashObjIndex = OpenedObject.DashObjIndex; //record number of objects
 
-                    int TmpVal = (DashObjIndex / 100);
-                    if(TmpVal == 0) { TmpVal = 1; }
+                    int ProcessInterval = DashObjIndex / 100;
+                    if(ProcessInterval == 0) { ProcessInterval = 1; }
 
-                    UpdateProcessPercentValue(TmpVal); //update project loading process
+                    UpdateProcessPercentValue(ProcessInterval); //update project loading process
 
                     ScreenIndex = OpenedObject.ScreenIndex;
                     TagGroupIndex = OpenedObject.TagGroupIndex;
@@ -271,7 +271,7 @@ namespace DashSett
                 case (int)TypeObjectEn.SystemDate: return new SystemDate(BackColor);
                 case (int)TypeObjectEn.DataLoggerCSV: return new DataLoggerCSV();
                 case (int)TypeObjectEn.PropertyChanger: return new PropertyChanger();
-                case (int)TypeObjectEn.Line: Line _Line = new Line(); int build_points = (ObjSerzd.ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < build_points; p++) { _Line.AddPoint(new Point(0, 0)); } return _Line;
+                case (int)TypeObjectEn.Line: Line line = new Line(); int pointCount = (ObjSerzd.ExtraParametrValue.Count - 2) / 2; for (int p = 0; p < pointCount; p++) { line.AddPoint(new Point(0, 0)); } return line;
                 case (int)TypeObjectEn.RectangleObj: return new RectangleObj();
                 case (int)TypeObjectEn.CircleObj: return new CircleObj();
                 case (int)TypeObjectEn.VerticalSlider: return new VerticalSlider();

@@ -170,9 +170,9 @@ namespace DashSett
             g.Clear(panelDash.BackColor);
             g.Dispose();
             DrawPanelBackImage();
-            DrawPanelDashGrid2();
+            DrawPanelDashGrid();
         }
-        private void DrawPanelDashGrid2()
+        private void DrawPanelDashGrid()
         {
             if (GridActive)
             {
@@ -364,9 +364,9 @@ namespace DashSett
         }
         private void buttonEditChainedTag_Click_1(object sender, EventArgs e)
         {
-            string newLoc = dataGridViewChainedTags.CurrentCell.RowIndex.ToString();
+            string chainedTagRow = dataGridViewChainedTags.CurrentCell.RowIndex.ToString();
             DeviceVarSelectedInd = dataGridViewChainedTags.CurrentCell.RowIndex;
-            ShowDeviceUnitProperty(newLoc);
+            ShowDeviceUnitProperty(chainedTagRow);
             panelAddChainedTag.Visible = true;
         }
         private void comboBoxComPortRTU_MouseClick(object sender, MouseEventArgs e)
@@ -562,7 +562,7 @@ namespace DashSett
         }
         public void FaceplatesDeleteSelected() 
         {
-            List<DashObj> DashObjList0 = new List<DashObj>();
+            List<DashObj> KeptDashObjList = new List<DashObj>();
             foreach (DashObj buf in DashObjList)
             {
                 if (buf.FaceplateIndex == FaceplateSelectedInd && (buf.OnFaceplate ==true || buf.TypeObject == TypeObjectEn.Faceplate))
@@ -574,24 +574,24 @@ namespace DashSett
                     if(buf.FaceplateIndex>FaceplateSelectedInd)
                     {
                         buf.FaceplateIndex = buf.FaceplateIndex - 1;
-                        DashObjList0.Add(buf);
+                        KeptDashObjList.Add(buf);
                     }
                     else
                     {
-                        DashObjList0.Add(buf);
+                        KeptDashObjList.Add(buf);
                     }
                 }
             }
-            foreach (DashObj buf in DashObjList0)
+            foreach (DashObj buf in KeptDashObjList)
             {
                 if (buf.TypeObject == TypeObjectEn.Faceplate)
                 {
-                    FaceplateObj buf1 = (FaceplateObj)buf;
-                    buf1.FaceplateVersion = buf1.FaceplateIndex;
+                    FaceplateObj faceplateObj = (FaceplateObj)buf;
+                    faceplateObj.FaceplateVersion = faceplateObj.FaceplateIndex;
                 }
             }
-            DashObjIndex = DashObjList0.Count;
-            DashObjList = DashObjList0;
+            DashObjIndex = KeptDashObjList.Count;
+            DashObjList = KeptDashObjList;
             DashObjIndexUpdate();
             ComponentLabelUpdate();
             FaceplateList.RemoveAt(FaceplateSelectedInd);
@@ -704,10 +704,10 @@ namespace DashSett
         {
             if (FaceplateIndex > 0)
             {
-                int lhsWidth = int.Parse(FaceplateList[FaceplateSelectedInd].FaceplateParametrValue[2].ToString());
-                int lhsHeight = int.Parse(FaceplateList[FaceplateSelectedInd].FaceplateParametrValue[3].ToString());
-                panelDashLocationCentre(new Size((int)(lhsWidth * ScreenScaleK), (int)(lhsHeight * ScreenScaleK)));
-                panelDash.Size = new Size((int)(lhsWidth * ScreenScaleK), (int)(lhsHeight * ScreenScaleK));
+                int faceplateWidth = int.Parse(FaceplateList[FaceplateSelectedInd].FaceplateParametrValue[2].ToString());
+                int faceplateHeight = int.Parse(FaceplateList[FaceplateSelectedInd].FaceplateParametrValue[3].ToString());
+                panelDashLocationCentre(new Size((int)(faceplateWidth * ScreenScaleK), (int)(faceplateHeight * ScreenScaleK)));
+                panelDash.Size = new Size((int)(faceplateWidth * ScreenScaleK), (int)(faceplateHeight * ScreenScaleK));
                 panelDash.BackColor = FaceplateList[FaceplateSelectedInd].BackgroundColor;
                 ScreenEditPage.Text = "<" + FaceplateList[FaceplateSelectedInd].FaceplateParametrValue[0] + "> Edit";
                 ReSizerHide();
@@ -733,9 +733,9 @@ namespace DashSett
                     }
                     buf.DashObjList = FaceplateList[buf.FaceplateVersion].DashObjList;
                     buf.BackColor = FaceplateList[buf.FaceplateVersion].BackgroundColor;
-                    int lhsWidth = int.Parse(FaceplateList[buf.FaceplateVersion].FaceplateParametrValue[2].ToString());
-                    int lhsHeight = int.Parse(FaceplateList[buf.FaceplateVersion].FaceplateParametrValue[3].ToString());
-                    buf.Size = new Size((int)(lhsWidth * ScreenScaleK), (int)(lhsHeight * ScreenScaleK));
+                    int faceplateWidth = int.Parse(FaceplateList[buf.FaceplateVersion].FaceplateParametrValue[2].ToString());
+                    int faceplateHeight = int.Parse(FaceplateList[buf.FaceplateVersion].FaceplateParametrValue[3].ToString());
+                    buf.Size = new Size((int)(faceplateWidth * ScreenScaleK), (int)(faceplateHeight * ScreenScaleK));
                 }
             }
         }
