@@ -171,7 +171,7 @@ namespace DashSett
                         for (int k = 0; k < OpenedObject.IODeviceSerialized[j].DeviceVarList.Count; k++)
                         {
                             DeviceVar TempVar = new DeviceVar();
-                            for (int i_par = 0; i_par < 10; i_par++)
+                            for (int i_par = 0; i_par < TempVar.NumOfParamtrs; i_par++)
                             {
                                 TempVar.ParametrValue[i_par] = OpenedObject.IODeviceSerialized[j].DeviceVarList[k].ParametrValue[i_par];
                             }
