@@ -93,7 +93,7 @@ namespace DashSett
         private int FaceplateSelectedInd = 0;
         private bool FaceplateEditing = false;
         public int FaceplatePropertyN = 5;
-        private System.Windows.Forms.PictureBox FaceplateAdd_ = new System.Windows.Forms.PictureBox();
+        private System.Windows.Forms.PictureBox FaceplateAddPictureBox = new System.Windows.Forms.PictureBox();
 
 
         private int DashObjIndex = 0;

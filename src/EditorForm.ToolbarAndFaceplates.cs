@@ -491,14 +491,14 @@ namespace DashSett
             FaceplatesSelectOff();
             if (ScreenIndex > 0)
             {
-                FaceplateAdd_.Image = FaceplateList[FaceplateSelectedInd].PreviewImage;
-                FaceplateAdd_.Size = new Size(50, 50);
+                FaceplateAddPictureBox.Image = FaceplateList[FaceplateSelectedInd].PreviewImage;
+                FaceplateAddPictureBox.Size = new Size(50, 50);
                 Point location = this.PointToClient(Control.MousePosition);
-                FaceplateAdd_.Location = new Point(location.X - FaceplateAdd_.Size.Width / 2, location.Y - FaceplateAdd_.Size.Height / 2);
-                FaceplateAdd_.SizeMode = PictureBoxSizeMode.StretchImage;
-                FaceplateAdd_.Cursor = Cursors.SizeAll;
-                this.Controls.Add(FaceplateAdd_);
-                FaceplateAdd_.BringToFront();
+                FaceplateAddPictureBox.Location = new Point(location.X - FaceplateAddPictureBox.Size.Width / 2, location.Y - FaceplateAddPictureBox.Size.Height / 2);
+                FaceplateAddPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
+                FaceplateAddPictureBox.Cursor = Cursors.SizeAll;
+                this.Controls.Add(FaceplateAddPictureBox);
+                FaceplateAddPictureBox.BringToFront();
                 buf.MouseMove += new MouseEventHandler(FaceplateLocal__MouseMove);
                 buf.MouseUp += new MouseEventHandler(FaceplateLocal__MouseUp);
             }
@@ -506,12 +506,12 @@ namespace DashSett
         private void FaceplateLocal__MouseMove(object sender, MouseEventArgs e)
         {
             Point location = this.PointToClient(Control.MousePosition);
-            FaceplateAdd_.Location = location;
+            FaceplateAddPictureBox.Location = location;
         }
         private void FaceplateLocal__MouseUp(object sender, MouseEventArgs e)
         {
             PictureBox buf = (PictureBox)sender;
-            this.Controls.Remove(FaceplateAdd_);
+            this.Controls.Remove(FaceplateAddPictureBox);
             if (panelDash.PointToClient(Control.MousePosition).X > 0 && panelDash.PointToClient(Control.MousePosition).X < panelDash.Size.Width &&
                 panelDash.PointToClient(Control.MousePosition).Y > 0 && panelDash.PointToClient(Control.MousePosition).Y < panelDash.Size.Height)
             {
