@@ -132,19 +132,19 @@ namespace DashSett
                     //---загружаем tag группы
                     for (i = 0; i < TagGroupIndex; i++)
                     {                       
-                        TagGroupSerialized TagGrLst = OpenedObject.TagGroupSerialized[i];
+                        TagGroupSerialized TagGrSerzd = OpenedObject.TagGroupSerialized[i];
                         TagGroup TagGr = new TagGroup();
-                        TagGr.TagGroupName = TagGrLst.TagGroupName;
-                        TagGr.TagIndex = TagGrLst.TagIndex;
+                        TagGr.TagGroupName = TagGrSerzd.TagGroupName;
+                        TagGr.TagIndex = TagGrSerzd.TagIndex;
                         for (int j = 0; j < TagGr.TagIndex; j++)
                         {
                             Tag DevTag = new Tag();
 
-                            DevTag.NumOfTagParamtrs = TagGrLst.TagList[j].NumOfTagParamtrs;
-                            DevTag.TypeTag = (TypeTagEn)TagGrLst.TagList[j].TypeTag;
+                            DevTag.NumOfTagParamtrs = TagGrSerzd.TagList[j].NumOfTagParamtrs;
+                            DevTag.TypeTag = (TypeTagEn)TagGrSerzd.TagList[j].TypeTag;
                             for (int k = 0; k < DevTag.NumOfTagParamtrs; k++)
                             {
-                                DevTag.TagParametrValue[k] = TagGrLst.TagList[j].TagParametrValue[k];
+                                DevTag.TagParametrValue[k] = TagGrSerzd.TagList[j].TagParametrValue[k];
                             }
                             TagGr.TagList.Add(DevTag);
                         }
