@@ -2101,7 +2101,7 @@ namespace DashSett
             this.buttonEditChainedTag.Name = "buttonEditChainedTag";
             this.buttonEditChainedTag.Size = new System.Drawing.Size(150, 30);
             this.buttonEditChainedTag.Text = "Edit";
-            this.buttonEditChainedTag.Click += new System.EventHandler(this.buttonEditChainedTag_Click_1);
+            this.buttonEditChainedTag.Click += new System.EventHandler(this.buttonEditChainedTag_Click);
             // 
             // buttonDeleteChainTag
             // 

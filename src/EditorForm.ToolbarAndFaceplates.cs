@@ -362,7 +362,7 @@ namespace DashSett
         {
             LimitsUnitEqualLimitTag();
         }
-        private void buttonEditChainedTag_Click_1(object sender, EventArgs e)
+        private void buttonEditChainedTag_Click(object sender, EventArgs e)
         {
             string chainedTagRow = dataGridViewChainedTags.CurrentCell.RowIndex.ToString();
             DeviceVarSelectedInd = dataGridViewChainedTags.CurrentCell.RowIndex;
