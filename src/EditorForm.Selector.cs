@@ -275,10 +275,10 @@ namespace DashSett
 
             //Get the screen scaling factor (logical and physical screen height)
             int LogicalScreenHeight = GetDeviceCaps(desktop, VERTRES);
-            // GetDeviceCaps index 117 gives the physical desktop height, and VERTRES gives the
+            // DESKTOPVERTRES gives the physical desktop height, and VERTRES gives the
             // logical one; their ratio is the DPI scaling, e.g. 1080 / 864 = 1.25, or 125 when
             // percentage is set.
-            int PhysicalScreenHeight = GetDeviceCaps(desktop, 117);
+            int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
 
             //Convert the factor to a percentage if needed
             double ScreenScalingFactor = Math.Round((double)PhysicalScreenHeight / (double)LogicalScreenHeight, 2);
